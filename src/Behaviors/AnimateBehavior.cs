@@ -1,0 +1,45 @@
+using Xamarin.Forms;
+namespace Behaviors
+{
+    internal partial class AnimateBehavior : Behavior<View>
+    {
+        View associatedObject;
+        /// <summary>
+        /// Behaviors do not inherit the view's binding context, so it is copied on every change to
+        /// let VisibleWithAnimation bind to view-model properties.
+        /// </summary>
+        protected override void OnAttachedTo(View bindable)
+        {
+            base.OnAttachedTo(bindable);
+            associatedObject = bindable;
+            // This lambda is not removed on detach, so it stays subscribed to the view.
+            bindable.BindingContextChanged += (sender, e) =>
+            {
+                BindingContext = associatedObject.BindingContext;
+            };
+        }
+        protected override void OnDetachingFrom(View bindable)
+        {
+            associatedObject = null;
+            base.OnDetachingFrom(bindable);
+        }
+
+        public bool VisibleWithAnimation
+        {
+            get { return (bool)GetValue(VisibleWithAnimationProperty); }
+            set { SetValue(VisibleWithAnimationProperty, value); }
+        }
+
+        public static readonly BindableProperty VisibleWithAnimationProperty =
+            BindableProperty.Create("VisibleWithAnimation", typeof(bool), typeof(AnimateBehavior), default(bool), BindingMode.OneWay, null,
+            (bindable, oldValue, newValue) =>
+            {
+                // Both values are boxed, so this compares references, not the bool values.
+                if (oldValue != newValue)
+                {
+                    if (bindable is AnimateBehavior behavior)
+                        behavior.StartAnimation((bool)newValue);
+                }
+            });
+    }
+}

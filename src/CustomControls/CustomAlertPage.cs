@@ -1,0 +1,21 @@
+using Xamarin.Forms;
+
+namespace PatientPortalMobileApp.CustomControls
+{
+    /// <summary>
+    /// Page that shows only a centred image under a title.
+    /// </summary>
+    public class CustomAlertPage : ContentPage
+    {
+        public CustomAlertPage(string title, string imageSource)
+        {
+            Title = title;
+            var icon = new Image
+            {
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                Source = imageSource
+            };
+            Content = icon;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using PatientPortalMobileApp.ViewModel.Common;
+using Xamarin.Forms;
+
+namespace PatientPortalMobileApp.Model.PartialClasses
+{
+    /// <summary>
+    /// Holds the selected list item colour and raises a change notice whenever it is set.
+    /// </summary>
+    public class Color : BaseINotifyViewModel
+    {
+        public Color ListItemSelectedColor
+        {
+            set
+            {
+                listItemSelectedColor = value;
+                RaisePropertyChanged("ListItemSelectedColor");
+            }
+            get
+            {
+                return listItemSelectedColor;
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace PatientPortalMobileApp.StaticClasses
+{
+    /// <summary>
+    /// Names of the local XML cache files, which are combined with the documents folder before use.
+    /// </summary>
+    public class XmlFileNames
+    {
+        public XmlFileNames()
+        {
+        }
+
+        public static readonly string XmlFileName = "XmlFileName.xml";
+        public static readonly string FoldersXmlFileName = "FoldersXmlFileName.xml";
+    }
+}

@@ -1,0 +1,89 @@
+using PatientPortalMobileApp.CustomControls;
+using PatientPortalMobileApp.Utill.UtillClasses;
+using PatientPortalMobileApp.Utilities.UtilityClasses;
+using PatientPortalMobileApp.ViewModel.Common;
+using PatientPortalMobileApp.Views.Account.ChangePassword;
+using PatientPortalMobileApp.Views.LogIn;
+using Xamarin.Forms;
+
+namespace PatientPortalMobileApp.ViewModel.Account.ChangePasswrod
+{
+    /// <summary>
+    /// Handles the change password form; Enter on each field moves focus to the next, and Enter on
+    /// the last submits.
+    /// </summary>
+    public class SettingsViewModel : BaseINotifyViewModel
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="token"></param>
+        /// <param name="changePasswordMain"></param>
+        public SettingsViewModel(string token, ChangePasswordMainScreen changePasswordMain)
+        {
+            this.token = token;
+            this.changePasswordMain = changePasswordMain;
+
+            ClickToView = new Command(ChangePass);
+
+            changePasswordMain.OldPasswordEntry.Completed += (s, e) => changePasswordMain.NewPasswordEntry.Focus();
+            changePasswordMain.NewPasswordEntry.Completed += (s, e) => changePasswordMain.ConfirmPasswordEntry.Focus();
+            changePasswordMain.ConfirmPasswordEntry.Completed += (s, e) => ChangePass();
+        }
+
+
+        public void ChangePass()
+        {
+
+            // The lock is taken before the background work and released at the end of SaveAsync on
+            // every branch.
+            LockUserInterAction();
+            BackGroundThreadHandler.DoInBackGround(SaveAsync);
+        }
+
+        public void SaveAsync()
+        {
+            string result = string.Empty;
+            // Checks run in field order, so focus goes to the first empty field and the service is
+            // called only when all checks pass.
+            if (string.IsNullOrWhiteSpace(OldPass))
+            {
+                changePasswordMain.OldPasswordEntry.Focus();
+            }
+            else if (string.IsNullOrWhiteSpace(EnterPass))
+            {
+                changePasswordMain.NewPasswordEntry.Focus();
+            }
+            else if (string.IsNullOrWhiteSpace(ConfirmPass))
+            {
+                changePasswordMain.ConfirmPasswordEntry.Focus();
+            }
+            else if (EnterPass != ConfirmPass)
+            {
+                DisplayAlertUtil.ShowShortToastAlert("Alert", "Passwords do not match", "OK");
+            }
+            else if (!HelperUtils.ValidatePassword(EnterPass, out result))
+            {
+                DisplayAlertUtil.ShowShortToastAlert("Required Fields", result, "ok");
+            }
+            else
+            {
+                string Changepassword = ReferenceUtililties.loadSettingsUtilObject().ChangePasswrod(token, EnterPass, OldPass);
+                // Only the exact reply "Fail" counts as failure; any other reply is shown to the
+                // user with a request to log in again.
+                if (Changepassword == "Fail")
+                {
+                    DisplayAlertUtil.ShowShortToastAlert("Alert", "Failed to update password.", "OK");
+                }
+                else
+                {
+                    // Success replaces the whole navigation stack with the login page, so the old
+                    // session cannot be returned to.
+                    NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(false, false));
+                    DisplayAlertUtil.ShowShortToastAlert("Alert", Changepassword + " please re-login", "OK");
+                }
+            }
+            UnLockUserInterAction();
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using PatientPortalMobileApp.Common;
+using PatientPortalMobileApp.ModelHelper;
+using PatientPortalMobileApp.Droid.DocumentsReference;
+using PatientPortalMobileApp.Utilities.UtilityClasses;
+
+namespace PatientPortalMobileApp.ViewModel.Documents.DocumentsPage
+{
+    /// <summary>
+    /// Shared-documents view model. The status constructor serves the list; the document
+    /// constructor serves byte loading for the viewer.
+    /// </summary>
+    public class DocumentsMainPageViewModel : BaseINotifyViewModel
+    {
+        public DocumentsMainPageViewModel(string token, string status)
+        {
+            this.status = status;
+            this.token = token;
+            this.reference = ReferenceUtililties.LoadDocumentsUtillObject();
+        }
+
+        public DocumentsMainPageViewModel(string token, documents selectedDocument)
+        {
+            this.token = token;
+            this.selectedDocument = selectedDocument;
+            this.reference = ReferenceUtililties.LoadDocumentsUtillObject();
+        }
+
+        /// <summary>
+        /// Requires selectedDocument from the second constructor. A null result means there is no
+        /// content.
+        /// </summary>
+        public byte[] LoadAllBytes(string token)
+        {
+            byte[] souce = reference.LoadInternalDocument(token, this.selectedDocument);
+            if (souce != null)
+            {
+                return souce;
+            }
+            return null;
+        }
+
+        public documents[] LoadData(int firstItem, int maxResult, string searchKey, string token)
+        {
+            return reference.ListSharedDocuments(token, status, firstItem, maxResult,searchKey);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using PatientPortalMobileApp.Common;
+using PatientPortalMobileApp.ModelHelper;
+using PatientPortalMobileApp.Droid.EducationReference;
+using PatientPortalMobileApp.Utilities.UtilityClasses;
+using Xamarin.Forms;
+using PatientPortalMobileApp.CustomControls;
+
+namespace PatientPortalMobileApp.ViewModel.Documents.Education
+{
+    /// <summary>
+    /// Two constructors: one for the list page, and one holding a single selected education item
+    /// for the viewer.
+    /// </summary>
+    public class EducationViewModel : BaseINotifyViewModel
+    {
+        public EducationViewModel(string token, ContentPage currentPage)
+        {
+            this.currentPage = currentPage;
+            this.token = token;
+            this.reference = ReferenceUtililties.loadEducationUtilObject();
+        }
+
+        public EducationViewModel(string token, patientEducation pe)
+        {
+            this.token = token;
+            this.selectedEducation = pe;
+            this.reference = ReferenceUtililties.loadEducationUtilObject();
+        }
+
+        /// <summary>
+        /// Only valid with the selected-item constructor; otherwise selectedEducation is null and
+        /// this throws.
+        /// </summary>
+        public byte[] LoadAllBytes(string token)
+        {
+            byte[] souce = reference.GetPatientEducation(token, selectedEducation.id.ToString(), selectedEducation.drugId.ToString());
+            if (souce != null)
+            {
+                return souce;
+            }
+            return null;
+        }
+
+        internal patientEducation[] LoadData(int first, int last, string search, string token)
+        {
+            return reference.loadEducationList(token, search, first, last);
+        }
+    }
+}

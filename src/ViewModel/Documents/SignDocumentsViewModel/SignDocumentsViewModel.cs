@@ -1,0 +1,44 @@
+using Xamarin.Forms;
+using PatientPortalMobileApp.Utilities.UtilityClasses;
+using PatientPortalMobileApp.Views.Documents.SignDocumentsView;
+using PatientPortalMobileApp.CustomControls;
+using PatientPortalMobileApp.Droid.DocumentsReference;
+using PatientPortalMobileApp.Common;
+using PatientPortalMobileApp.ModelHelper;
+
+namespace PatientPortalMobileApp.ViewModel.Documents.SignDocumentsViewModel
+{
+    /// <summary>
+    /// Lists consent forms filtered by signing status and opens each one for signing in a web view.
+    /// </summary>
+    class SignDocumentsViewModel : BaseINotifyViewModel
+    {
+        public SignDocumentsViewModel(SignDocumentsViewPage signDocumentsView, string status, string token)
+        {
+            // A null token becomes empty and a null status defaults to "notSigned", so the service
+            // call always receives non-null values.
+            this.token = token ?? "";
+            this.status = status ?? "notSigned";
+            currentPage = signDocumentsView;
+
+            ClickToSign = new Command(signDocSelectHandler);
+        }
+
+        public patientDocsSigned[] loadData(int firstItem, int limit, string searchKey, string token)
+        {
+            // getting data according to status 
+            return ReferenceUtililties.LoadDocumentsUtillObject().retrieveSignDocuments(token, this.status, firstItem, limit, searchKey);
+        }
+
+        private void signDocSelectHandler(object sender)
+        {
+            // The service builds the signing URL for the tapped document; if the sender is not a
+            // patientDocsSigned, null is passed on.
+            CustomWebView webView = new CustomWebView(ReferenceUtililties.LoadDocumentsUtillObject().getDocToSignUrl(token, sender as patientDocsSigned));
+            webView.Title = "Consent Forms";
+            NavigationUtil.NavigationPushAsync(webView);
+        }
+
+    }
+
+}

@@ -1,0 +1,49 @@
+using PatientPortalMobileApp.Common;
+using PatientPortalMobileApp.ModelHelper;
+using PatientPortalMobileApp.Utilities.UtilityClasses;
+using PatientPortalMobileApp.StaticClasses;
+using PatientPortalMobileApp.Utill.UtillClasses;
+using Xamarin.Forms;
+
+namespace PatientPortalMobileApp.ViewModel.Insurance
+{
+    /// <summary>
+    /// Local state picker. The result is read by subscribers from selectedState on the sender, so
+    /// it must be set before the message is sent.
+    /// </summary>
+    public class StateSelectorViewModel : BaseINotifyViewModel
+    {
+        public StateSelectorViewModel(string token)
+        {
+            this.token = token;
+            IsBusy = true;
+            SubmitSelectedCommand = new ClickCommandAction((obj) =>
+            {
+                if (selectedState == null)
+                {
+                    DisplayAlertUtil.ShowShortToastAlert("Alert", "State is required", "OK");
+                }
+                else
+                {
+                    MessagingCenter.Instance.Send(this, "SelectedState");
+                    NavigationUtil.NavigationPopAsync();
+                }
+            }, false);
+        }
+
+        /// <summary>
+        /// Filters the built-in state list locally; the paging arguments and the token are not
+        /// used.
+        /// </summary>
+        public US_State[] LoadData(int firstItem, int maxResult, string searchKey, string token)
+        {
+            IsBusy = false;
+            return StateArray.getAbbri(searchKey);
+        }
+
+        public void SelectHandler(object obj)
+        {
+            selectedState = obj as US_State;
+        }
+    }
+}

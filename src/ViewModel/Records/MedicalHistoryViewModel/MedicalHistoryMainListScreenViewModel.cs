@@ -1,0 +1,107 @@
+using Acr.UserDialogs;
+using PatientPortalMobileApp.Base;
+using PatientPortalMobileApp.NoteReferenceNew;
+using PatientPortalMobileApp.Utilities.UtilityClasses;
+using System;
+using System.Collections.Generic;
+using PatientPortalMobileApp.Utill.UtillClasses;
+using PatientPortalMobileApp.Utilities.Interfaces;
+using Xamarin.Forms;
+using Telerik.XamarinForms.Primitives;
+
+namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
+{
+    public partial class MedicalHistoryMainListScreenViewModel : Common.BaseINotifyViewModel
+    {
+        public StackLayout CategoriesStackLayout
+        {
+            get
+            {
+                return categoriesStackLayout;
+            }
+            set
+            {
+                categoriesStackLayout = value;
+                OnPropertyChanged("CategoriesStackLayout");
+            }
+        }
+
+        public Frame QuestionsFrame
+        {
+            get
+            {
+                return questionsFrame;
+            }
+            set
+            {
+                questionsFrame = value;
+                OnPropertyChanged("QuestionsFrame");
+            }
+        }
+
+        /// <summary>
+        /// Colours are read from the app resources by key, and a missing key throws here. The
+        /// drawer starts closed before it is stored.
+        /// </summary>
+        public MedicalHistoryMainListScreenViewModel(Action<ScrollView> drawStackLayout, String token, RadSideDrawer drawer) : base()
+        {
+
+            this.whiteColor = (Color)NavigationUtil.GetCurrentApp().Resources["WhiteColor"];
+            this.placeHolderColor = (Color)NavigationUtil.GetCurrentApp().Resources["PlaceHolderColor"];
+            this.backGroundColor = (Color)NavigationUtil.GetCurrentApp().Resources["BackgroundColor"];
+            this.selectedButtonColor = (Color)NavigationUtil.GetCurrentApp().Resources["DarkBlue"];
+            this.unSelectedButtonColor = (Color)NavigationUtil.GetCurrentApp().Resources["LightBlue"];
+            this.labelTextColor = (Color)NavigationUtil.GetCurrentApp().Resources["TxtColor"];
+            this.sideBanelElementColor = (Color)NavigationUtil.GetCurrentApp().Resources["LightBlue"];
+            drawer.IsOpen = false;
+            this.drawer = drawer;
+            DrawStackLayout = drawStackLayout;
+            this.token = token;
+            ToggleIconClicked = new Command(ToggleDrawer);
+            SaveIconClicked = new Command(SaveButtonClicked);
+            // The UI stays locked until DrawCategoriesStack, running in the background, unlocks
+            // it.
+            LockUserInterAction();
+            // Answer options in a fixed order: "No", "N/A", "Yes".
+            answersList = new List<string> { "No", "N/A", "Yes" };
+            // reference must be set before the background drawing starts, because that work uses
+            // it.
+            reference = ReferenceUtililties.LoadHistoryUtillObject();
+            BackGroundThreadHandler.DoInBackGround(DrawCategoriesStack);
+        }
+
+        private void SaveButtonClicked(object obj)
+        {
+            LockUserInterAction();
+            BackGroundThreadHandler.DoInBackGround(SaveAsync);
+        }
+
+        private void SaveAsync()
+        {
+            var result = reference.SaveHistoryCategory(token, selectedCat);
+            // Failure is detected only by "Error" appearing in the returned text. Any other reply
+            // counts as success.
+            if (result.Contains("Error"))
+            {
+                DisplayAlertUtil.ShowShortToastAlert("Failed", "Something went wrong.\nPlease try again later", "OK");
+            }
+            else
+            {
+                DisplayAlertUtil.ShowShortToastAlert("Done", "Answers saved successfully", "OK");
+            }
+
+            UnLockUserInterAction();
+        }
+
+        private void ToggleDrawer(object obj)
+        {
+            // With no argument the drawer toggles. A bool argument sets the state directly, and
+            // any other type throws on the cast.
+            var isOpen = !drawer.IsOpen;
+            if (obj != null)
+                isOpen = (bool)obj;
+            drawer.IsOpen = isOpen;
+        }
+
+    }
+}

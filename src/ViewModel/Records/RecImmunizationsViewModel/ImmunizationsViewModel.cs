@@ -1,0 +1,54 @@
+using PatientPortalMobileApp.Droid.ImmunizationsReference;
+using PatientPortalMobileApp.Utilities.UtilityClasses;
+using PatientPortalMobileApp.Views.Records.RecImmunizationsView;
+using Xamarin.Forms;
+
+namespace PatientPortalMobileApp.ViewModel.Records.RecImmunizationsViewModel
+{
+    public partial class ImmunizationsViewModel : Common.BaseINotifyViewModel
+    {
+
+        public ImmunizationsViewModel(ImmunizationsView currentPage, string token)
+        {
+            // A null token becomes an empty string so service calls always receive a non-null
+            // value.
+            this.token = token == null ? "" : token;
+
+            this.currentPage = currentPage;
+
+            reference = ReferenceUtililties.LoadImmunizationsObject();
+
+            extractPDF = new Command(extractToPDF);
+
+        }//end of method ImmunizationsViewModel
+
+        public emrInjection[] loadData(int firstItem, int maxResult, string searchKey, string token)
+        {
+            return reference.retrievePatientImmunizations(firstItem, maxResult, searchKey, token);
+        }//end of method loadData
+
+        public byte[] LoadAllBytes(string token)
+        {
+            // Downloads the whole PDF into memory in one synchronous call; null is passed through
+            // when the service returns nothing.
+            byte[] modems = reference.exportToPdf(token);
+            if (modems != null)
+            {
+                return modems;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// view all immunizations page
+        /// </summary>
+        /// <param name="sender"></param>
+        public void extractToPDF(object sender)
+        {
+            //pushing to html webview
+            NavigationUtil.NavigationPushAsync(new ImBrowser(token, currentPage));
+        }
+
+
+    }
+}

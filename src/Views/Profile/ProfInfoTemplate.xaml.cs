@@ -1,0 +1,35 @@
+using System;
+using Telerik.XamarinForms.DataControls.ListView;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using static PatientPortalMobileApp.Helpers.Enums;
+
+namespace PatientPortalMobileApp.Views.Profile
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ProfInfoTemplate : ControlTemplate
+    {
+        /// <summary>
+        /// Every Entry in the template routes Focused and Unfocused through these two fields, so
+        /// both must be assigned by the host before any field can take focus.
+        /// </summary>
+        public Action<object, FocusEventArgs> SSNEntryFocusedAction;
+        public Action<object, FocusEventArgs> SSNEntryUnFocusedAction;
+        public ProfInfoTemplate()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Invokes the delegate without a null check, so an unassigned action throws on first
+        /// focus.
+        /// </summary>
+        void SSNEntryFocusedEvent(object sender, FocusEventArgs e)
+        {
+            SSNEntryFocusedAction(sender, e);
+        }
+        void SSNEntryUnFocusedEvent(object sender, FocusEventArgs e)
+        {
+            SSNEntryUnFocusedAction(sender, e);
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using PatientPortalMobileApp.CustomControls;
+using PatientPortalMobileApp.ViewModel.SignUp;
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace PatientPortalMobileApp.Views.SignUp
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SignUpPage : ContentPage
+	{
+		/// <summary>
+		/// Builds the page around the "myContent" resource, so EmailEntry exists only after
+		/// InitializeComponent has loaded the resources.
+		/// </summary>
+		public SignUpPage ()
+		{
+			InitializeComponent ();
+            viewModelObj = new SignUpViewModel();
+            // The view model must be created before the indicator view binds to it.
+            var Indicator = new IndicatorPageView((View)Resources["myContent"], true);
+            Indicator.BindingContext = viewModelObj;
+            Content = Indicator;
+
+            EmailEntry.Completed += (s, e) =>
+            {
+                // Mirrors the arrow button's command, so the send key never moves on when the
+                // button would be disabled.
+                if (viewModelObj.ForwardToPhoneSignUp.CanExecute(null))
+                {
+                    viewModelObj.ForwardToPhoneSignUp.Execute(null);
+                }
+            };
+
+            MessagingCenter.Subscribe<SignUpViewModel>(this, "EmailFocus", (sender) =>
+            {
+                EmailEntry.Focus();
+            });
+		}
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            GC.Collect();
+            App.viewModelObj = this.viewModelObj;
+            App.MainNavigation = Navigation;
+            viewModelObj.UnLockUserInterAction();
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            // Paired with the subscribe in the constructor; a page shown again after disappearing
+            // no longer receives "EmailFocus".
+            MessagingCenter.Unsubscribe<SignUpViewModel>(this, "EmailFocus");
+            GC.Collect();
+        }
+
+    }
+}
