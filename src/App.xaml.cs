@@ -9,6 +9,7 @@ using Xamarin.Forms;
 using PatientPortalMobileApp.Views.Start;
 using PatientPortalMobileApp.Views.LogIn;
 using PatientPortalMobileApp.Views;
+using Common;
 
 
 namespace PatientPortalMobileApp
@@ -17,6 +18,8 @@ namespace PatientPortalMobileApp
 	{
         public Xamarin.Forms.NavigationPage MyProperty { get; set; }
         public static INavigation MainNavigation { get; set; }
+        // The view model of the screen on top; commands lock and unlock it while they run.
+        public static BaseINotifyViewModel viewModelObj { get; set; }
         public App ()
 		{
 
@@ -62,6 +65,14 @@ namespace PatientPortalMobileApp
               "uwp={Your UWP App secret here};" +
               "ios={Your iOS App secret here};",
               typeof(Analytics), typeof(Crashes));
+        }
+
+        protected override void OnPropertyChanged(string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            // A new main page brings its own stack; pages that appear later set theirs.
+            if (propertyName == nameof(MainPage))
+                MainNavigation = MainPage?.Navigation;
         }
 
         protected override void OnSleep()

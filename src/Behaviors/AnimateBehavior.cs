@@ -30,6 +30,25 @@ namespace Behaviors
             set { SetValue(VisibleWithAnimationProperty, value); }
         }
 
+        /// <summary>
+        /// Fades the view in after showing it, or fades it out before hiding it.
+        /// </summary>
+        async void StartAnimation(bool visible)
+        {
+            var view = associatedObject;
+            if (visible)
+            {
+                view.Opacity = 0;
+                view.IsVisible = true;
+                await view.FadeTo(1, 250);
+            }
+            else
+            {
+                await view.FadeTo(0, 250);
+                view.IsVisible = false;
+            }
+        }
+
         public static readonly BindableProperty VisibleWithAnimationProperty =
             BindableProperty.Create("VisibleWithAnimation", typeof(bool), typeof(AnimateBehavior), default(bool), BindingMode.OneWay, null,
             (bindable, oldValue, newValue) =>

@@ -159,6 +159,8 @@ namespace Common
         readonly Action<T> action;
         private readonly bool isBackGroundThread;
         public event EventHandler CanExecuteChanged;
+        // The list screen whose FAB runs this command; it is locked while the action runs.
+        public BaseINotifyViewModel customListViewModelObj;
 
         public ClickCommandAction(Action<T> action, bool isBackGroundThread = false)
         {

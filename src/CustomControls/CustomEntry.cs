@@ -5,15 +5,6 @@ using Xamarin.Forms;
 namespace PatientPortalMobileApp.CustomControls
 {
 
-    public enum ReturnType
-    {
-        Done,
-        Send,
-        Go,
-        Next,
-        Search,
-    }
-
     /// <summary>
     /// Entry with a bindable return key type that defaults to Done.
     /// </summary>

@@ -16,8 +16,20 @@ namespace PatientPortalMobileApp.CustomControls
         private readonly bool itemAppearEvantFlag;
 
         private readonly bool hideSearchBarFlag;
+        private readonly ListScreenViewModel<T> bindableContext;
 
-        public CustomListViewScreen(string token, string fileName, DataTemplate itemDataTemplate, Action<T> SelectItemAction, Func<int, int, string, string, T[]> loadData, ClickCommandAction fabButtonCommand, bool itemAppearEventFlag = true, bool hideSearchBarFlag = false, bool enableRefreshFlag = true, string buttontext ="")
+        /// <summary>
+        /// The form with named flags and no FAB: isSearchable shows the search bar,
+        /// needToShowRefresh allows pull to refresh, needToShowHUD shows the spinner while loading.
+        /// </summary>
+        public CustomListViewScreen(string token, string fileName, DataTemplate itemDataTemplate, Action<T> SelectItemAction, Func<int, int, string, string, T[]> loadData, bool isSearchable, bool needToShowHUD, bool needToShowRefresh)
+            : this(token, fileName, itemDataTemplate, SelectItemAction, loadData, null, true, !isSearchable, needToShowRefresh)
+        {
+            if (!needToShowHUD)
+                ListViewElement.RemoveBinding(ListView.IsRefreshingProperty);
+        }
+
+        public CustomListViewScreen(string token, string fileName, DataTemplate itemDataTemplate, Action<T> SelectItemAction, Func<int, int, string, string, T[]> loadData, ClickCommandAction fabButtonCommand = null, bool itemAppearEventFlag = true, bool hideSearchBarFlag = false, bool enableRefreshFlag = true, string buttontext ="")
         {
             this.loadData = loadData;
             TextChanged += TextChangedEvent;

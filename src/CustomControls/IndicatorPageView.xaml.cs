@@ -6,6 +6,11 @@ namespace PatientPortalMobileApp.CustomControls
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class IndicatorPageView : ContentView
     {
+        /// <summary>
+        /// Whether the view sits under a toolbar; it draws none of its own either way.
+        /// </summary>
+        public bool IsWithToolBar { get; set; }
+
         public View MainContnet
         {
             get

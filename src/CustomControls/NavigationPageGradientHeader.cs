@@ -1,6 +1,5 @@
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using Xamarin.Forms;
-using Xamarin.Forms.Platform.Android;
 
 namespace PatientPortalMobileApp.CustomControls
 {

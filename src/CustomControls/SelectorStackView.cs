@@ -64,5 +64,23 @@ namespace PatientPortalMobileApp.CustomControls
         /// it.
         /// </summary>
         public Label AssignToLabel => assignToLabel;
+
+        /// <summary>
+        /// Builds the row once, tapped to run Action, then shows the chosen name, or the
+        /// placeholder while none is chosen.
+        /// </summary>
+        private void UpdateLayout()
+        {
+            if (mainStack == null)
+            {
+                assignToLabel = new Label { HorizontalOptions = LayoutOptions.StartAndExpand };
+                mainStack = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { assignToLabel } };
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += (sender, e) => action?.Invoke(this, e);
+                mainStack.GestureRecognizers.Add(tap);
+                Children.Add(mainStack);
+            }
+            assignToLabel.Text = string.IsNullOrEmpty(name) ? placeHolder : name;
+        }
     }
 }

@@ -1,7 +1,9 @@
 using PatientPortalMobileApp.Utilities.Interfaces;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using Xamarin.Forms;
 
+[assembly: Dependency(typeof(PatientPortalMobileApp.ReferencesUtilities.IPAddressManager))]
 namespace PatientPortalMobileApp.ReferencesUtilities
 {
 	/// <summary>

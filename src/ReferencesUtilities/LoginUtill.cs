@@ -1,5 +1,4 @@
 using PatientPortalMobileApp.Droid.LoginReference;
-using PatientPortalMobileApp.Utilities.BaseClasses;
 using Plugin.Connectivity;
 using System;
 

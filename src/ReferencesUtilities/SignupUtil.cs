@@ -1,5 +1,4 @@
 using PatientPortalMobileApp.Droid.SignupReference;
-using PatientPortalMobileApp.Utilities.BaseClasses;
 using Plugin.Connectivity;
 using System;
 

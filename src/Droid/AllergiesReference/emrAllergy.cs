@@ -1,5 +1,6 @@
 namespace PatientPortalMobileApp.Droid.AllergiesReference {
     using System.Xml.Serialization;
+    using Xamarin.Forms;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
     [System.SerializableAttribute()]

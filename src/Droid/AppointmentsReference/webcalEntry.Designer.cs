@@ -114,6 +114,10 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference {
         
         private bool sharePortalNoteFieldSpecified;
         
+        private int patientIdField;
+        
+        private bool isTimeReadyToConvert;
+        
         public webcalEntry() {
             isTimeReadyToConvert = true;
         }
@@ -635,6 +639,55 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference {
             }
             set {
                 this.sharePortalNoteFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int patientId {
+            get {
+                return this.patientIdField;
+            }
+            set {
+                this.patientIdField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public System.DateTime StartDate { get; set; }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public System.DateTime EndDate { get; set; }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public Xamarin.Forms.Color Color { get; set; }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool IsConfirm { get; set; }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string FullTime { get; set; }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string FullDateTime { get; set; }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string Title {
+            get {
+                return this.categoryIdField == null ? null : this.categoryIdField.name;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string Detail {
+            get {
+                return this.bookIdField == null ? null : this.bookIdField.name;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool IsAllDay {
+            get {
+                return false;
             }
         }
         public void InitCalendarValues() {

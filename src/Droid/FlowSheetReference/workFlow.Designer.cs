@@ -32,6 +32,8 @@ namespace PatientPortalMobileApp.Droid.FlowSheetReference {
         
         private bool freeTextFlagField;
         
+        private string[] restrictedValArr;
+        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int id {
             get {
@@ -143,7 +145,6 @@ namespace PatientPortalMobileApp.Droid.FlowSheetReference {
         }
         public string[] RestrictedValArr {
             get {
-                OnPropertyChanged("RestrictedValArr");
                 return restrictedValArr;
             }
             set {

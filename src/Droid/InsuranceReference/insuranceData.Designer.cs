@@ -102,6 +102,8 @@ namespace PatientPortalMobileApp.Droid.InsuranceReference {
         
         private insuranceCompany insuranceIdField;
         
+        private string subscriberStateName;
+        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int id {
             get {

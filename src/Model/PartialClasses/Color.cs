@@ -1,4 +1,4 @@
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using Xamarin.Forms;
 
 namespace PatientPortalMobileApp.Model.PartialClasses
@@ -8,6 +8,8 @@ namespace PatientPortalMobileApp.Model.PartialClasses
     /// </summary>
     public class Color : BaseINotifyViewModel
     {
+        Color listItemSelectedColor;
+
         public Color ListItemSelectedColor
         {
             set

@@ -1,6 +1,4 @@
 using System;
-using Android.Util;
-using Java.Lang;
 using System.IO;
 
 

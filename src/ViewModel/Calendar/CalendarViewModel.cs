@@ -1,4 +1,4 @@
-using PatientPortalMobileApp.Common;
+using Common;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Droid.AppointmentsReference;
 using PatientPortalMobileApp.Views.Calendar;
@@ -7,11 +7,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using Telerik.XamarinForms.Common;
 using Telerik.XamarinForms.Input;
 using Xamarin.Forms;
 using PatientPortalMobileApp.Utill.UtillClasses;
-using PatientPortalMobileApp.Droid.Global_Utilities.UtilityClasses;
 using System.Globalization;
 
 namespace PatientPortalMobileApp.ViewModel.Calendar
@@ -22,6 +20,16 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
         private ICommand confiremCalendarCommand;
         private ICommand refreshCalendarCommand;
         private ICommand fabClickedCommand;
+
+        private RadCalendar calendar;
+        private CalendarView calendarView;
+        private DateTime? selectedDate;
+        // The date the day's list was last built for; DayLabel reads it.
+        private DateTime? value;
+        private bool isBookAble;
+
+        public ObservableCollection<webcalEntry> Events { get; set; }
+        public ObservableCollection<webcalEntry> SelectedEvents { get; set; }
 
         public ICommand ConfiremCalendarCommand
         {
@@ -106,13 +114,13 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             {
                 webcalEntry app = (webcalEntry)obj;
                 var temp = ReferenceUtililties.LoadAppointmentsUtilObject().ConfirmAppointment(token, app);
-                // The status is set on the local entry whatever the service returned. The day's
-                // list is rebuilt only when the call returned a non-null result.
-                app.status = "Confirmed";
+                // The status is set on the local entry and the day's list is rebuilt only when the
+                // call returned a non-null result.
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     if (temp != null)
                     {
+                        app.status = "Confirmed";
                         UpdateSelectedEvents(selectedDate);
                     }
                 });

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows.Input;
 using PatientPortalMobileApp.Droid.AppointmentsReference;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Calendar;
 using Xamarin.Forms;
 
@@ -16,6 +17,33 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
     /// </summary>
     class SearchAvailableApptsViewModel : BaseINotifyViewModel
     {
+        private DateTime date;
+        private SearchAvailableAppts searchAvailableApptView;
+        private ObservableCollection<DateTime> searchDateList;
+        private webcalBook bookId;
+        private webcalCategories apptType;
+        private int duration;
+        private ObservableCollection<webcalBook> booksList;
+        private ObservableCollection<webcalCategories> appointmentsTypeList;
+        private DateTime searchEventEndDate;
+        private DateTime searchEventStartDate;
+        private DateTime calDate;
+        private bool lableSearch;
+        private DateTime minSearchEventEndDate;
+
+        public ICommand SearchToolbarCommand { get; }
+        public ICommand SubmitToolbarCommand { get; }
+        public ICommand UpdateDurationCommand { get; }
+
+        /// <summary>
+        /// The "To" picker cannot go before the date the search starts from.
+        /// </summary>
+        public DateTime MinSearchEventEndDate
+        {
+            get { return minSearchEventEndDate; }
+            set { minSearchEventEndDate = value; RaisePropertyChanged("MinSearchEventEndDate"); }
+        }
+
         public SearchAvailableApptsViewModel(string token, SearchAvailableAppts searchAvailableApptView, DateTime date)
         {
             // The interface stays locked until Init finishes loading both lists on the main

@@ -1,8 +1,9 @@
 using System;
+using System.Windows.Input;
 using PatientPortalMobileApp.Droid.AppointmentsReference;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Calendar;
 using Xamarin.Forms;
 
@@ -15,6 +16,20 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
     public class UpdateAppointmentViewModel: BaseINotifyViewModel
     {
         #region variables
+        private UpdateAppointment updateAppointment;
+        private DateTime date;
+        private string fullDateTime;
+        private string fullTime;
+        private string status;
+        private DateTime calDate;
+        private webcalCategories apptType;
+        private webcalBook bookId;
+        private int duration;
+
+        public ICommand SaveAppointmentClickedCommand { get; }
+        // TapToCommandBehavior takes a TapCommandAction.
+        public TapCommandAction DateStackClickedCommand { get; }
+
         public string FullDateTime
         {
             get 

@@ -2,8 +2,7 @@ using System;
 using System.Linq;
 using System.IO;
 using Xamarin.Forms;
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using Common;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.PortalTickerReference;
 using Environment = System.Environment;
@@ -17,6 +16,12 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
     /// </summary>
     public class DocumentViewerViewModel : BaseINotifyViewModel
     {
+        DocumentViewerControl CurrentPage;
+        string type;
+        Func<string, byte[]> LoadData;
+        Func<patientPortalTicker, patientPortalTicker> LoadData2;
+        IndicatorPageView indView;
+
         public DocumentViewerViewModel(string type, string token, Func<string, byte[]> loadData, DocumentViewerControl documentViewerControl)
         {
             this.CurrentPage = documentViewerControl;

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using PatientPortalMobileApp.Clients;
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.CustomControls.SuaveControls.FloatingActionButton;
-using Telerik.XamarinForms.Primitives;
+using Common;
 using Xamarin.Forms;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
@@ -24,7 +21,20 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
         private object selectedItem;
         private bool emptyLabelFlag;
         private string buttonText;
+        // The list's cache file; items are read from it maxResultCount at a time, FileFirstItem
+        // being the next one to read and serverFirstItem the next one to ask the server for.
+        private string fileName;
+        private string fullFileName;
+        private int FileFirstItem;
+        private int serverFirstItem;
+        private int maxResultCount = 40;
 
+        // Set in the constructor, before the view binds to them.
+        public ICommand RefreshListCommand { get; set; }
+        public ICommand SelectItemCommand { get; set; }
+        public ICommand FabButtonCommand { get; set; }
+        public DataTemplate ListItemTemplate { get; set; }
+        public Func<int, int, string, string, T[]> LoadData { get; set; }
 
         public bool GridVisibleFlag
         {

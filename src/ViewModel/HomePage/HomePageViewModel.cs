@@ -9,7 +9,7 @@ using PatientPortalMobileApp.Droid.MessagesReference;
 using PatientPortalMobileApp.Model;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Account.AccountMainPage;
 using PatientPortalMobileApp.Views.Calendar;
 using PatientPortalMobileApp.Views.Documents.DocumentHomePage;
@@ -31,6 +31,9 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
     /// </summary>
     public class HomePageViewModel : BaseINotifyViewModel
     {
+        private List<SliderHomePageModel> pageModelList;
+        private TapCommandAction<object> clickedIcon;
+        private List<SlideViewItem> temp;
         private ObservableCollection<HomePageSliderItem> sliderItemsSource;
 
         public ObservableCollection<HomePageSliderItem> SliderItemsSource

@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using Common;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Views.Insurance;
@@ -20,6 +19,13 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
     /// </summary>
     public class EditInsuranceViewModel : BaseINotifyViewModel
     {
+        bool isVisibleLabelActiveDate, isVisibleLabelExpirationDate, isEditability;
+        insuranceData selectedInsuranceData;
+        ReferencesUtilities.InsuranceUtil reference;
+        EditInsuranceView editView;
+        Regex zipCodeRegex, policyRegex;
+        public TapCommandAction<string> TapSelectCommand { get; }
+
         public bool IsVisibleLabelActiveDate
         {
             get { return isVisibleLabelActiveDate; }
@@ -60,8 +66,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
             zipCodeRegex = new Regex(@"^\d{5}(\-\d{4})?$");
             policyRegex = new Regex(@"^-*[0-9,\.]+$");
             BackGroundThreadHandler.DoInBackGround(Init);
-            // DateTime.MinValue marks a date the service left unset. The expiration label is only
-            // decided when the active date is unset; otherwise it keeps its default of false.
+            // DateTime.MinValue marks a date the service left unset.
             if (SelectedInsuranceData.activeDate.Equals(DateTime.MinValue))
             {
                 IsVisibleLabelActiveDate = true;
@@ -77,6 +82,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
             else
             {
                 IsVisibleLabelActiveDate = false;
+                IsVisibleLabelExpirationDate = SelectedInsuranceData.expDate.Equals(DateTime.MinValue);
             }
         }
 
@@ -135,7 +141,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
                 UnLockUserInterAction();
                 return;
             }
-            else if (!this.SelectedInsuranceData.subscriberRelationship.ToLower().Equals("self"))
+            else if (!"self".Equals(this.SelectedInsuranceData.subscriberRelationship?.ToLower()))
             {
                 if (!ValidateEditInsurance())
                 {
@@ -147,6 +153,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
             // stays locked until it returns.
             string Rspons = await Task.Run(() => reference.updatePatientInsuranceData(token, selectedInsuranceData.type, selectedInsuranceData));
             UnLockUserInterAction();
+            if (Rspons == null) return;
             // A response containing "error" anywhere keeps the user on the page. Any other
             // response pops the page. The text is shown as a toast in both cases.
             if (!Rspons.Contains("error"))
@@ -234,7 +241,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
                 {
                     ErrMsg = "City field is required";
                 }
-                else if (string.IsNullOrWhiteSpace(SelectedInsuranceData.subscriberDOB.ToString()))
+                else if (SelectedInsuranceData.subscriberDOB.Equals(DateTime.MinValue))
                 {
                     ErrMsg = "Date of birth field is required";
                 }

@@ -1,5 +1,4 @@
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using Common;
 using PatientPortalMobileApp.Droid.InsuranceReference;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
@@ -13,6 +12,9 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
     /// </summary>
     public class InsuranceCompanySelectorViewModel : BaseINotifyViewModel
     {
+        insuranceCompany selectedInsuranceCompany;
+        public ClickCommandAction SubmitSelectedCommand { get; }
+
         public InsuranceCompanySelectorViewModel(string token)
         {
             this.token = token;

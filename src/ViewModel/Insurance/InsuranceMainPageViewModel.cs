@@ -1,6 +1,5 @@
 using System;
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using Common;
 using PatientPortalMobileApp.Droid.InsuranceReference;
 using PatientPortalMobileApp.Views.Insurance;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
@@ -14,6 +13,9 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
     /// </summary>
     public class InsuranceMainPageViewModel : BaseINotifyViewModel
     {
+        insuranceData primaryInsuranceData, secondaryInsuranceData;
+        public ClickCommandAction<insuranceData> EditSelectedCommand { get; }
+
         public insuranceData SecondaryInsuranceData
         {
             get { return secondaryInsuranceData; }

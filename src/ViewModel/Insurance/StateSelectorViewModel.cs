@@ -1,5 +1,5 @@
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using System.Linq;
+using Common;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
@@ -13,6 +13,9 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
     /// </summary>
     public class StateSelectorViewModel : BaseINotifyViewModel
     {
+        internal US_State selectedState;
+        public ClickCommandAction SubmitSelectedCommand { get; }
+
         public StateSelectorViewModel(string token)
         {
             this.token = token;
@@ -32,13 +35,13 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
         }
 
         /// <summary>
-        /// Filters the built-in state list locally; the paging arguments and the token are not
+        /// Filters the built-in state list locally and returns the requested page; the token is not
         /// used.
         /// </summary>
         public US_State[] LoadData(int firstItem, int maxResult, string searchKey, string token)
         {
             IsBusy = false;
-            return StateArray.getAbbri(searchKey);
+            return StateArray.getAbbri(searchKey).Skip(firstItem).Take(maxResult).ToArray();
         }
 
         public void SelectHandler(object obj)

@@ -1,6 +1,6 @@
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.LogIn;
 using System;
 using System.Text.RegularExpressions;
@@ -24,6 +24,13 @@ namespace PatientPortalMobileApp.ViewModel.Login
         private string newpassword;
         private string confirmPassword;
         private string activationCode;
+        private int smsTrials;
+
+        public ClickCommandAction ForwardToChooseProcess { get; set; }
+        public Command BackToForgetPassword { get; set; }
+        public Command ForwardToProcessClick { get; set; }
+        public Command BackToChooseForgetPasswordProcess { get; set; }
+        public Command ForwardToLogin { get; set; }
 
         public string Email
         {
@@ -88,7 +95,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
 
         private void NavToLogin()
         {
-            NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(isFormEnabled: true, isFingerPrintEnabled: false));
+            NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(false, false));
         }
 
         private void NavToProcessClick()
@@ -213,7 +220,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
                     // The listener starts only on Android and only when the server's reply matches
                     // this exact text. The check is case-sensitive, while the check below ignores
                     // case.
-                    if (Device.RuntimePlatform == Device.Android && SmsSuccessMessage.Equals("An SMS has been sent containing the password reset code"))
+                    if (Device.RuntimePlatform == Device.Android && "An SMS has been sent containing the password reset code".Equals(SmsSuccessMessage))
                     {
                         SMSListenerCheck();
                     }
@@ -245,7 +252,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
                         {
                             Device.BeginInvokeOnMainThread(() => {
                                 DisplayAlertUtil.ShowShortToastAlert("Internal Serever Error", "Please try again later", "ok");
-                                NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(isFormEnabled: true, isFingerPrintEnabled: false));
+                                NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(false, false));
                             });
                             smsTrials = 0;
                         }
@@ -315,10 +322,10 @@ namespace PatientPortalMobileApp.ViewModel.Login
         {
             if (ResetPasswordValidation())
             {
-                // Sends PinCode, which holds the code captured by WaitOneMinute, together with the
-                // new password. It returns to login and shows the server reply whatever its
-                // outcome.
-                string response = ReferenceUtililties.LoadSignupUtilObject().ForgetPassword(PinCode, Newpassword);
+                // Sends the activation code, prefilled with the code captured by WaitOneMinute,
+                // together with the new password. It returns to login and shows the server reply
+                // whatever its outcome.
+                string response = ReferenceUtililties.LoadSignupUtilObject().ForgetPassword(ActivationCode, Newpassword);
 
                 NavToLogin();
                 DependencyService.Get<IMessage>().ShortAlert(response);

@@ -1,12 +1,7 @@
-using PatientPortalMobileApp.Common;
+using Common;
 using PatientPortalMobileApp.CustomControls;
-using PatientPortalMobileApp.JWTExtendendHelper;
-using PatientPortalMobileApp.Logic.LogIn;
-using PatientPortalMobileApp.Logic.Login;
-using PatientPortalMobileApp.Logic.Results;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.Validation;
 using PatientPortalMobileApp.Views.Home;
 using PatientPortalMobileApp.Views.LogIn;
 using PatientPortalMobileApp.Views.SignUp;
@@ -56,6 +51,24 @@ namespace PatientPortalMobileApp.ViewModel.Login
         {
             
         }
+
+        #endregion
+
+        #region fields
+
+        private string userName;
+        private string password;
+        private LoginViewModel myLoginViewModel;
+        private ReferencesUtilities.LoginUtill loginRef;
+
+        #endregion
+
+        #region commands
+
+        public ClickCommandAction FingerprintButtonCommand { get; set; }
+        public ClickCommandAction LoginCommand { get; set; }
+        public ClickCommandAction SignupCommand { get; set; }
+        public TapCommandAction ForgetPasswordCommand { get; set; }
 
         #endregion
 
@@ -179,6 +192,10 @@ namespace PatientPortalMobileApp.ViewModel.Login
                 string agent = DeviceInfoHelper.GetDeviceAgent();
                 string localIP = DeviceInfoHelper.GetLocalIPAddress();
                 string result = loginRef.Login(userBytes, passBytes, localIP, agent);
+                if (result == null)
+                {
+                    return;
+                }
                 if (!result.Equals("Un Authorized"))
                 {
                     string[] resArr = result.Split(',');

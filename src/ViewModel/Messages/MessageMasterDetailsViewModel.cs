@@ -1,7 +1,6 @@
 #region USING_DIRECTIVES
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.MessagesReference;
-using PatientPortalMobileApp.Models;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Views.Messages;
@@ -10,9 +9,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
-using XFGloss;
 #endregion
 namespace PatientPortalMobileApp.ViewModel.Messages
 {
@@ -21,6 +20,36 @@ namespace PatientPortalMobileApp.ViewModel.Messages
     /// </summary>
 	public partial class MessageMasterDetailsViewModel : Common.BaseINotifyViewModel
     {
+        private RadSideDrawer drawer;
+        private Func<CustomListViewScreen<messages>> initMessages;
+        private ReferencesUtilities.MessagesUtil wsdlObject;
+        private ObservableCollection<messages> repliesList;
+        private groups tempSelectedGroup;
+        private ObservableCollection<messages> listItemsSource;
+
+        /// <summary>
+        /// The rows of the message list: the list's own collection while one is shown, as a
+        /// refresh or a search gives the list a new collection.
+        /// </summary>
+        public ObservableCollection<messages> ListItemsSource
+        {
+            get { return MainContainerView?.ListItemSource ?? listItemsSource; }
+            set { listItemsSource = value; }
+        }
+
+        /// <summary>
+        /// Set by the open message page; draws the reply cards of a list.
+        /// </summary>
+        public Action<ObservableCollection<messages>> DrawReplies { get; set; }
+
+        public ICommand MasterDetailsMenuCommand { get; }
+        public ICommand DeleteMessageCommand { get; }
+        public Common.ClickCommandAction FabCreateNewMessageCommand { get; }
+        public ICommand SendMessageCommand { get; }
+        public Common.TapCommandAction GroupClickedCommand { get; }
+        public ICommand ReplyOpenMessageCommand { get; }
+        public ICommand DeleteOpenMessageCommand { get; }
+        public ICommand SubmitSelectedGroupCommand { get; }
 
         /// <summary>
         /// ctor
@@ -139,17 +168,17 @@ namespace PatientPortalMobileApp.ViewModel.Messages
         /// <param name="selectedMessage"></param>
         async void DeleteMessageAction(messages selectedMessage)
         {
-            if (SelectedFolder != null && selectedMessage != null)
+            if (selectedMessage != null)
             {
                 bool isDeleteMessage = await DisplayAlertUtil.DisplayAlert("", "Delete current message?  ", "Yes", "No");
 
                 if (isDeleteMessage)
                 {
-                    // The service call runs on a worker thread; the result is checked with
-                    // Contains, so a null result would throw here rather than count as a failure.
+                    // The service call runs on a worker thread; a null result (offline or an
+                    // error) counts as a failure.
                     String deleteResult = await Task.Run(() => wsdlObject.DeleteMessage(token, selectedMessage));
 
-                    if (deleteResult.Contains("Error"))
+                    if (deleteResult == null || deleteResult.Contains("Error"))
                     {
                         //failed delete message
                         DisplayAlertUtil.ShowShortToastAlert("Alert", "Delete failed", "Ok");
@@ -158,8 +187,6 @@ namespace PatientPortalMobileApp.ViewModel.Messages
                     {
                         //success delete message
                         DisplayAlertUtil.ShowShortToastAlert("Alert", "Message deleted", "Ok");
-                        // Only the list bound through FolderSelectHandler is updated; if no folder
-                        // was ever opened, ListItemsSource is whatever it was before.
                         ListItemsSource.Remove(selectedMessage);
                     }
                 }
@@ -422,8 +449,8 @@ namespace PatientPortalMobileApp.ViewModel.Messages
             // later reply inserts go into the collection last returned.
             messages[] tempReplies = wsdlObject.LoadMessageReplies(this.token, SelectedMessage);
 
-            // A null result from the service makes this constructor throw ArgumentNullException.
-            repliesList = new ObservableCollection<messages>(tempReplies);
+            // A null result from the service (offline or an error) gives a null list.
+            repliesList = tempReplies == null ? null : new ObservableCollection<messages>(tempReplies);
 
 
             //return
@@ -470,7 +497,7 @@ namespace PatientPortalMobileApp.ViewModel.Messages
 
                     // Same string check as the list delete; the service reports failure with text
                     // containing "Error" rather than an exception.
-                    if (deleteResult.Contains("Error"))
+                    if (deleteResult == null || deleteResult.Contains("Error"))
                     {
                         Device.BeginInvokeOnMainThread(() =>
                         {

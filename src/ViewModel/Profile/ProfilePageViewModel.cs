@@ -1,20 +1,36 @@
 using System;
 using System.Collections.Generic;
-using PatientPortalMobileApp.Common;
+using System.Linq;
+using Common;
 using PatientPortalMobileApp.Droid.AllergiesReference;
 using PatientPortalMobileApp.Droid.ProReference;
-using PatientPortalMobileApp.Droid.ProReferring;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Views.Profile;
 using Xamarin.Forms;
 using System.Threading;
-using Extensions = PatientPortalMobileApp.Utill.UtillClasses.Extensions;
 
 namespace PatientPortalMobileApp.ViewModel.Profile
 {
     public partial class ProfilePageViewModel : BaseINotifyViewModel
     {
+        string noPharmText;
+        bool isEditable;
+        patient selectedPatient;
+        patientPharmacy selectedPharmacy;
+        string age;
+        View contentView;
+        ControlTemplate[] tempsArray;
+        ReferencesUtilities.ProfileUtill reference;
+        // Shown on the edit pages, whose fields are then disabled and Save hidden.
+        string labelText = "Your profile can not be edited";
+        public Command DeletePharmacy { get; }
+        public Command PatientInformationPage { get; }
+        public Command AddressInformationPage { get; }
+        public Command ContactInformationPage { get; }
+        public Command AddPharmacy { get; }
+        public Command AddNewPharmacy { get; }
+
         public string NoPharmText { get => noPharmText; set { noPharmText = value; RaisePropertyChanged("NoPharmText"); } }
 
         public bool IsEditable { get => isEditable;
@@ -117,12 +133,12 @@ namespace PatientPortalMobileApp.ViewModel.Profile
 
             // A new list is built and assigned back so PatientPharmacyList gets a new value rather
             // than an edited one.
-            List<patientPharmacy> list = new List<patientPharmacy>(selectedPatient.patientPharmacyList);
+            List<patientPharmacy> list = new List<patientPharmacy>(selectedPatient.patientPharmacyList ?? new patientPharmacy[0]);
 
             if (pharmacy != null)
             {
                 list.Add(pharmacy);
-                selectedPatient.PatientPharmacyList = list;
+                Device.BeginInvokeOnMainThread(() => { selectedPatient.PatientPharmacyList = list; DisplayPharmacyListCountLabel(); });
                 NavigationUtil.NavigationPopAsync(true);
                 DisplayAlertUtil.ShowShortToastAlert("Pharmacy added");
             }
@@ -207,14 +223,14 @@ namespace PatientPortalMobileApp.ViewModel.Profile
                    {
                        SelectedPatient.IsEditableLabel = null;
                    }
-                   // Age counts calendar years only, e.g. born in 1990 gives "35 Y" in 2025 even
-                   // before the birthday. The TryParse calls parse the year back to the same
-                   // value.
+                   // Age in whole years: one less while this year's birthday is still ahead. The
+                   // TryParse calls parse the year back to the same value.
                    var currentYear = DateTime.Now.Year;
                    int.TryParse(DateTime.Now.Year.ToString(), out currentYear);
                    var birthYear = SelectedPatient.dob.Year;
                    int.TryParse(SelectedPatient.dob.Year.ToString(), out birthYear);
                    var calc = currentYear - birthYear;
+                   if (DateTime.Now < SelectedPatient.dob.AddYears(calc)) calc--;
                    Age = calc.ToString() + " Y";
 
                    // The commands sit on the patient because it becomes the binding context of
@@ -292,7 +308,7 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         {
             var bb = reference.SavePatient(token, SelectedPatient);
 
-            if (bb.Equals("Done"))
+            if ("Done".Equals(bb))
             {
                 DisplayAlertUtil.ShowShortToastAlert("Saved");
             }
@@ -374,11 +390,11 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         }
 
         /// <summary>
-        /// first and last are taken but not used; the search is by zip code only.
+        /// The search is by zip code only; first and last pick the page out of its result.
         /// </summary>
         internal patientPharmacy[] LoadPharmacyByZipCode(int first, int last, string search, string token)
         {
-            return reference.SearchPharmacyListByZipCode(token, search);
+            return reference.SearchPharmacyListByZipCode(token, search)?.Skip(first).Take(last).ToArray();
         }
 
         /// <summary>
@@ -387,7 +403,7 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         /// </summary>
         internal void HandleReferingPhysicianSelectionEvent(referring obj)
         {
-            SelectedPatient.defaultCase.primaryCareId = obj;
+            SelectedPatient.defaultCase?.primaryCareId = obj;
             SelectedPatient.PrimaryCareId = obj;
             NavigationUtil.NavigationPopAsync(true);
         }

@@ -4,7 +4,7 @@ using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utilities.Interfaces;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.LogIn;
 using PatientPortalMobileApp.Views.SignUp;
 using Xamarin.Forms;
@@ -17,32 +17,42 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
     /// </summary>
     public class ContinueRegisterViewModel : BaseINotifyViewModel
     {
+        private string userName;
+        private string newPassword;
+        private string confirmPassword;
+        private string pinCode;
+        private string email;
+        private string phoneNumberEntry;
+        private string firstName;
+        private string lastName;
+        private DateTime dob;
+
+        public ClickCommandAction ForwardToLogin { get; set; }
+        public Command BackToRegister { get; set; }
+
         public string UserName
         {
             get => userName; 
             set =>   userName = value;
         }
         /// <summary>
-        /// The getter raises PropertyChanged every time it is read, while the setter raises
-        /// nothing.
+        /// The setter raises PropertyChanged, so clearing the value clears the entry.
         /// </summary>
         public string NewPassword
         {
             get
             {
-                OnPropertyChanged(nameof(NewPassword));
                 return newPassword;
             }
-            set => newPassword = value;
+            set { newPassword = value; OnPropertyChanged(nameof(NewPassword)); }
         }
         public string ConfirmPassword
         {
             get
             {
-                OnPropertyChanged(nameof(ConfirmPassword));
                 return confirmPassword;
             }
-            set => confirmPassword = value;
+            set { confirmPassword = value; OnPropertyChanged(nameof(ConfirmPassword)); }
         }
 
         public ContinueRegisterViewModel(string pinCode, string email, string phoneNumberEntry,string firstName,string lastName, DateTime dob)

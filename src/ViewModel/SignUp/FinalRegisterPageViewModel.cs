@@ -16,6 +16,24 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
     /// </summary>
     public class FinalRegisterPageViewModel : Common.BaseINotifyViewModel
     {
+        private string selectedPickerQuestion1;
+        private string selectedPickerQuestion2;
+        private string selectedPickerQuestion3;
+        private string securityAnswer1;
+        private string securityAnswer2;
+        private string securityAnswer3;
+        private string pinCode;
+        private string email;
+        private string phoneNumberEntry;
+        private string firstName;
+        private string lastName;
+        private DateTime dob;
+        private string username;
+        private string password;
+
+        public Common.ClickCommandAction ForwardToLogin { get; set; }
+        public Command BackToContinueRegisterPage { get; set; }
+
         public string SelectedPickerQuestion1
         {
             get

@@ -7,8 +7,7 @@ using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utilities.Interfaces;
 
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
-using PatientPortalMobileApp.Views.ContactUs;
+using Common;
 using PatientPortalMobileApp.Views.LogIn;
 using PatientPortalMobileApp.Views.SignUp;
 
@@ -23,6 +22,14 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
     /// </summary>
     public class PhoneViewModel :BaseINotifyViewModel
     {
+        private patientPhoneList[] phoneList;
+        private patientPhoneList selectedPhone;
+        private string email;
+        private string pinCode;
+        private int smsTrials;
+
+        public ClickCommandAction ForwardToRegisterPage { get; set; }
+        public ClickCommandAction BackToSignUp { get; set; }
       
         public patientPhoneList[] PhoneList
         {

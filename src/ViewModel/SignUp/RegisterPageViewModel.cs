@@ -14,6 +14,17 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
     /// </summary>
     public class RegisterPageViewModel : Common.BaseINotifyViewModel
     {
+        private string firstName;
+        private string lastName;
+        private DateTime dob;
+        private string pinCode;
+        private string email;
+        private string phoneNumberEntry;
+        private int PhoneNumberResult;
+
+        public Common.ClickCommandAction ForwardToContuineRegister { get; set; }
+        public Command BackToLogin { get; set; }
+
         public string FirstName
         {
             get
@@ -132,7 +143,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                 MessageToUpdateView("date");
                 return false;
             }
-            else if (string.IsNullOrWhiteSpace(PinCode) && int.TryParse(PinCode, out PhoneNumberResult))
+            else if (string.IsNullOrWhiteSpace(PinCode) || !int.TryParse(PinCode, out PhoneNumberResult))
             {
                 MessageToUpdateView("activationCode");
                 return false;

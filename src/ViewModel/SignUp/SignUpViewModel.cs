@@ -1,4 +1,3 @@
-using PatientPortalMobileApp.Api;
 using PatientPortalMobileApp.Droid;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Views.SignUp;
@@ -14,6 +13,11 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
     /// </summary>
     public class SignUpViewModel : Common.BaseINotifyViewModel
     {
+        private string email;
+        private Regex regex;
+
+        public Common.ClickCommandAction ForwardToPhoneSignUp { get; set; }
+
         public string Email
         {
             get

@@ -16,6 +16,7 @@ namespace PatientPortalMobileApp.Views.Calendar
 	{
 		string token;
 		DateTime date;
+		SearchAvailableApptsViewModel viewModelObj;
 
 		public DateTime CalDate { get; internal set; }
 		public webcalCategories ApptType { get; internal set; }

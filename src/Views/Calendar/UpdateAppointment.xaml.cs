@@ -1,6 +1,5 @@
 using System;
 using Telerik.XamarinForms.Input;
-using PatientPortalMobileApp.Model.CommonModel;
 using PatientPortalMobileApp.ViewModel.Calendar;
 using PatientPortalMobileApp;
 using Xamarin.Forms;
@@ -13,6 +12,7 @@ namespace PatientPortalMobileApp.Views.Calendar
     {
         DateTime date;
         string token;
+        UpdateAppointmentViewModel viewModelObj;
         public UpdateAppointment(DateTime date,string token)
         {
             InitializeComponent();

@@ -6,7 +6,6 @@ using PatientPortalMobileApp.CommonHelper.Crashes;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Model;
 using PatientPortalMobileApp.ViewModel.HomePage;
-using PatientPortalMobileApp.Views.ChatDteails;
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -16,6 +15,7 @@ namespace PatientPortalMobileApp.Views.Home
     public partial class HomePageScreen : ContentPage
     {
         IndicatorPageView myContentView;
+        HomePageViewModel viewModelObj;
         public HomePageScreen(string token)
         {
             try

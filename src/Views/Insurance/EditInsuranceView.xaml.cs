@@ -9,6 +9,8 @@ namespace PatientPortalMobileApp.Views.Insurance
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditInsuranceView : ContentPage
     {
+        EditInsuranceViewModel viewModelObj;
+
         public EditInsuranceView(string token, insuranceData selectedInsuranceData)
         {
             InitializeComponent();
@@ -22,6 +24,7 @@ namespace PatientPortalMobileApp.Views.Insurance
             base.OnAppearing();
             // Registers this page's view model app-wide each time the page reappears.
             App.viewModelObj = viewModelObj;
+            App.MainNavigation = Navigation;
 
         }
 

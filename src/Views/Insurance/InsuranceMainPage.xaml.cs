@@ -9,6 +9,8 @@ namespace PatientPortalMobileApp.Views.Insurance
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InsuranceMainPage : ContentPage
     {
+        InsuranceMainPageViewModel viewModelObj;
+
         /// <summary>
         /// The token is passed to the view model, which the XAML cards and edit buttons bind to
         /// through BindingContext.

@@ -7,6 +7,7 @@ namespace PatientPortalMobileApp.Views.Insurance {
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class StateSelectorView : global::Xamarin.Forms.ContentPage {
         public global::PatientPortalMobileApp.StaticClasses.US_State selectedState;
+        global::PatientPortalMobileApp.ViewModel.Insurance.StateSelectorViewModel viewModelObj;
         public StateSelectorView(string token) {
             this.InitializeComponent();
             this.viewModelObj = new PatientPortalMobileApp.ViewModel.Insurance.StateSelectorViewModel(token);

@@ -1,6 +1,4 @@
 using PatientPortalMobileApp.CustomControls;
-using PatientPortalMobileApp.CustomRenders;
-using PatientPortalMobileApp.CustomRenders.Binders;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.ViewModel;
 using PatientPortalMobileApp.ViewModel.Login;
@@ -10,6 +8,7 @@ using Xamarin.Forms.Xaml;
 namespace PatientPortalMobileApp.Views.LogIn {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ForgetPasswordPage : ContentPage{
+        ForgetPasswordViewModel viewModelObj;
         public ForgetPasswordPage(){
             InitializeComponent();
             // The view model receives this page and is created before the binding context is set,

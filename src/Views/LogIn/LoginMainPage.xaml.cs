@@ -1,9 +1,6 @@
-using PatientPortalMobileApp.Models.ActionMenu;
-using PatientPortalMobileApp.Utilities.RESTServices;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.ViewModel.Login;
 using Plugin.Connectivity;
-using PatientPortalMobileApp.Models.localassets;
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -26,6 +23,8 @@ namespace PatientPortalMobileApp.Views.LogIn
         private ObservableCollection<LoginSlideViewItem> contList;
         /// <summary>The user name login view</summary>
         private UserNameLoginView userNameLoginView;
+        /// <summary>The view model shared by the slides</summary>
+        private LoginViewModel viewModelObj;
         /// <summary>Initializes this page instance and adds the sign in page view to the content</summary>
         /// <param name="fingerPrintEnabled">If set to <c>true</c> [finger print enabled].</param>
         /// <param name="logoutflag">If set to <c>true</c> [logoutflag].</param>

@@ -20,8 +20,8 @@ namespace PatientPortalMobileApp.Views.LogIn
             InitializeComponent();
 
             // The view model gets this page as its third argument; the first two are passed as
-            // null.
-            this.BindingContext = new ForgetPasswordViewModel(null, null, this);
+            // null. The code read from the SMS fills the activation code field.
+            this.BindingContext = new ForgetPasswordViewModel(null, null, this) { ActivationCode = pinCode };
         }
     }
 }

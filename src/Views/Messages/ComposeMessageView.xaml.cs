@@ -8,6 +8,7 @@ namespace PatientPortalMobileApp.Views.Messages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ComposeMessageView : ContentPage
     {
+        MessageMasterDetailsViewModel viewModelObj;
         /// <summary>
         /// Takes the shared view model rather than creating one, so the compose screen works on the
         /// same message state as the rest of the messages section.

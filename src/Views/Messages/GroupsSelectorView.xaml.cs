@@ -1,8 +1,6 @@
-using PatientPortalMobileApp.Controllers;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid;
 using PatientPortalMobileApp.Droid.MessagesReference;
-using PatientPortalMobileApp.Repository;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.ViewModel.Messages;
 using System;
@@ -14,6 +12,7 @@ namespace PatientPortalMobileApp.Views.Messages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GroupsSelectorView : ContentPage
     {
+        MessageMasterDetailsViewModel viewModelObj;
         public GroupsSelectorView(MessageMasterDetailsViewModel viewModelObj)
         {
             InitializeComponent();
@@ -22,7 +21,7 @@ namespace PatientPortalMobileApp.Views.Messages
             BindingContext = viewModelObj;
             // The list is built in code rather than XAML so the "ListTemplate" resource, loaded by
             // InitializeComponent above, can be passed in; taps go to GroupSelectHandler.
-            Content = new CustomListViewScreen<groups>(viewModelObj.token, XmlFileNames.XmlFileName, (DataTemplate)Resources["ListTemplate"], viewModelObj.GroupSelectHandler, viewModelObj.LoadGroupData);
+            Content = new CustomListViewScreen<groups>(viewModelObj.token, XmlFileNames.XmlFileName, (DataTemplate)Resources["ListTemplate"], viewModelObj.GroupSelectHandler, viewModelObj.LoadGroupData, null);
         }
         protected override void OnAppearing()
         {

@@ -11,6 +11,7 @@ namespace PatientPortalMobileApp.Views.Messages
     public partial class MessageMasterDetailsView : ContentPage
     {
         CustomListViewScreen<messages> tempview;
+        MessageMasterDetailsViewModel viewModelObj;
         public MessageMasterDetailsView(string token)
         {
             InitializeComponent();

@@ -16,6 +16,7 @@ namespace PatientPortalMobileApp.Views.Messages
         /// Not used by anything on this page.
         /// </summary>
         CustomListViewScreen<Droid.MessagesReference.messages> tempview;
+        MessageMasterDetailsViewModel viewModelObj;
         public OpenMessageView(MessageMasterDetailsViewModel messageMasterDetailsViewModel)
         {
             InitializeComponent();

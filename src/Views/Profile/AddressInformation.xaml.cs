@@ -8,6 +8,7 @@ namespace PatientPortalMobileApp.Views.Profile
     public partial class AddressInformation : ContentPage
     {
         private string token;
+        private ProfilePageViewModel profilePageViewModel;
         public AddressInformation(string token, ProfilePageViewModel profilePageViewModel, ControlTemplate controlTemplate )
         {
             // InitializeComponent must run first; until then AddressInfo is null and the

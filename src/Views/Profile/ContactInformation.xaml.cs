@@ -8,6 +8,7 @@ namespace PatientPortalMobileApp.Views.Profile
     public partial class ContactInformation : ContentPage
     {
         string token;
+        ProfilePageViewModel profilePageViewModel;
 
         public ContactInformation (string token, ProfilePageViewModel profilePageViewModel, ControlTemplate controlTemplate)
 		{

@@ -1,8 +1,6 @@
 using System;
-using Telerik.XamarinForms.DataControls.ListView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static PatientPortalMobileApp.Helpers.Enums;
 
 namespace PatientPortalMobileApp.Views.Profile
 {

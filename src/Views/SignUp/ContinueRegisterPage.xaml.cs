@@ -5,14 +5,14 @@ using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.CustomControls;
 using System;
 using PatientPortalMobileApp.ViewModel;
-using PatientPortalMobileApp.Models.SignUp;
-using PatientPortalMobileApp.Models;
 
 namespace PatientPortalMobileApp.Views.SignUp
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ContinueRegisterPage : ContentPage
 	{
+		ContinueRegisterViewModel viewModelObj;
+
 		/// <summary>
 		/// Builds the page's own view model from the identity details gathered on the earlier
 		/// sign-up step, so the collected values travel into this step.

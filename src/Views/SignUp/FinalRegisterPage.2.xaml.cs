@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace PatientPortalMobileApp.Views.SignUp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinalRegisterPage : ContentPage
     {
         public FinalRegisterPage()

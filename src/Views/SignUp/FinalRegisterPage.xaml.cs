@@ -9,6 +9,8 @@ namespace PatientPortalMobileApp.Views.SignUp
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinalRegisterPage : ContentPage
     {
+        FinalRegisterPageViewModel viewModelObj;
+
         public FinalRegisterPage(string pinCode, string email, string phoneNumberEntry, string firstName, string lastName, DateTime dob, string username, string password)
         {
             InitializeComponent();

@@ -7,6 +7,8 @@ namespace PatientPortalMobileApp.Views.SignUp {
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class PhoneSignUpPage : global::Xamarin.Forms.ContentPage {
         
+        private global::PatientPortalMobileApp.ViewModel.SignUp.PhoneViewModel viewModelObj;
+        
         public PhoneSignUpPage(global::PatientPortalMobileApp.Droid.SignupReference.patientPhoneList[] phoneList, string email) {
             this.InitializeComponent();
             this.viewModelObj = new global::PatientPortalMobileApp.ViewModel.SignUp.PhoneViewModel(phoneList, email);

@@ -10,6 +10,8 @@ namespace PatientPortalMobileApp.Views.SignUp
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RegisterPage : ContentPage
     {
+        RegisterPageViewModel viewModelObj;
+
         /// <summary>
         /// Content page constructor
         /// </summary>

@@ -9,6 +9,8 @@ namespace PatientPortalMobileApp.Views.SignUp
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SignUpPage : ContentPage
 	{
+		SignUpViewModel viewModelObj;
+
 		/// <summary>
 		/// Builds the page around the "myContent" resource, so EmailEntry exists only after
 		/// InitializeComponent has loaded the resources.

@@ -2,6 +2,8 @@ namespace PatientPortalMobileApp.Views.Ticker {
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class TickerMainPageView : global::Xamarin.Forms.ContentPage {
         private string token;
+        private ViewModel.Ticker.TickerMainPageViewModel viewModel;
+        private CustomControls.CustomListViewScreen<PatientPortalMobileApp.Droid.PortalTickerReference.patientPortalTicker> ContainerView;
         
         public TickerMainPageView(string token) {
             this.InitializeComponent();

@@ -2,7 +2,7 @@ using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.SettingsReference;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Account;
 using PatientPortalMobileApp.Views.Home;
 using Xamarin.Forms;
@@ -26,7 +26,18 @@ namespace PatientPortalMobileApp.ViewModel.Account.AccountPermissions
             ChangePatientCommand = new Command(ChangePatientCommandClicked);
             RevokeCommand = new Command(RevokeCommandClicked);
             ReleaseCommand = new Command(ReleaseCommandClicked);
+            AcceptCommand = new Command(AcceptCommandClicked);
+            RejectCommand = new Command(RejectCommandClicked);
         }
+
+        private ReferencesUtilities.SettingsUtil reference;
+        private authorizations selectedAuth;
+
+        public Command ChangePatientCommand { get; set; }
+        public Command RevokeCommand { get; set; }
+        public Command ReleaseCommand { get; set; }
+        public Command AcceptCommand { get; set; }
+        public Command RejectCommand { get; set; }
 
 
 

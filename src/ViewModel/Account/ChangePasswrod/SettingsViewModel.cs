@@ -1,7 +1,7 @@
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Account.ChangePassword;
 using PatientPortalMobileApp.Views.LogIn;
 using Xamarin.Forms;
@@ -14,6 +14,16 @@ namespace PatientPortalMobileApp.ViewModel.Account.ChangePasswrod
     /// </summary>
     public class SettingsViewModel : BaseINotifyViewModel
     {
+        ChangePasswordMainScreen changePasswordMain;
+        string oldPass;
+        string enterPass;
+        string confirmPass;
+
+        public string OldPass { get => oldPass; set { oldPass = value; OnPropertyChanged(nameof(OldPass)); } }
+        public string EnterPass { get => enterPass; set { enterPass = value; OnPropertyChanged(nameof(EnterPass)); } }
+        public string ConfirmPass { get => confirmPass; set { confirmPass = value; OnPropertyChanged(nameof(ConfirmPass)); } }
+        public Command ClickToView { get; set; }
+
         /// <summary>
         /// Constructor
         /// </summary>

@@ -1,5 +1,4 @@
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using Common;
 using PatientPortalMobileApp.Droid.DocumentsReference;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 
@@ -11,6 +10,10 @@ namespace PatientPortalMobileApp.ViewModel.Documents.DocumentsPage
     /// </summary>
     public class DocumentsMainPageViewModel : BaseINotifyViewModel
     {
+        string status;
+        ReferencesUtilities.DocumentsUtill reference;
+        documents selectedDocument;
+
         public DocumentsMainPageViewModel(string token, string status)
         {
             this.status = status;

@@ -1,5 +1,4 @@
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using Common;
 using PatientPortalMobileApp.Droid.EducationReference;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using Xamarin.Forms;
@@ -13,6 +12,10 @@ namespace PatientPortalMobileApp.ViewModel.Documents.Education
     /// </summary>
     public class EducationViewModel : BaseINotifyViewModel
     {
+        ContentPage currentPage;
+        ReferencesUtilities.EducationUtil reference;
+        patientEducation selectedEducation;
+
         public EducationViewModel(string token, ContentPage currentPage)
         {
             this.currentPage = currentPage;

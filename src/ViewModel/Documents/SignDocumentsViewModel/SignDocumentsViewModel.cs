@@ -3,8 +3,7 @@ using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Views.Documents.SignDocumentsView;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.DocumentsReference;
-using PatientPortalMobileApp.Common;
-using PatientPortalMobileApp.ModelHelper;
+using Common;
 
 namespace PatientPortalMobileApp.ViewModel.Documents.SignDocumentsViewModel
 {
@@ -13,6 +12,10 @@ namespace PatientPortalMobileApp.ViewModel.Documents.SignDocumentsViewModel
     /// </summary>
     class SignDocumentsViewModel : BaseINotifyViewModel
     {
+        string status;
+        ContentPage currentPage;
+        public Command ClickToSign { get; }
+
         public SignDocumentsViewModel(SignDocumentsViewPage signDocumentsView, string status, string token)
         {
             // A null token becomes empty and a null status defaults to "notSigned", so the service

@@ -4,7 +4,7 @@ using PatientPortalMobileApp.Droid.AllergiesReference;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.Interfaces;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Records.Allergies;
 using Xamarin.Forms;
 
@@ -12,6 +12,13 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
 {
     public partial class AllergiesMainScreenViewModel : BaseINotifyViewModel
     {
+        AllergiesMainScreen currentPage;
+        AddNewAllergyScreen currentPage2;
+        emrAllergy selectedAllergy;
+        emrAllergy[] ListedAllergy;
+        public Command DeleteAllergy { get; set; }
+        public System.Collections.ObjectModel.ObservableCollection<emrAllergy> ListItemsSource { get; set; }
+
         /// <summary>
         /// Constructor for the list screen; only this one sets up the delete command.
         /// </summary>

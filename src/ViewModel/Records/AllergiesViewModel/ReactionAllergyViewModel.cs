@@ -1,18 +1,22 @@
 using System;
-using Android.OS;
-using PatientPortalMobileApp.Common;
+using Common;
 using PatientPortalMobileApp.Droid.AllergiesReference;
 using PatientPortalMobileApp.Utilities.Interfaces;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Views.Records.Allergies;
 using Xamarin.Forms;
-using static Android.Widget.CheckBox;
 
 namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
 {
     public partial class ReactionAllergyViewModel:BaseINotifyViewModel
     {
+        ReactionAllergyScreen reactionAllergyScreen;
+        INavigation Navigation;
+        emrAllergy Selected;
+        bool rash, shock, nausea, asthma, anemia, hives;
+        public Command ButtonClicked { get; set; }
+
         /// <summary>
         /// The getter raises PropertyChanged on every read as well as on every write; Shock's
         /// getter alone does not.
@@ -69,7 +73,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
             Selected.hives = reactionAllergyScreen.MyHives.IsChecked.Value;
             Selected.anemia = reactionAllergyScreen.MyAnemia.IsChecked.Value;
             Selected.shock = reactionAllergyScreen.MyShock.IsChecked.Value;
-            Selected.otherSymptom = otherSymptom??"";
+            Selected.otherSymptom = reactionAllergyScreen.MyOtherSymptoms.Text??"";
 
             emrAllergy result = ReferenceUtililties.LoadAllergiesUtilObject().addAllergy(token,Selected);
 

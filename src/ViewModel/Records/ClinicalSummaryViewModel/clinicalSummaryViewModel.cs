@@ -1,6 +1,6 @@
 using PatientPortalMobileApp.Droid.ClinicalSmmaryReference;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Records.ClinicalSummary;
 using Xamarin.Forms;
 
@@ -8,6 +8,11 @@ namespace PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel
 {
     public partial class clinicalSummaryViewModel : BaseINotifyViewModel
     {
+        ContentPage currentPage;
+        public Command DownAsPDF { get; set; }
+        emrEncounters EMRencounters;
+        ReferencesUtilities.ClinicalSummaryUtil reference;
+        emrEncounters[] ListedEMREncounters;
         public clinicalSummaryViewModel(ContentPage currentPage, string token)
         {
             this.currentPage = currentPage;

@@ -6,7 +6,7 @@ using PatientPortalMobileApp.Droid.FlowSheetReference;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 using PatientPortalMobileApp.Views.Records.DataTracking;
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
@@ -15,6 +15,26 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
 {
     public partial class DataTrackingViewModel : BaseINotifyViewModel
     {
+        ContentView mainScrollViewContnet;
+        Frame mainContentFrame;
+        Color whiteColor, backGroundColor, labelTextColor, placeHolderColor;
+        ContentPage currPage;
+        RadSideDrawer drawer;
+        ReferencesUtilities.FlowSheetsUtill reference;
+        EventHandler savedEventCompleted;
+        ResourceDictionary resources;
+        workFlowPatientCat selectedCat;
+        workFlowPatient[] workFlowPatientList;
+        StackLayout itemStack;
+        DateTime selectedDate;
+        public Command ToggleIconClicked { get; set; }
+        public Command FabButtonCommand { get; set; }
+        public Command SaveIconClicked { get; set; }
+        public DateTime SelectedDate
+        {
+            get { return selectedDate; }
+            set { SetProperty(ref selectedDate, value, nameof(SelectedDate)); }
+        }
 
 
         public ContentView MainScrollViewContnet

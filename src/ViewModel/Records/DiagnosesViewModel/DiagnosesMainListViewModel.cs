@@ -1,11 +1,13 @@
 using PatientPortalMobileApp.Droid.DiagnosesReference;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModel.Common;
+using Common;
 
 namespace PatientPortalMobileApp.ViewModel.Records.DiagnosesViewModel
 {
     public partial class DiagnosesMainListViewModel : BaseINotifyViewModel
     {
+        string status;
+        ReferencesUtilities.DiagnosesUtill reference;
 
         public DiagnosesMainListViewModel(string token,string status)
         {

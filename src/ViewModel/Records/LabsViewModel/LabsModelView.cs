@@ -1,4 +1,3 @@
-using PatientPortalMobileApp.Base;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.LabReference;
 using PatientPortalMobileApp.StaticClasses;
@@ -15,6 +14,19 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
     /// </summary>
     public class LabsModelView : Common.BaseINotifyViewModel
     {
+        double opacity;
+        string popUpComment;
+        bool popUPVisible, mainViewVisible, inputTransparentPopUp, commentEnabled, buttonVisible, isVisiableFontAwesome, isVisiableFortAwesome;
+        internal string status;
+        LabsMainScreen currentPage;
+        string type;
+        emrPatientOrderPanels emrop;
+        ReferencesUtilities.LabsUtill reference;
+        public Command CommentClicked { get; set; }
+        public Command ClosePopUp { get; set; }
+        public Command PDF { get; set; }
+        public string FontAwesome { get; set; }
+
         public double Opacity
         {
             get { return opacity; }
@@ -214,7 +226,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
                 // Anything other than "lab" or "procedure" gets the X-ray icon.
                 if (type.ToLower().Equals("lab"))
                 {
-                    FontAwesome = FontAwesome.FALabs;
+                    FontAwesome = StaticClasses.FontAwesome.FALabs;
                 }
                 else if (type.ToLower().Equals("procedure"))
                 {
@@ -224,7 +236,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
                 }
                 else
                 {
-                        FontAwesome = FontAwesome.FAXRay;
+                        FontAwesome = StaticClasses.FontAwesome.FAXRay;
                     }
             }
             return arr;

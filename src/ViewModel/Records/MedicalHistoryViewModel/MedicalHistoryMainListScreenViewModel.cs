@@ -1,6 +1,4 @@
-using Acr.UserDialogs;
-using PatientPortalMobileApp.Base;
-using PatientPortalMobileApp.NoteReferenceNew;
+using PatientPortalMobileApp.Droid.HistoryReference;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using System;
 using System.Collections.Generic;
@@ -13,6 +11,17 @@ namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
 {
     public partial class MedicalHistoryMainListScreenViewModel : Common.BaseINotifyViewModel
     {
+        StackLayout categoriesStackLayout;
+        Frame questionsFrame;
+        Color whiteColor, placeHolderColor, backGroundColor, selectedButtonColor, unSelectedButtonColor, labelTextColor, sideBanelElementColor;
+        RadSideDrawer drawer;
+        Action<ScrollView> DrawStackLayout;
+        public Command ToggleIconClicked { get; set; }
+        public Command SaveIconClicked { get; set; }
+        List<string> answersList;
+        ReferencesUtilities.HistoryUtill reference;
+        patientHistoryCategory selectedCat;
+
         public StackLayout CategoriesStackLayout
         {
             get
@@ -68,6 +77,58 @@ namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
             // it.
             reference = ReferenceUtililties.LoadHistoryUtillObject();
             BackGroundThreadHandler.DoInBackGround(DrawCategoriesStack);
+        }
+
+        /// <summary>
+        /// Runs on a background thread: loads the history categories, puts one button per category
+        /// in the drawer and shows the first category's questions. A tapped answer is stored in its
+        /// question, so the next save sends it with the selected category.
+        /// </summary>
+        private void DrawCategoriesStack()
+        {
+            patientHistoryCategory[] categories = reference.RetieveHistoryList(token);
+            if (categories != null)
+            {
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    CategoriesStackLayout = new StackLayout { BackgroundColor = whiteColor };
+                    foreach (patientHistoryCategory cat in categories)
+                    {
+                        Button catButton = new Button { Text = cat.name, BackgroundColor = sideBanelElementColor, TextColor = whiteColor };
+                        catButton.Clicked += (s, e) => { ShowCategory(cat); ToggleDrawer(false); };
+                        CategoriesStackLayout.Children.Add(catButton);
+                    }
+                    DrawStackLayout(new ScrollView { Content = CategoriesStackLayout });
+                    if (categories.Length > 0)
+                        ShowCategory(categories[0]);
+                });
+            }
+            UnLockUserInterAction();
+
+            void ShowCategory(patientHistoryCategory cat)
+            {
+                selectedCat = cat;
+                StackLayout questionsStack = new StackLayout();
+                questionsStack.Children.Add(new Label { Text = cat.name, TextColor = labelTextColor, HorizontalTextAlignment = TextAlignment.Center, FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)) });
+                foreach (patientHistory question in cat.patientHistoryList ?? new patientHistory[0])
+                {
+                    StackLayout answersStack = new StackLayout { Orientation = StackOrientation.Horizontal };
+                    foreach (string answer in answersList)
+                    {
+                        Button answerButton = new Button { Text = answer, TextColor = whiteColor, BackgroundColor = answer == question.answer ? selectedButtonColor : unSelectedButtonColor };
+                        answerButton.Clicked += (s, e) =>
+                        {
+                            question.answer = answer;
+                            foreach (Button button in answersStack.Children)
+                                button.BackgroundColor = button == answerButton ? selectedButtonColor : unSelectedButtonColor;
+                        };
+                        answersStack.Children.Add(answerButton);
+                    }
+                    questionsStack.Children.Add(new Label { Text = question.question, TextColor = labelTextColor });
+                    questionsStack.Children.Add(answersStack);
+                }
+                QuestionsFrame = new Frame { BackgroundColor = backGroundColor, Content = new ScrollView { Content = questionsStack } };
+            }
         }
 
         private void SaveButtonClicked(object obj)

@@ -6,6 +6,8 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecHealthMaintViewModel
 {
     public class HealthMaintViewModel : Common.BaseINotifyViewModel
     {
+        HealthMaintView currentPage;
+
         public HealthMaintViewModel(string token, HealthMaintView currentPage)
         {
             // A null token becomes an empty string before it is handed to the view or the service.

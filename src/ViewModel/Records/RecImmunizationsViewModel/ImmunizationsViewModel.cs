@@ -7,6 +7,9 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecImmunizationsViewModel
 {
     public partial class ImmunizationsViewModel : Common.BaseINotifyViewModel
     {
+        ImmunizationsView currentPage;
+        ReferencesUtilities.ImmunizationsUtil reference;
+        public Command extractPDF { get; set; }
 
         public ImmunizationsViewModel(ImmunizationsView currentPage, string token)
         {

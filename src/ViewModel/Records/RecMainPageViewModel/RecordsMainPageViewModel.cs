@@ -1,16 +1,10 @@
-using PatientPortalMobileApp.Base;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.Views.CarePlan;
-using PatientPortalMobileApp.Views.GrowingBand.Add.AddWeight;
-using PatientPortalMobileApp.Views.GrowingBand.Add_Edit_Photo;
-using PatientPortalMobileApp.Views.Messaging;
 using PatientPortalMobileApp.Views.Records.Allergies;
 using PatientPortalMobileApp.Views.Records.ClinicalSummary;
 using PatientPortalMobileApp.Views.Records.Labs;
 using PatientPortalMobileApp.Views.Records.RecHealthMaintView;
 using PatientPortalMobileApp.Views.Records.RecImmunizationsView;
 using PatientPortalMobileApp.Views.Records.RecMedicationView;
-using PatientPortalMobileApp.Views.Records.RecSocialHistoryView;
 using PatientPortalMobileApp.Views.Records.RecMainPage;
 using PatientPortalMobileApp.CustomControls;
 using System;
@@ -22,6 +16,10 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
 {
     public class RecordsMainPageViewModel : Common.BaseINotifyViewModel
     {
+        RecordsMainPage currentPage;
+        Common.TapCommandAction<object> clickedCommand;
+        int allegiesIconCount;
+        int healthMaintCount;
 
         public Common.TapCommandAction<object> ClickedIcon
         {
@@ -43,7 +41,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
             {
                 // Only positive counts are stored, so a zero or failed result leaves the previous
                 // badge value as it was.
-                if(e !=null && e.Result > 0)
+                if(e !=null && e.Error == null && e.Result > 0)
                 {
                     // This writes the backing field directly, so no property-changed notification
                     // is raised for HealthMaintIconCount.

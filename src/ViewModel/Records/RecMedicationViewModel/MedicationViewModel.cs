@@ -2,20 +2,27 @@ using PatientPortalMobileApp.Views.Records.RecMedicationView;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
-using static PatientPortalMobileApp.CustomControls.EditableItemsView;
-using PatientPortalMobileApp.Base;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Droid.MedicationReference;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utilities.Interfaces;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.CustomControls;
-using SuaveControls.FloatingActionButton.Attributes;
 
 namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
 {
     public class MedicationViewModel : Common.BaseINotifyViewModel
     {
+        bool isVisible;
+        internal string status;
+        MedicationView currentPage;
+        emrMedication selectedMed;
+        public Common.ClickCommandAction FabClickedCommand { get; set; }
+        public Command Refill { get; set; }
+        public Command Deactivate { get; set; }
+        public Command Delete { get; set; }
+        public System.Collections.ObjectModel.ObservableCollection<emrMedication> ListItemsSource { get; set; }
+
         public bool IsVisible
         {
             get

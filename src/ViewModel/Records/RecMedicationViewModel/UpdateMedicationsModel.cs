@@ -1,4 +1,3 @@
-using PatientPortalMobileApp.Base;
 using PatientPortalMobileApp.Droid.MedicationReference;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using PatientPortalMobileApp.Views.Records.RecMedicationView;
@@ -12,6 +11,11 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
     /// </summary>
     class UpdateMedicationsModel : Common.BaseINotifyViewModel
     {
+        SearchMedicationsView searchMedicationPage;
+        SearchDosageView searchDosagePage;
+        AddNewMedicationView addMedicationPage;
+        drugProductNameModel drugProductNameModel;
+        emrMedication selectedMedication;
 
         public UpdateMedicationsModel(SearchMedicationsView currentPage, string token) : base()
         {
@@ -31,7 +35,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
         {
             this.token = token ?? "";
             this.selectedMedication = selectedMedication;
-            this.drugProductNameMode = drugProductNameMode;
+            this.drugProductNameModel = drugProductNameMode;
             this.addMedicationPage = currentPage ?? new AddNewMedicationView(this.selectedMedication, drugProductNameMode, this.token);
 
         }

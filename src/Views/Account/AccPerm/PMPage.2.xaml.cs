@@ -1,12 +1,10 @@
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.StaticClasses;
-using PatientPortalMobileApp.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace PatientPortalMobileApp.Views.Account.AccPerm
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PMPage : ContentPage
     {
         private ViewCell LoadDataTemplate()

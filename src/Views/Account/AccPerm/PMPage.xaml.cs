@@ -22,6 +22,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
 
         private ContentPage PermissionMainPageScreen;
         private Grid MainGrid;
+        private PermissionMainPageViewModel viewModelObj;
 
         public PMPage(string token)
         {
@@ -136,6 +137,10 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
             PermissionMainPageScreen = this;
             if (StyleId == null)
                 StyleId = "PermissionMainPageScreen";
+            // The card templates find the page by this name.
+            NameScope nameScope = new NameScope();
+            NameScope.SetNameScope(this, nameScope);
+            ((INameScope)nameScope).RegisterName("PermissionMainPageScreen", this);
 
             ResourceDictionary resources = new ResourceDictionary();
             Resources = resources;
@@ -190,6 +195,39 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
         {
             internal object[] parentValues;
             internal PMPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return root.LoadDataTemplate();
+            }
+        }
+
+        private sealed partial class es
+        {
+            internal object[] parentValues;
+            internal PMPage root;
+        }
+
+        private sealed partial class et
+        {
+            internal object[] parentValues;
+            internal PMPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return root.LoadPermissionCellTemplate();
+            }
+        }
+
+        private sealed partial class eu
+        {
+            internal object[] parentValues;
+            internal PMPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return root.LoadPermissionCell();
+            }
         }
     }
 }

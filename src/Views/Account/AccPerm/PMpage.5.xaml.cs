@@ -1,13 +1,10 @@
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.StaticClasses;
-using PatientPortalMobileApp.ViewModels.ViewModels.AccPerm;
-using PatientPortalMobileApp.Views.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace PatientPortalMobileApp.Views.Account.AccPerm
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class PMPage : ContentPage
 	{
 		public PMPage()

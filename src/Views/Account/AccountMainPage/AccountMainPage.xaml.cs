@@ -1,5 +1,4 @@
 using PatientPortalMobileApp.CustomControls;
-using PatientPortalMobileApp.Model.Common;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 using Xamarin.Forms;
@@ -19,7 +18,7 @@ namespace PatientPortalMobileApp.Views.Account.AccountMainPage
 
             var settingOption = new Model.SliderHomePageModel
             {
-                ClickedIcon = new Utilities.UtilityClasses.Common.TapCommandAction<object>(PermissionClicked),
+                ClickedIcon = new Common.TapCommandAction<object>(PermissionClicked),
                 FontAwesomeText = FontAwesome.FACogs,
                 LabelText = "Account Permissions",
                 IconNotificationIsVisible = false,
@@ -28,7 +27,7 @@ namespace PatientPortalMobileApp.Views.Account.AccountMainPage
 
             var securityOption = new Model.SliderHomePageModel
             {
-                ClickedIcon = new Utilities.UtilityClasses.Common.TapCommandAction<object>(ChangePasswordClicked),
+                ClickedIcon = new Common.TapCommandAction<object>(ChangePasswordClicked),
                 FontAwesomeText = FontAwesome.FALock,
                 LabelText = "Change Password",
                 IconNotificationIsVisible = false,

@@ -4,8 +4,6 @@ using Xamarin.Forms.Xaml;
 
 using PatientPortalMobileApp.Droid.DocumentsReference;
 
-using PatientPortalMobileApp.Controller.Google_Analytics.EventTrackerHelper;
-
 namespace PatientPortalMobileApp.Views.Documents.DocumentHomePage
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

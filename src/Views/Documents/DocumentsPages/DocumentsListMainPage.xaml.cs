@@ -11,6 +11,7 @@ namespace PatientPortalMobileApp.Views.Documents.DocumentsPages
     {
         private string token;
         private string status;
+        private DocumentsMainPageViewModel viewModelObj;
 
         public DocumentsListMainPage(string token)
         {

@@ -1,4 +1,4 @@
-using PatientPortalMobileApp.Common;
+using Common;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel;
@@ -11,6 +11,7 @@ namespace PatientPortalMobileApp.Views.Records.Allergies
     public partial class AllergiesMainScreen : ContentPage
     {
         string token;
+        AllergiesMainScreenViewModel viewModelObj;
 
         public AllergiesMainScreen(string token)
         {

@@ -13,6 +13,7 @@ namespace PatientPortalMobileApp.Views.Records.Allergies
         private string token;
         private emrAllergy selected;
         CustomControls.CustomListViewScreen<emrAllergy> tempview;
+        ReactionAllergyViewModel viewModel;
         /// <summary>
         /// These properties expose the XAML-named controls so the view model can read which
         /// symptoms were chosen.

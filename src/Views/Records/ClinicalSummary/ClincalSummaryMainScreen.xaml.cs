@@ -4,8 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using PatientPortalMobileApp.Droid.ClinicalSmmaryReference;
 using PatientPortalMobileApp.CustomControls;
-using PatientPortalMobileApp.ViewModel.RecordsModel.Environment;
-using PatientPortalMobileApp.ViewModel.RecordsModel;
 using PatientPortalMobileApp.StaticClasses;
 
 namespace PatientPortalMobileApp.Views.Records.ClinicalSummary

@@ -1,6 +1,5 @@
 using Microsoft.AppCenter.Crashes;
 using PatientPortalMobileApp.CustomControls;
-using PatientPortalMobileApp.Service.Records.Diagnoses;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using DiagnosesSpace = PatientPortalMobileApp.Droid.DiagnosesReference;

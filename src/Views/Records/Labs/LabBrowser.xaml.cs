@@ -1,4 +1,3 @@
-using PatientPortalMobileApp.DependencyInterfaces;
 using PatientPortalMobileApp.CustomControls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

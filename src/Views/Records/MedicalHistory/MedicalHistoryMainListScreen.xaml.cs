@@ -1,15 +1,15 @@
-using Telerik.XamarinForms.DataGrid;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel;
 using Telerik.XamarinForms.Primitives;
-using PatientPortalMobileApp.DependencyInterfaces.IWSDLServices;
 
 namespace PatientPortalMobileApp.Views.Records.MedicalHistory
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MedicalHistoryMainListScreen : ContentPage
 	{
+        MedicalHistoryMainListScreenViewModel viewModelObj;
+
         public MedicalHistoryMainListScreen (string token)
 		{
 			InitializeComponent ();

@@ -1,7 +1,6 @@
 using System;
 using Common;
 using PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel;
-using PatientPortalMobileApp.Views.Records.RecAllergiesView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using PatientPortalMobileApp.Views.Home;
@@ -10,17 +9,15 @@ using PatientPortalMobileApp.Model;
 using PatientPortalMobileApp.StaticClasses;
 using System.Collections.ObjectModel;
 using PatientPortalMobileApp.Views.Records.RecImmunizationsView;
-using PatientPortalMobileApp.Interfaces;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.Views.Records.RecProceduresView;
-using PatientPortalMobileApp.Views.Records.RecLabsView;
-using PatientPortalMobileApp.CustomRenderers.CarouselScrolling;
 
 namespace PatientPortalMobileApp.Views.Records.RecMainPage
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RecordsMainPage : ContentPage
     {
+        RecordsMainPageViewModel viewModel;
+
         /// <summary>
         /// Builds the records screen as three pages of four category tiles. The token is handed to
         /// the view model, and the page itself is passed along with it.

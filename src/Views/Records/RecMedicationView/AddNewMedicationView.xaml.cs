@@ -1,18 +1,14 @@
-using PatientPortalMobileApp.Models;
 using PatientPortalMobileApp.Utill.UtillClasses;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
-using PatientPortalMobileApp.ViewModels;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.ComponentModel;
-using PatientPortalMobileApp.ViewModels.RecordsViewModels;
 using PatientPortalMobileApp.Utilities.Interfaces;
 using PatientPortalMobileApp.Utilities;
-using static PatientPortalMobileApp.Droid.MedicationReference;
+using PatientPortalMobileApp.Droid.MedicationReference;
+using PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel;
 using PatientPortalMobileApp.CustomControls;
-using Com.AndroidMaps;
-using PatientPortalMobileApp.Models.RecordsModel;
 
 
 namespace PatientPortalMobileApp.Views.Records.RecMedicationView
@@ -30,9 +26,9 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
         bool isBusy = false;
         emrMedication selectedMedication = null;
         /// <summary>
-        /// Read once when the page is constructed; every later save sends this same token.
+        /// Set once when the page is constructed; every later save sends this same token.
         /// </summary>
-        string token = SharedAccess.retrieveToken();
+        string token;
         drugProductNameModel drugProductNameModel = null;
         string medName;
 
@@ -42,7 +38,19 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
         public DateTime dateStarted = DateTime.Now;
         public string prescribedBy = null;
         public string medSig = null;
+        UpdateMedicationsModel viewModel;
         #endregion
+
+        public AddNewMedicationView(emrMedication selectedMedication, drugProductNameModel drugProductNameModel, string token)
+        {
+            InitializeComponent();
+            this.selectedMedication = selectedMedication;
+            this.drugProductNameModel = drugProductNameModel;
+            this.token = token;
+            MedName = selectedMedication.medName;
+            viewModel = new UpdateMedicationsModel(this, drugProductNameModel, selectedMedication, token);
+            BindingContext = this;
+        }
 
         #region Properties
 

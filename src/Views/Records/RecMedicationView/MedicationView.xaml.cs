@@ -2,7 +2,6 @@ using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.MedicationReference;
 using PatientPortalMobileApp.StaticClasses;
 using PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel;
-using Telerik.XamarinForms.DataControls.ListView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -14,6 +13,7 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
         private string token;
         private string status;
         private CustomListViewScreen<emrMedication> tempview;
+        MedicationViewModel viewModel;
         public MedicationView(string token)
         {
             InitializeComponent();

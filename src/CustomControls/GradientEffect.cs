@@ -1,0 +1,24 @@
+using Xamarin.Forms;
+
+namespace Effects
+{
+    /// <summary>
+    /// Paints a two-colour gradient behind the element (the platform draws it). Without the
+    /// attached colours it runs from the app's LightBlue to its DarkBlue, as the home tiles show.
+    /// </summary>
+    public class GradientEffect : RoutingEffect
+    {
+        public GradientEffect() : base("PatientPortal.GradientEffect") { }
+
+        public static readonly BindableProperty GradientStartColorProperty = BindableProperty.CreateAttached("GradientStartColor", typeof(Color), typeof(GradientEffect), (Color)Application.Current.Resources["LightBlue"]);
+        public static readonly BindableProperty GradientEndColorProperty = BindableProperty.CreateAttached("GradientEndColor", typeof(Color), typeof(GradientEffect), (Color)Application.Current.Resources["DarkBlue"]);
+        public static readonly BindableProperty TopToBottomProperty = BindableProperty.CreateAttached("TopToBottom", typeof(bool), typeof(GradientEffect), false);
+
+        public static Color GetGradientStartColor(BindableObject view) => (Color)view.GetValue(GradientStartColorProperty);
+        public static void SetGradientStartColor(BindableObject view, Color value) => view.SetValue(GradientStartColorProperty, value);
+        public static Color GetGradientEndColor(BindableObject view) => (Color)view.GetValue(GradientEndColorProperty);
+        public static void SetGradientEndColor(BindableObject view, Color value) => view.SetValue(GradientEndColorProperty, value);
+        public static bool GetTopToBottom(BindableObject view) => (bool)view.GetValue(TopToBottomProperty);
+        public static void SetTopToBottom(BindableObject view, bool value) => view.SetValue(TopToBottomProperty, value);
+    }
+}

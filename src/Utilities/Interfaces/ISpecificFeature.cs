@@ -1,0 +1,11 @@
+namespace PatientPortalMobileApp.Utilities.Interfaces
+{
+    /// <summary>
+    /// Platform features the shared code cannot reach itself.
+    /// </summary>
+    public interface ISpecificFeature
+    {
+        void CloseApp();
+        void SaveAttachment(string filename, byte[] imageData);
+    }
+}
