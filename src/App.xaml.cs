@@ -70,9 +70,14 @@ namespace PatientPortalMobileApp
         protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            // A new main page brings its own stack; pages that appear later set theirs.
+            // A new main page brings its own stack, and a pop leaves the page that set
+            // MainNavigation; pages that appear later set theirs.
             if (propertyName == nameof(MainPage))
+            {
                 MainNavigation = MainPage?.Navigation;
+                if (MainPage is NavigationPage navigationPage)
+                    navigationPage.Popped += (sender, e) => MainNavigation = navigationPage.Navigation;
+            }
         }
 
         protected override void OnSleep()

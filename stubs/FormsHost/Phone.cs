@@ -70,6 +70,8 @@ namespace FormsHost
                 clock.Restart();
             }
             mainThread = Thread.CurrentThread;
+            // A phone has its documents folder, where the app keeps its list caches (XmlHandler).
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Documents"));
             SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
             Device.PlatformServices = new PlatformServices();
             Device.Info = new PhoneInfo();
