@@ -62,5 +62,27 @@ namespace PatientPortalMobileApp.Tests
         }
 
         public static void Tap(string buttonText) => Tap(Button(buttonText));
+
+        /// <summary>
+        /// The view that the page's XAML names (x:Name).
+        /// </summary>
+        public static T Named<T>(string name, Page page = null) where T : Element => Find<T>(e => e.StyleId == name, page);
+
+        /// <summary>
+        /// A later launch (the start slides seen before), logged in through the login page; the
+        /// home page is shown.
+        /// </summary>
+        public static void LogIn(string username = "jdoe", string password = "Passw0rd!")
+        {
+            var phone = NewPhone();
+            Launch(phone);
+            Tap("Get Started");
+            Launch(phone);
+            Named<Entry>("user").Text = username;
+            Named<Entry>("password").Text = password;
+            Tap("Login");
+            Assert.True(Phone.WaitUntil(() => Phone.CurrentPage is Views.Home.HomePageScreen), Phone.Describe());
+            Phone.WaitIdle();
+        }
     }
 }
