@@ -10,6 +10,19 @@ namespace PatientPortalMobileApp
     public static class Extensions
     {
         /// <summary>
+        /// The label takes no room while it has no text, and shows again when text comes.
+        /// </summary>
+        public static void HideIfEmpty(this Xamarin.Forms.Label label)
+        {
+            label.IsVisible = !string.IsNullOrEmpty(label.Text);
+            label.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == Xamarin.Forms.Label.TextProperty.PropertyName)
+                    label.IsVisible = !string.IsNullOrEmpty(label.Text);
+            };
+        }
+
+        /// <summary>
         /// Summary : This method will separate the words with a Blank space that is in PascalCase
         /// </summary>
         /// <param name="pascalCaseInput"></param> This parameter is string which must be in PascalCase

@@ -22,3 +22,22 @@ namespace Effects
         public static void SetTopToBottom(BindableObject view, bool value) => view.SetValue(TopToBottomProperty, value);
     }
 }
+
+namespace PatientPortalMobileApp.Effects
+{
+    /// <summary>
+    /// Clips the element to a circle (the platform draws it).
+    /// </summary>
+    public class CircleEffect : RoutingEffect
+    {
+        public CircleEffect() : base("PatientPortal.CircleEffect") { }
+    }
+
+    /// <summary>
+    /// Shows the accent colour behind an input while it has focus (the platform draws it).
+    /// </summary>
+    public class FocusEffect : RoutingEffect
+    {
+        public FocusEffect() : base("PatientPortal.FocusEffect") { }
+    }
+}

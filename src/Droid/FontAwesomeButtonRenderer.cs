@@ -3,6 +3,8 @@ using PatientPortalMobileApp.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Button), typeof(FontAwesomeButtonRenderer))]
+
 namespace PatientPortalMobileApp.Droid
 {
     class FontAwesomeButtonRenderer : ButtonRenderer

@@ -3,6 +3,8 @@ using PatientPortalMobileApp.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(PatientPortalMobileApp.CustomControls.CutomFortAwesomeLabel), typeof(FortAwesomeLabelRenderer))]
+
 namespace PatientPortalMobileApp.Droid
 {
     public class FortAwesomeLabelRenderer : LabelRenderer

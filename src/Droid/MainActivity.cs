@@ -22,7 +22,7 @@ namespace PatientPortalMobileApp.Droid
     /// Listing Orientation in ConfigurationChanges stops Android from recreating the activity on
     /// rotation. The activity is also locked to portrait.
     /// </summary>
-    [Activity(Label = "PatientPortalMobileApp", Icon = "@drawable/portLogo", Theme = "@style/MainTheme", MainLauncher = false, ConfigurationChanges = ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Portrait)]
+    [Activity(Label = "PatientPortalMobileApp", Icon = "@drawable/portLogo", Theme = "@style/MainTheme", MainLauncher = true, ConfigurationChanges = ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainActivity : FormsAppCompatActivity
     {
         /// <summary>

@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 
+[assembly: ExportRenderer(typeof(RoundedButton), typeof(RoundedButtonRenderer))]
+
 namespace PatientPortalMobileApp.Droid
 {
     public class RoundedButtonRenderer : ButtonRenderer

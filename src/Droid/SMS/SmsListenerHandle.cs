@@ -4,6 +4,8 @@ using Plugin.CurrentActivity;
 using System;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 
+[assembly: Xamarin.Forms.Dependency(typeof(PatientPortalMobileApp.Droid.SMS.SMSListenerHandle))]
+
 namespace PatientPortalMobileApp.Droid.SMS
 {
     /// <summary>
@@ -11,13 +13,14 @@ namespace PatientPortalMobileApp.Droid.SMS
     /// </summary>
     public class SMSListenerHandle : SMSInterface
     {
+        static SmsListener listener = new SmsListener();
+
         public void EndSmsListener()
         {
             try
             {
-                // Unregistering uses a new SmsListener instance, and any exception from this is
-                // logged and not rethrown.
-                CrossCurrentActivity.Current.Activity.UnregisterReceiver(new SmsListener());
+                // Any exception from this is logged and not rethrown.
+                CrossCurrentActivity.Current.Activity.UnregisterReceiver(listener);
             }
             catch (Exception ex)
             {
@@ -29,9 +32,8 @@ namespace PatientPortalMobileApp.Droid.SMS
         {
             try
             {
-                // Each call registers another new receiver instance on whatever activity is
-                // current at that moment.
-                CrossCurrentActivity.Current.Activity.RegisterReceiver(new SmsListener(), new IntentFilter("android.provider.Telephony.SMS_RECEIVED"));
+                // The receiver is registered on whatever activity is current at that moment.
+                CrossCurrentActivity.Current.Activity.RegisterReceiver(listener, new IntentFilter("android.provider.Telephony.SMS_RECEIVED"));
             }
             catch (Exception)
             {

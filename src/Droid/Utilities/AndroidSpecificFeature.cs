@@ -2,6 +2,8 @@ using PatientPortalMobileApp.Utilities.Interfaces;
 using System;
 using System.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(PatientPortalMobileApp.Droid.Utilities.AndroidSpecificFeature))]
+
 namespace PatientPortalMobileApp.Droid.Utilities
 {
     /// <summary>

@@ -2,6 +2,8 @@ using Android.App;
 using PatientPortalMobileApp.Utilities.Interfaces;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(PatientPortalMobileApp.Droid.Utilities.MessageAndroid))]
+
 namespace PatientPortalMobileApp.Droid.Utilities
 {
     public class MessageAndroid : IMessage
