@@ -73,6 +73,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
                     return null;
                 }
                 var data = endpint.retrievePatientInsuranceData(token, insurType);
+                if (data == null) return null;
 
                 // DateTime.MinValue stands for an unset date. The Specified flags tell the XML
                 // serializer to include the date, so unset dates stay omitted.

@@ -11,5 +11,6 @@ namespace PatientPortalMobileApp.StaticClasses
 
         public static readonly string XmlFileName = "XmlFileName.xml";
         public static readonly string FoldersXmlFileName = "FoldersXmlFileName.xml";
+        public static readonly string GroupsXmlFileName = "GroupsXmlFileName.xml";
     }
 }

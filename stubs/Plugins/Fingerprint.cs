@@ -28,10 +28,12 @@ namespace Plugin.Fingerprint
                 return Task.FromResult(answer != null);
             }
 
-            public Task<FingerprintAuthenticationResult> AuthenticateAsync(string reason)
+            // The answer comes after the prompt is shown, as the user touches the sensor then.
+            public async Task<FingerprintAuthenticationResult> AuthenticateAsync(string reason)
             {
                 var status = answer == null ? FingerprintAuthenticationResultStatus.NotAvailable : answer(reason);
-                return Task.FromResult(new FingerprintAuthenticationResult { Status = status });
+                await Task.Yield();
+                return new FingerprintAuthenticationResult { Status = status };
             }
         }
     }

@@ -1,8 +1,11 @@
 // Stand-in for the portal web service and its generated SOAP proxy: documents shared with the
-// patient or public to every patient, and the consent forms to sign.
+// patient or public to every patient, and the consent forms to sign; and for the portal's signing
+// web page.
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
-using System.Net;
+using System.Text;
 using PortalService;
 
 namespace PatientPortalMobileApp.Droid.DocumentsReference
@@ -33,7 +36,8 @@ namespace PatientPortalMobileApp.Droid.DocumentsReference
         }
 
         /// <summary>
-        /// The document as a PDF; null for one the patient can't see.
+        /// The document's content in its type (a PDF, a picture, or text); null for one the
+        /// patient can't see.
         /// </summary>
         public byte[] loadInternalDocument(string token, documents selectedDocument)
         {
@@ -41,27 +45,95 @@ namespace PatientPortalMobileApp.Droid.DocumentsReference
             {
                 var records = PortalStore.RecordsOf(token);
                 var document = selectedDocument == null ? null : records.documents.Concat(PortalStore.Records.publicDocuments).FirstOrDefault(d => d.id == selectedDocument.id);
-                return document == null ? null : PortalStore.Pdf(document.givenName, new[] { "Patient: " + PortalStore.NameOf(records), "Document no. " + document.id });
+                if (document == null)
+                {
+                    return null;
+                }
+                string[] lines = { "Patient: " + PortalStore.NameOf(records), "Document no. " + document.id };
+                if (document.contentType.StartsWith("image/"))
+                {
+                    return Png(64);
+                }
+                return document.contentType.EndsWith("/pdf") ? PortalStore.Pdf(document.givenName, lines) : Encoding.UTF8.GetBytes(document.givenName + "\n" + string.Join("\n", lines));
             }
         }
 
         /// <summary>
-        /// The signing page of the patient's form, as a page held in the URL itself; null for a
-        /// form the patient doesn't have.
+        /// The portal's signing page of the patient's open form; null for a form the patient
+        /// doesn't have or has signed.
         /// </summary>
         public string generateDocToSignUrl(string token, int id)
         {
             lock (PortalStore.Sync)
             {
-                var records = PortalStore.RecordsOf(token);
-                var form = records.consentForms.FirstOrDefault(f => f.id == id);
+                var form = PortalStore.RecordsOf(token).consentForms.FirstOrDefault(f => f.id == id && f.status == "notSigned");
+                return form == null ? null : ConsentSigningPage.Address + "?form=" + id + "&session=" + Uri.EscapeDataString(token);
+            }
+        }
+
+        /// <summary>
+        /// A square grey picture of that size (up to 255), as a PNG (8-bit greyscale).
+        /// </summary>
+        static byte[] Png(int size)
+        {
+            var pixels = new MemoryStream();
+            var row = new byte[size + 1];
+            Array.Fill(row, (byte)0xC0, 1, size);
+            using (var zlib = new ZLibStream(pixels, CompressionLevel.Optimal))
+                for (int y = 0; y < size; y++)
+                    zlib.Write(row);
+            var png = new MemoryStream();
+            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+            byte[] header = { 0, 0, 0, (byte)size, 0, 0, 0, (byte)size, 8, 0, 0, 0, 0 };
+            foreach (var (type, data) in new[] { ("IHDR", header), ("IDAT", pixels.ToArray()), ("IEND", new byte[0]) })
+            {
+                byte[] chunk = Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
+                uint crc = 0xFFFFFFFF;
+                foreach (byte b in chunk)
+                {
+                    crc ^= b;
+                    for (int k = 0; k < 8; k++)
+                        crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+                }
+                png.Write(BigEndian((uint)data.Length));
+                png.Write(chunk);
+                png.Write(BigEndian(~crc));
+            }
+            return png.ToArray();
+        }
+
+        static byte[] BigEndian(uint value)
+        {
+            return new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value };
+        }
+    }
+}
+
+namespace PortalService
+{
+    /// <summary>
+    /// The portal's consent-form signing web page, which the app shows in its web view.
+    /// </summary>
+    public static class ConsentSigningPage
+    {
+        public const string Address = "https://portal.example/consent-forms/sign";
+
+        /// <summary>
+        /// What the page does when the patient signs on it: the form of its address is signed;
+        /// false for an address of no open form.
+        /// </summary>
+        public static bool Sign(string url)
+        {
+            var query = System.Web.HttpUtility.ParseQueryString(new Uri(url).Query);
+            lock (PortalStore.Sync)
+            {
+                var form = PortalStore.RecordsOf(query["session"]).consentForms.FirstOrDefault(f => f.id.ToString() == query["form"] && f.status == "notSigned");
                 if (form == null)
                 {
-                    return null;
+                    return false;
                 }
-                string page = "<html><body><h2>" + WebUtility.HtmlEncode(form.docNameXml) + "</h2><p>Patient: " + WebUtility.HtmlEncode(PortalStore.NameOf(records))
-                    + "</p><p>Added " + form.dateAdded.ToString("MM/dd/yyyy") + "</p><p>Signature: ____________________</p></body></html>";
-                return "data:text/html;charset=utf-8," + Uri.EscapeDataString(page);
+                form.status = "signed";
+                return true;
             }
         }
     }

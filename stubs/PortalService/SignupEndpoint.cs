@@ -2,6 +2,7 @@
 // username / password recovery.
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using PortalService;
 
 namespace PatientPortalMobileApp.Droid.SignupReference
@@ -41,7 +42,7 @@ namespace PatientPortalMobileApp.Droid.SignupReference
                 }
                 code = PortalStore.NewCode("register", patient.id, phone);
             }
-            PortalStore.Text(phone, "Your Portal code is " + code);
+            Text(phone, "Your Portal code is " + code);
             return "done";
         }
 
@@ -115,7 +116,7 @@ namespace PatientPortalMobileApp.Droid.SignupReference
                     return "Invalid request";
                 }
             }
-            PortalStore.Text(phone, text);
+            Text(phone, text);
             return reply;
         }
 
@@ -140,6 +141,15 @@ namespace PatientPortalMobileApp.Droid.SignupReference
             {
                 return PortalStore.FindCode(activationCode, "register") != null;
             }
+        }
+
+        /// <summary>
+        /// The portal's SMS provider sends the text a moment after the reply, as it does for the
+        /// real service: the app starts listening for it once the reply is in.
+        /// </summary>
+        static void Text(string phone, string text)
+        {
+            Task.Delay(300).ContinueWith(t => PortalStore.Text(phone, text));
         }
 
         static bool HasAccount(PortalPatient patient)

@@ -17,6 +17,9 @@ namespace PatientPortalMobileApp.Tests
     /// </summary>
     public static class Driver
     {
+        // The app keeps its list caches in the user's documents folder: each test run has its own.
+        static Driver() => Environment.SetEnvironmentVariable("HOME", NewPhone());
+
         /// <summary>
         /// A phone with the app's data of an earlier run (or a new one), online unless told, and
         /// the portal back at its seed.
@@ -83,6 +86,67 @@ namespace PatientPortalMobileApp.Tests
             Tap("Login");
             Assert.True(Phone.WaitUntil(() => Phone.CurrentPage is Views.Home.HomePageScreen), Phone.Describe());
             Phone.WaitIdle();
+        }
+
+        /// <summary>
+        /// The home page's tiles, on all the slides of its carousel.
+        /// </summary>
+        public static List<CustomControls.HomePageIcon> Tiles() =>
+            Find<CarouselView>(c => true).ItemsSource.Cast<Element>().SelectMany(Descendants).OfType<CustomControls.HomePageIcon>().ToList();
+
+        /// <summary>
+        /// Taps the home tile with that title.
+        /// </summary>
+        public static void OpenTile(string title)
+        {
+            var frame = Descendants(Tiles().First(t => t.CommandParameterIcon == title)).OfType<View>().First(v => v.GestureRecognizers.Count > 0);
+            ((TapGestureRecognizer)frame.GestureRecognizers[0]).SendTapped(frame);
+            Phone.WaitIdle();
+        }
+
+        /// <summary>
+        /// Taps a view that reacts to a tap gesture (TapGestureRecognizer, TapToCommandBehavior).
+        /// </summary>
+        public static void Tap(View view)
+        {
+            view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
+            Phone.WaitIdle();
+        }
+
+        public static void TapToolbar(string text)
+        {
+            ((IMenuItemController)Phone.CurrentPage.ToolbarItems.First(t => t.Text == text)).Activate();
+            Phone.WaitIdle();
+        }
+
+        /// <summary>
+        /// The phone's back button.
+        /// </summary>
+        public static void Back()
+        {
+            Application.Current.MainPage.SendBackButtonPressed();
+            Phone.WaitIdle();
+        }
+
+        /// <summary>
+        /// Swipes the page's slide view (the records hub on Android) to the slide holding the tile
+        /// with that title, and taps the tile.
+        /// </summary>
+        public static void OpenSlideTile(string title)
+        {
+            var slides = Find<Telerik.XamarinForms.Primitives.RadSlideView>(s => true);
+            slides.SelectedIndex = slides.ItemsSource.Cast<Element>().ToList().FindIndex(s => Descendants(s).OfType<CustomControls.HomePageIcon>().Any(t => t.CommandParameterIcon == title));
+            var tile = Descendants(slides).OfType<CustomControls.HomePageIcon>().First(t => t.CommandParameterIcon == title);
+            Tap(Descendants(tile).OfType<View>().First(v => v.GestureRecognizers.Count > 0));
+        }
+
+        /// <summary>
+        /// The cells of the page's list, made from its items by its template as the list shows them.
+        /// </summary>
+        public static List<Cell> Cells(Page page = null)
+        {
+            var cells = ((ITemplatedItemsView<Cell>)Find<ListView>(l => true, page)).TemplatedItems;
+            return Enumerable.Range(0, cells.Count).Select(i => cells[i]).ToList();
         }
     }
 }

@@ -145,9 +145,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 					var xmlSerializer = new XmlSerializer(typeof(T));
 					xmlSerializer.Serialize(streamWriter, obj);
 
-					// Decoded as ASCII, so non-ASCII characters in serialized values do not come
-					// through unchanged.
-					return XElement.Parse(System.Text.Encoding.ASCII.GetString(memoryStream.ToArray()));
+					return XElement.Parse(System.Text.Encoding.UTF8.GetString(memoryStream.ToArray()));
 				}
 			}
 		}

@@ -108,15 +108,15 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             webcalBook[] booksArray = ReferenceUtililties.LoadAppointmentsUtilObject().RetrieveWebcalBookList(token);
             Device.BeginInvokeOnMainThread(() =>
             {
-                if (ApptsTypeArray != null)
+                if (ApptsTypeArray != null && ApptsTypeArray.Length > 0)
                 {
                     appointmentsTypeList.AddAll(ApptsTypeArray);
                     // The first type and first book are preselected, and Duration follows the
-                    // selected type; an empty array would make index 0 throw.
+                    // selected type; an empty array preselects nothing.
                     ApptType = appointmentsTypeList[0];
                     Duration = ApptType.duration;
                 }
-                if (booksArray != null)
+                if (booksArray != null && booksArray.Length > 0)
                 {
                     booksList.AddAll(booksArray);
                     BookId = booksList[0];

@@ -111,6 +111,9 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             }
         }
 
+        // The appointment being booked; the details title takes its Color (the type's colour).
+        public webcalEntry CurrentEvent { get; private set; }
+
         public int Duration
         {
             get
@@ -187,6 +190,8 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
                     CalDate = sPage.CalDate;
                     ApptType = sPage.ApptType;
                     BookId = sPage.BookId;
+                    CurrentEvent = new webcalEntry { Color = Color.FromHex(ApptType.catBG) };
+                    RaisePropertyChanged("CurrentEvent");
                     this.Duration = sPage.Duration;
                     Status = "Not confirmed";
                     // The end time is the start plus Duration minutes, e.g. 09:30 with 45 gives

@@ -156,7 +156,7 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
                 var icon = GetIcon(HomePageTilesNames.MessageTileText);
                 // GetIcon returns null when no tile has this label, and the counter is then
                 // skipped.
-                if(icon!=null) LoadIconNotification(e.Result,icon);
+                if(icon!=null && e.Error==null) LoadIconNotification(e.Result,icon);
             });
 
 
@@ -164,7 +164,7 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
                 {
 
                 var icon = GetIcon(HomePageTilesNames.AppointmentsTileText);
-                if (icon != null) LoadIconNotification(e.Result,icon);
+                if (icon != null && e.Error == null) LoadIconNotification(e.Result,icon);
                 }
             });
 

@@ -380,13 +380,12 @@ namespace PatientPortalMobileApp.ViewModel.Messages
             if (newMsg == null)
             {
                 // Toast and unlock are posted to the UI thread because the code after an await is
-                // not assumed to resume there; the pop below runs without that hop.
+                // not assumed to resume there; the compose page stays open with the draft.
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     DisplayAlertUtil.ShowShortToastAlert("Message didn't Send", "Sending failed", "ok");
                     UnLockUserInterAction();
                 });
-                NavigationUtil.NavigationPopAsync();
             }
             else
             {

@@ -58,15 +58,15 @@ namespace PatientPortalMobileApp.ViewModel.Account.ChangePasswrod
             // called only when all checks pass.
             if (string.IsNullOrWhiteSpace(OldPass))
             {
-                changePasswordMain.OldPasswordEntry.Focus();
+                Device.BeginInvokeOnMainThread(() => changePasswordMain.OldPasswordEntry.Focus());
             }
             else if (string.IsNullOrWhiteSpace(EnterPass))
             {
-                changePasswordMain.NewPasswordEntry.Focus();
+                Device.BeginInvokeOnMainThread(() => changePasswordMain.NewPasswordEntry.Focus());
             }
             else if (string.IsNullOrWhiteSpace(ConfirmPass))
             {
-                changePasswordMain.ConfirmPasswordEntry.Focus();
+                Device.BeginInvokeOnMainThread(() => changePasswordMain.ConfirmPasswordEntry.Focus());
             }
             else if (EnterPass != ConfirmPass)
             {
@@ -89,7 +89,7 @@ namespace PatientPortalMobileApp.ViewModel.Account.ChangePasswrod
                 {
                     // Success replaces the whole navigation stack with the login page, so the old
                     // session cannot be returned to.
-                    NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(false, false));
+                    Device.BeginInvokeOnMainThread(() => NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(false, false)));
                     DisplayAlertUtil.ShowShortToastAlert("Alert", Changepassword + " please re-login", "OK");
                 }
             }

@@ -35,9 +35,11 @@ namespace PatientPortalMobileApp.ViewModel.Documents.SignDocumentsViewModel
 
         private void signDocSelectHandler(object sender)
         {
-            // The service builds the signing URL for the tapped document; if the sender is not a
-            // patientDocsSigned, null is passed on.
-            CustomWebView webView = new CustomWebView(ReferenceUtililties.LoadDocumentsUtillObject().getDocToSignUrl(token, sender as patientDocsSigned));
+            // The service builds the signing URL for the tapped document; with none (offline, a
+            // server error, or a form no longer open) no page is opened.
+            string url = ReferenceUtililties.LoadDocumentsUtillObject().getDocToSignUrl(token, sender as patientDocsSigned);
+            if (url == null) return;
+            CustomWebView webView = new CustomWebView(url);
             webView.Title = "Consent Forms";
             NavigationUtil.NavigationPushAsync(webView);
         }

@@ -59,16 +59,20 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
 
         /// <summary>
         /// Runs on a background thread. The service's reply is shown as given, and the row is then
-        /// removed from the list on the main thread.
+        /// removed from the list on the main thread; with no reply (offline or failed) both are
+        /// skipped.
         /// </summary>
         void DeleteAllergyAsync()
         {
             string feedBack =   ReferenceUtililties.LoadAllergiesUtilObject().deleteAllergy(token, selectedAllergy);
-            DependencyService.Get<IMessage>().LongAlert(feedBack);
-            Device.BeginInvokeOnMainThread(() =>
+            if (feedBack != null)
             {
-                ListItemsSource?.Remove(selectedAllergy);
-            });
+                DependencyService.Get<IMessage>().LongAlert(feedBack);
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    ListItemsSource?.Remove(selectedAllergy);
+                });
+            }
             UnLockUserInterAction();
 
         }

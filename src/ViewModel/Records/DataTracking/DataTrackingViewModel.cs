@@ -394,7 +394,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
                         // Restricted-text options arrive as one comma-separated string; for
                         // example "Low,Normal,High" gives three choices for the template to bind
                         // to.
-                        string[] restrictedArray =  currentItem.restrictedTextValues.Split(',');
+                        string[] restrictedArray =  currentItem.restrictedTextValues?.Split(',');
                         currentItem.RestrictedValArr = restrictedArray;
                     }
                     ContentView layout = new ContentView

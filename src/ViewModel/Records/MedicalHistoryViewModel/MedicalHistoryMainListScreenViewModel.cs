@@ -140,9 +140,9 @@ namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
         private void SaveAsync()
         {
             var result = reference.SaveHistoryCategory(token, selectedCat);
-            // Failure is detected only by "Error" appearing in the returned text. Any other reply
-            // counts as success.
-            if (result.Contains("Error"))
+            // Failure is a null reply (offline or error) or "Error" appearing in the returned text.
+            // Any other reply counts as success.
+            if (result == null || result.Contains("Error"))
             {
                 DisplayAlertUtil.ShowShortToastAlert("Failed", "Something went wrong.\nPlease try again later", "OK");
             }

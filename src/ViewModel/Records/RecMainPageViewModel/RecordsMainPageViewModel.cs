@@ -43,9 +43,8 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
                 // badge value as it was.
                 if(e !=null && e.Error == null && e.Result > 0)
                 {
-                    // This writes the backing field directly, so no property-changed notification
-                    // is raised for HealthMaintIconCount.
-                    healthMaintCount = e.Result;
+                    // Set through the property, so the page's Health Maintenance tile shows it.
+                    HealthMaintIconCount = e.Result;
                 }
             });
         }

@@ -117,13 +117,17 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
         private void DeactivateMedicationAsync()
         {
             // Only entries recorded by the patient (case-insensitive) with ext set can be
-            // deactivated. All others get an error and stay in the list.
-            if (selectedMed.requesterType.Equals("patient", StringComparison.InvariantCultureIgnoreCase)  && selectedMed.ext) {
+            // deactivated. All others (a missing requester too) get an error and stay in the list.
+            if (string.Equals(selectedMed.requesterType, "patient", StringComparison.InvariantCultureIgnoreCase)  && selectedMed.ext) {
                 var result = ReferenceUtililties.LoadMedicationObject().deactivateMedication(token, selectedMed);
-                DependencyService.Get<IMessage>().LongAlert(result);
-                // The list is bound to the UI, so the item is removed on the main thread, not the
-                // background thread.
-                Device.BeginInvokeOnMainThread(() => ListItemsSource.Remove(selectedMed));
+                // No reply (offline or failed): nothing is shown and the row stays.
+                if (result != null)
+                {
+                    DependencyService.Get<IMessage>().LongAlert(result);
+                    // The list is bound to the UI, so the item is removed on the main thread, not the
+                    // background thread.
+                    Device.BeginInvokeOnMainThread(() => ListItemsSource.Remove(selectedMed));
+                }
             }
             else
             {
@@ -151,8 +155,12 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
         public void DeleteMedicationAsync()
         {
             var result = ReferenceUtililties.LoadMedicationObject().deleteMedication(token, selectedMed);
-            DependencyService.Get<IMessage>().LongAlert(result);
-            Device.BeginInvokeOnMainThread(() => ListItemsSource?.Remove(selectedMed));
+            // No reply (offline or failed): nothing is shown and the row stays.
+            if (result != null)
+            {
+                DependencyService.Get<IMessage>().LongAlert(result);
+                Device.BeginInvokeOnMainThread(() => ListItemsSource?.Remove(selectedMed));
+            }
             UnLockUserInterAction();
         }
 

@@ -27,6 +27,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
             // This must run after status is set, because the view model receives status when it is
             // created.
             LoadCurrentView();
+            this.ToolbarItems.Add(new ToolbarItem("", "dots.png", SelectStatusHandler, ToolbarItemOrder.Primary, 0));
 
         }
 
@@ -57,6 +58,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
         }
         public async void SelectStatusHandler()
         {
+            OnStatusClickedAsync();
 
         }
 

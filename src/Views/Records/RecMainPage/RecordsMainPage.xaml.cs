@@ -127,6 +127,19 @@ namespace PatientPortalMobileApp.Views.Records.RecMainPage
                     dotCarouselItemSource.Add(dotCarouselItem);
                 }
 
+                // The health-maintenance count arrives after the tiles are built; it is shown as
+                // the badge of the Health Maintenance tile.
+                SliderHomePageModel healthMaintTile = HomePageSliderItems[0].sliderModel[3];
+                viewModel.PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName == nameof(RecordsMainPageViewModel.HealthMaintIconCount))
+                    {
+                        healthMaintTile.IconNotificationText = viewModel.HealthMaintIconCount.ToString();
+                        healthMaintTile.IconNotificationIsVisible = true;
+                        healthMaintTile.ItemIcon.ReLoadIcon();
+                    }
+                };
+
                 #region CarouselView for iOS -- RadSlideView For Android 
                 // On Android the pages go to the slide view and on every other platform to
                 // CarouselZoos. Only the CarouselZoos handler below updates the page dots.
