@@ -42,8 +42,8 @@ namespace PatientPortalMobileApp.CustomControls
 
         public virtual void Assistant_Idled(object sender, EventArgs e)
         {
-            // Forwards the idle event with this control as sender.
-            TextChangedEvent?.Invoke(this, e);
+            // Forwards the idle event with this control as sender, on the UI thread.
+            Device.BeginInvokeOnMainThread(() => TextChangedEvent?.Invoke(this, e));
         }
 
         private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)

@@ -70,6 +70,7 @@ namespace FormsHost
                 clock.Restart();
             }
             mainThread = Thread.CurrentThread;
+            idleWorkers = BusyWorkers();
             // A phone has its documents folder, where the app keeps its list caches (XmlHandler).
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Documents"));
             SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
@@ -188,12 +189,25 @@ namespace FormsHost
         public static void WaitIdle(int quietMilliseconds = 200)
         {
             var quietSince = DateTime.UtcNow;
+            // Background work of the app still running (on a slow machine) is waited for too,
+            // a few seconds at most: some of it sleeps on purpose.
+            var patience = quietSince.AddSeconds(3);
             while (DateTime.UtcNow - quietSince < TimeSpan.FromMilliseconds(quietMilliseconds))
             {
-                if (Pump() > 0)
+                if (Pump() > 0 || DateTime.UtcNow < patience && BusyWorkers() > idleWorkers)
                     quietSince = DateTime.UtcNow;
                 Wait();
             }
+        }
+
+        // Thread-pool threads at work; idleWorkers is their number when the phone started.
+        static int idleWorkers;
+
+        static int BusyWorkers()
+        {
+            ThreadPool.GetMaxThreads(out var max, out _);
+            ThreadPool.GetAvailableThreads(out var available, out _);
+            return max - available + (int)ThreadPool.PendingWorkItemCount;
         }
 
         static void Wait()

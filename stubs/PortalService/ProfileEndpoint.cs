@@ -82,7 +82,7 @@ namespace PatientPortalMobileApp.Droid.ProReference
 
         /// <summary>
         /// Adds a pharmacy of the clinic's list to the patient's favourites; null for one not on the
-        /// list.
+        /// list or already a favourite.
         /// </summary>
         public patientPharmacy savePharmacy(string token, patientPharmacy PatientPhar)
         {
@@ -90,16 +90,13 @@ namespace PatientPortalMobileApp.Droid.ProReference
             {
                 var profile = PortalStore.RecordsOf(token).profile;
                 var pharmacy = PatientPhar == null ? null : PortalStore.Records.pharmacies.FirstOrDefault(p => p.id == PatientPhar.id);
-                if (pharmacy == null)
+                var list = profile.PatientPharmacyList ?? new System.Collections.Generic.List<patientPharmacy>();
+                if (pharmacy == null || list.Any(p => p.id == pharmacy.id))
                 {
                     return null;
                 }
-                var list = profile.PatientPharmacyList ?? new System.Collections.Generic.List<patientPharmacy>();
-                if (!list.Any(p => p.id == pharmacy.id))
-                {
-                    list.Add(PortalStore.Wire(pharmacy));
-                    profile.PatientPharmacyList = list;
-                }
+                list.Add(PortalStore.Wire(pharmacy));
+                profile.PatientPharmacyList = list;
                 return PortalStore.Wire(pharmacy);
             }
         }

@@ -31,6 +31,15 @@ namespace PatientPortalMobileApp.Tests
             Shows("Policy #");
         }
 
+        // Back home and in again: the page shows what the portal now holds.
+        static string Reopen()
+        {
+            Assert.True(Phone.WaitUntil(() => Phone.CurrentPage is InsuranceMainPage), Phone.Describe());
+            Driver.Back();
+            Driver.OpenTile("Insurance");
+            return Shows("Policy #");
+        }
+
         // The edit button of the card (0 primary, 1 secondary); the form once it has loaded.
         static void Edit(int card)
         {
@@ -81,7 +90,7 @@ namespace PatientPortalMobileApp.Tests
             Field("Choice POS II").Text = "Open Access";
             Field("AET77810").Text = "AET99";
             Save("Secondary insurance updated");
-            Assert.Contains("Secondary Insurance\n  Plan Name\n  Open Access\n  Insurance Name\n  Aetna\n  Group #\n  AET99", Shows("Open Access"));
+            Assert.Contains("Secondary Insurance\n  Plan Name\n  Open Access\n  Insurance Name\n  Aetna\n  Group #\n  AET99", Reopen());
         }
 
         [Fact] // D11
@@ -96,7 +105,7 @@ namespace PatientPortalMobileApp.Tests
             Assert.IsType<EditInsuranceView>(Phone.CurrentPage);
             Assert.Contains("Insurance Name\n  Cigna", Screen());
             Save("Secondary insurance updated");
-            Assert.Contains("Insurance Name\n  Cigna", Shows("Cigna"));
+            Assert.Contains("Insurance Name\n  Cigna", Reopen());
         }
 
         [Fact] // D12
@@ -110,7 +119,7 @@ namespace PatientPortalMobileApp.Tests
             Pick("Texas");
             Assert.Contains("State\n  Texas", Screen());
             Save("Secondary insurance updated");
-            Shows("Aetna");
+            Reopen();
             Edit(1);
             Assert.Contains("State\n  Texas", Screen());
         }
@@ -128,7 +137,7 @@ namespace PatientPortalMobileApp.Tests
             }
             Assert.Contains("Active Date\n  03/01/2024\n  Expiration Date\n  02/28/2026", Screen());
             Save("Primary insurance updated");
-            Shows("PPO Gold");
+            Reopen();
             Edit(0);
             Assert.Contains("Active Date\n  03/01/2024\n  Expiration Date\n  02/28/2026", Screen());
         }

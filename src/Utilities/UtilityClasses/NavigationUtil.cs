@@ -17,7 +17,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 
         public static Task NavigationPushAsync(Page page)
         {
-            return Device.InvokeOnMainThreadAsync(() => App.MainNavigation.PushAsync(page));
+            return Device.IsInvokeRequired ? Device.InvokeOnMainThreadAsync(() => App.MainNavigation.PushAsync(page)) : App.MainNavigation.PushAsync(page);
         }
 
         /// <summary>

@@ -202,7 +202,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 		/// </summary>
 		public static string GetFullfileName(string fileName)
 		{
-			return Path.Combine (FolderPath, fileName);
+			return string.Intern (Path.Combine (FolderPath, fileName));
 		}
 
 		public static void DeleteFile (string fileName) {
