@@ -20,13 +20,11 @@ namespace PatientPortalMobileApp.CustomControls
 
         /// <summary>
         /// The form with named flags and no FAB: isSearchable shows the search bar,
-        /// needToShowRefresh allows pull to refresh, needToShowHUD shows the spinner while loading.
+        /// needToShowRefresh allows pull to refresh; the spinner always shows while loading.
         /// </summary>
         public CustomListViewScreen(string token, string fileName, DataTemplate itemDataTemplate, Action<T> SelectItemAction, Func<int, int, string, string, T[]> loadData, bool isSearchable, bool needToShowHUD, bool needToShowRefresh)
             : this(token, fileName, itemDataTemplate, SelectItemAction, loadData, null, true, !isSearchable, needToShowRefresh)
         {
-            if (!needToShowHUD)
-                ListViewElement.RemoveBinding(ListView.IsRefreshingProperty);
         }
 
         public CustomListViewScreen(string token, string fileName, DataTemplate itemDataTemplate, Action<T> SelectItemAction, Func<int, int, string, string, T[]> loadData, ClickCommandAction fabButtonCommand = null, bool itemAppearEventFlag = true, bool hideSearchBarFlag = false, bool enableRefreshFlag = true, string buttontext ="")

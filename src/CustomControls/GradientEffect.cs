@@ -15,11 +15,8 @@ namespace Effects
         public static readonly BindableProperty TopToBottomProperty = BindableProperty.CreateAttached("TopToBottom", typeof(bool), typeof(GradientEffect), false);
 
         public static Color GetGradientStartColor(BindableObject view) => (Color)view.GetValue(GradientStartColorProperty);
-        public static void SetGradientStartColor(BindableObject view, Color value) => view.SetValue(GradientStartColorProperty, value);
         public static Color GetGradientEndColor(BindableObject view) => (Color)view.GetValue(GradientEndColorProperty);
-        public static void SetGradientEndColor(BindableObject view, Color value) => view.SetValue(GradientEndColorProperty, value);
         public static bool GetTopToBottom(BindableObject view) => (bool)view.GetValue(TopToBottomProperty);
-        public static void SetTopToBottom(BindableObject view, bool value) => view.SetValue(TopToBottomProperty, value);
     }
 }
 

@@ -10,6 +10,7 @@ namespace PatientPortalMobileApp.StaticClasses
         public string Name { get; set; }
         public string Abbreviations { get; set; }
 
+        // The list caches its rows as XML, which needs this constructor.
         public US_State() { }
 
         public US_State(string abbreviations, string name)

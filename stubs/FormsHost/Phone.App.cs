@@ -2,7 +2,6 @@
 // closing the app, the SMS inbox) and the start of App that MainActivity makes.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using PatientPortalMobileApp;
@@ -70,14 +69,6 @@ namespace FormsHost
         class SpecificFeature : ISpecificFeature
         {
             public void CloseApp() => Close();
-
-            // Saved where the phone keeps its pictures, as Droid/Utilities/AndroidSpecificFeature.cs does.
-            public void SaveAttachment(string filename, byte[] imageData)
-            {
-                var pictures = Path.Combine(DataDirectory, "DCIM");
-                Directory.CreateDirectory(pictures);
-                File.WriteAllBytes(Path.Combine(pictures, filename + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".jpg"), imageData);
-            }
         }
 
         class SmsListener : SMSInterface

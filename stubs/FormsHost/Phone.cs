@@ -26,7 +26,6 @@ namespace FormsHost
         static readonly Queue<Action> work = new Queue<Action>();
         static readonly List<PendingTimer> timers = new List<PendingTimer>();
         static readonly Stopwatch clock = new Stopwatch();
-        static TimeSpan clockOffset;
         static readonly Queue<string> answers = new Queue<string>();
         static readonly List<Dialog> dialogs = new List<Dialog>();
         static readonly List<string> toasts = new List<string>();
@@ -66,7 +65,6 @@ namespace FormsHost
                 dialogs.Clear();
                 toasts.Clear();
                 IsClosed = false;
-                clockOffset = TimeSpan.Zero;
                 clock.Restart();
             }
             mainThread = Thread.CurrentThread;
@@ -154,7 +152,7 @@ namespace FormsHost
                     return null;
                 if (work.Count > 0)
                     return work.Dequeue();
-                var now = clock.Elapsed + clockOffset;
+                var now = clock.Elapsed;
                 var timer = timers.Where(t => t.Due <= now).OrderBy(t => t.Due).FirstOrDefault();
                 if (timer == null)
                     return null;
@@ -238,7 +236,7 @@ namespace FormsHost
             public override SynchronizationContext CreateCopy() => this;
         }
 
-        // ---- timers and their clock ----
+        // ---- timers ----
 
         class PendingTimer
         {
@@ -246,36 +244,10 @@ namespace FormsHost
             public Func<bool> Tick;
         }
 
-        /// <summary>
-        /// The time the timers go by (Device.StartTimer); it runs from Init unless stopped.
-        /// </summary>
-        public static TimeSpan Clock
-        {
-            get { lock (gate) return clock.Elapsed + clockOffset; }
-        }
-
-        public static bool ClockRunning
-        {
-            get => clock.IsRunning;
-            set { lock (gate) { if (value) clock.Start(); else clock.Stop(); } }
-        }
-
-        /// <summary>
-        /// Moves the clock on; timers then due run at the next pump, each once.
-        /// </summary>
-        public static void AdvanceClock(TimeSpan by)
-        {
-            lock (gate)
-            {
-                clockOffset += by;
-                Monitor.PulseAll(gate);
-            }
-        }
-
         internal static void StartTimer(TimeSpan interval, Func<bool> callback)
         {
             lock (gate)
-                timers.Add(new PendingTimer { Due = clock.Elapsed + clockOffset + interval, Interval = interval, Tick = callback });
+                timers.Add(new PendingTimer { Due = clock.Elapsed + interval, Interval = interval, Tick = callback });
         }
 
         // ---- alerts, action sheets and toasts ----

@@ -1,8 +1,6 @@
 // The start program: what MainActivity.OnCreate does on a phone (Forms.Init with the stand-ins of
-// this folder, LoadApplication(new App())), then what the phone shows is printed. With --run the
-// phone stays on and prints the screen whenever it changes, until the app closes itself.
+// this folder, LoadApplication(new App())), then what the phone shows is printed.
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AppCenter.Crashes;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
@@ -11,7 +9,7 @@ namespace FormsHost
 {
     static class Program
     {
-        static int Main(string[] args)
+        static int Main()
         {
             try
             {
@@ -26,14 +24,8 @@ namespace FormsHost
                 Console.Error.WriteLine(exception);
                 return 1;
             }
-            string shown = null;
-            do
-            {
-                Phone.WaitIdle(500);
-                var screen = Phone.Describe();
-                if (screen != shown)
-                    Console.WriteLine(shown = screen);
-            } while (args.Contains("--run") && !Phone.IsClosed);
+            Phone.WaitIdle(500);
+            Console.WriteLine(Phone.Describe());
             return 0;
         }
     }

@@ -1,7 +1,6 @@
 // Stand-in for Microsoft.AppCenter with its Analytics and Crashes services: analytics and crash
 // reports are not sent anywhere, so Start and TrackError record nothing.
 using System;
-using System.Collections.Generic;
 
 namespace Microsoft.AppCenter
 {
@@ -24,7 +23,7 @@ namespace Microsoft.AppCenter.Crashes
 {
     public class Crashes
     {
-        public static void TrackError(Exception exception, IDictionary<string, string> properties = null)
+        public static void TrackError(Exception exception)
         {
         }
     }

@@ -49,7 +49,7 @@ namespace Plugin.Fingerprint.Abstractions
 
     public enum FingerprintAuthenticationResultStatus
     {
-        Unknown, Succeeded, FallbackRequested, Failed, Canceled, TooManyAttempts, UnknownError, NotAvailable
+        Succeeded, FallbackRequested, Failed, Canceled, UnknownError, NotAvailable
     }
 
     public class FingerprintAuthenticationResult

@@ -3,9 +3,7 @@
 // zone is the wall-clock time of the book's provider.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
-using System.Threading.Tasks;
 using PortalService;
 
 namespace PatientPortalMobileApp.Droid.AppointmentsReference
@@ -36,7 +34,7 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
                 }
                 PortalStore.Portal.Entries.Add(new webcalEntry
                 {
-                    id = PortalStore.Portal.Entries.Select(e => e.id).DefaultIfEmpty().Max() + 1,
+                    id = PortalStore.NextId(PortalStore.Portal.Entries, e => e.id),
                     idSpecified = true,
                     patientId = patientId,
                     calDate = start,
@@ -68,24 +66,7 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
         /// </summary>
         public void countFutureAppointmentsAsync(string token)
         {
-            var operation = AsyncOperationManager.CreateOperation(null);
-            Task.Run(() =>
-            {
-                object[] results = null;
-                Exception error = null;
-                try
-                {
-                    lock (PortalStore.Sync)
-                    {
-                        results = new object[] { Mine(token).Count(e => e.calDate > DateTime.UtcNow) };
-                    }
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-                operation.PostOperationCompleted(s => countFutureAppointmentsCompleted?.Invoke(this, new countFutureAppointmentsCompletedEventArgs(results, error, false, null)), null);
-            });
+            PortalStore.CountAsync(() => Mine(token).Count(e => e.calDate > DateTime.UtcNow), (results, error) => countFutureAppointmentsCompleted?.Invoke(this, new countFutureAppointmentsCompletedEventArgs(results, error, false, null)));
         }
 
         /// <summary>
@@ -98,7 +79,7 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
                 return Mine(token).Where(e => PortalStore.ClinicTime(e.calDate).Date >= startDate.Date && PortalStore.ClinicTime(e.calDate).Date <= endDate.Date)
                     .OrderBy(e => e.calDate).Select(e =>
                     {
-                        var copy = PortalStore.Copy(e);
+                        var copy = PortalStore.Wire(e);
                         copy.calDate = e.calDate.ToLocalTime();
                         return copy;
                     }).ToArray();
@@ -110,7 +91,7 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
             lock (PortalStore.Sync)
             {
                 PortalStore.PatientId(token);
-                return PortalStore.Portal.Books.Select(PortalStore.Copy).ToArray();
+                return PortalStore.Portal.Books.Select(PortalStore.Wire).ToArray();
             }
         }
 
@@ -119,7 +100,7 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
             lock (PortalStore.Sync)
             {
                 PortalStore.PatientId(token);
-                return PortalStore.Portal.Categories.Select(PortalStore.Copy).ToArray();
+                return PortalStore.Portal.Categories.Select(PortalStore.Wire).ToArray();
             }
         }
 

@@ -2,8 +2,6 @@
 // patient or public to every patient, and the consent forms to sign; and for the portal's signing
 // web page.
 using System;
-using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using PortalService;
@@ -52,7 +50,7 @@ namespace PatientPortalMobileApp.Droid.DocumentsReference
                 string[] lines = { "Patient: " + PortalStore.NameOf(records), "Document no. " + document.id };
                 if (document.contentType.StartsWith("image/"))
                 {
-                    return Png(64);
+                    return Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=");
                 }
                 return document.contentType.EndsWith("/pdf") ? PortalStore.Pdf(document.givenName, lines) : Encoding.UTF8.GetBytes(document.givenName + "\n" + string.Join("\n", lines));
             }
@@ -69,42 +67,6 @@ namespace PatientPortalMobileApp.Droid.DocumentsReference
                 var form = PortalStore.RecordsOf(token).consentForms.FirstOrDefault(f => f.id == id && f.status == "notSigned");
                 return form == null ? null : ConsentSigningPage.Address + "?form=" + id + "&session=" + Uri.EscapeDataString(token);
             }
-        }
-
-        /// <summary>
-        /// A square grey picture of that size (up to 255), as a PNG (8-bit greyscale).
-        /// </summary>
-        static byte[] Png(int size)
-        {
-            var pixels = new MemoryStream();
-            var row = new byte[size + 1];
-            Array.Fill(row, (byte)0xC0, 1, size);
-            using (var zlib = new ZLibStream(pixels, CompressionLevel.Optimal))
-                for (int y = 0; y < size; y++)
-                    zlib.Write(row);
-            var png = new MemoryStream();
-            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-            byte[] header = { 0, 0, 0, (byte)size, 0, 0, 0, (byte)size, 8, 0, 0, 0, 0 };
-            foreach (var (type, data) in new[] { ("IHDR", header), ("IDAT", pixels.ToArray()), ("IEND", new byte[0]) })
-            {
-                byte[] chunk = Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
-                uint crc = 0xFFFFFFFF;
-                foreach (byte b in chunk)
-                {
-                    crc ^= b;
-                    for (int k = 0; k < 8; k++)
-                        crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
-                }
-                png.Write(BigEndian((uint)data.Length));
-                png.Write(chunk);
-                png.Write(BigEndian(~crc));
-            }
-            return png.ToArray();
-        }
-
-        static byte[] BigEndian(uint value)
-        {
-            return new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value };
         }
     }
 }

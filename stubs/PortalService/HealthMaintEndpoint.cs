@@ -1,8 +1,5 @@
 // Stand-in for the portal web service and its generated SOAP proxy: the health maintenance the
 // patient is due for, and its count, which comes back through an event as in the proxy.
-using System;
-using System.ComponentModel;
-using System.Threading.Tasks;
 using PortalService;
 
 namespace PatientPortalMobileApp.Droid.HealthMaintReference
@@ -25,24 +22,7 @@ namespace PatientPortalMobileApp.Droid.HealthMaintReference
         /// </summary>
         public void countHealthMaintListAsync(string token)
         {
-            AsyncOperation operation = AsyncOperationManager.CreateOperation(null);
-            Task.Run(() =>
-            {
-                int count = 0;
-                Exception error = null;
-                try
-                {
-                    lock (PortalStore.Sync)
-                    {
-                        count = PortalStore.RecordsOf(token).healthMaint.Count;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-                operation.PostOperationCompleted(state => countHealthMaintListCompleted?.Invoke(this, new countHealthMaintListCompletedEventArgs(new object[] { count }, error, false, null)), null);
-            });
+            PortalStore.CountAsync(() => PortalStore.RecordsOf(token).healthMaint.Count, (results, error) => countHealthMaintListCompleted?.Invoke(this, new countHealthMaintListCompletedEventArgs(results, error, false, null)));
         }
     }
 }

@@ -2,9 +2,7 @@
 // the practice. The seed's first three folders are the inbox, sent and trash.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
-using System.Threading.Tasks;
 using PortalService;
 
 namespace PatientPortalMobileApp.Droid.MessagesReference
@@ -19,24 +17,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
         /// </summary>
         public void countNewMessagesAsync(string token)
         {
-            var operation = AsyncOperationManager.CreateOperation(null);
-            Task.Run(() =>
-            {
-                object[] results = null;
-                Exception error = null;
-                try
-                {
-                    lock (PortalStore.Sync)
-                    {
-                        results = new object[] { Mine(token).Count(m => m.folderId == Folder(0) && !m.read) };
-                    }
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-                operation.PostOperationCompleted(s => countNewMessagesCompleted?.Invoke(this, new countNewMessagesCompletedEventArgs(results, error, false, null)), null);
-            });
+            PortalStore.CountAsync(() => Mine(token).Count(m => m.folderId == Folder(0) && !m.read), (results, error) => countNewMessagesCompleted?.Invoke(this, new countNewMessagesCompletedEventArgs(results, error, false, null)));
         }
 
         /// <summary>
@@ -49,7 +30,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
                 var mine = Mine(token).ToList();
                 return PortalStore.Portal.Folders.Select(f =>
                 {
-                    var folder = PortalStore.Copy(f);
+                    var folder = PortalStore.Wire(f);
                     folder.NewMessages = mine.Count(m => m.folderId == f.id && !m.read);
                     return folder;
                 }).ToArray();
@@ -65,8 +46,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
             lock (PortalStore.Sync)
             {
                 int folderId = folder == null ? Folder(0) : folder.id;
-                var found = Mine(token).Where(m => m.folderId == folderId && (string.IsNullOrEmpty(searchQuery)
-                    || new[] { m.subject, m.body, m.fromUserString }.Any(t => t != null && t.IndexOf(searchQuery, StringComparison.OrdinalIgnoreCase) >= 0)));
+                var found = Mine(token).Where(m => m.folderId == folderId && new[] { m.subject, m.body, m.fromUserString }.Any(t => PortalStore.Matches(searchQuery, t)));
                 return PortalStore.Page(found.OrderByDescending(m => m.date), firstItem, limit).Select(Out).ToArray();
             }
         }
@@ -95,8 +75,8 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
             lock (PortalStore.Sync)
             {
                 PortalStore.PatientId(token);
-                var found = PortalStore.Portal.Groups.Where(g => string.IsNullOrEmpty(searchKey) || g.aliasName.IndexOf(searchKey, StringComparison.OrdinalIgnoreCase) >= 0);
-                return PortalStore.Page(found, firstItem, maxResult).Select(PortalStore.Copy).ToArray();
+                var found = PortalStore.Portal.Groups.Where(g => PortalStore.Matches(searchKey, g.aliasName));
+                return PortalStore.Page(found, firstItem, maxResult).Select(PortalStore.Wire).ToArray();
             }
         }
 
@@ -182,7 +162,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
             int patientId = PortalStore.PatientId(token);
             var message = new messages
             {
-                id = PortalStore.Portal.Messages.Select(m => m.id).DefaultIfEmpty().Max() + 1,
+                id = PortalStore.NextId(PortalStore.Portal.Messages, m => m.id),
                 patientId = patientId,
                 folderId = Folder(1),
                 parentId = thread,
@@ -203,7 +183,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
         /// </summary>
         static messages Out(messages message)
         {
-            var copy = PortalStore.Copy(message);
+            var copy = PortalStore.Wire(message);
             copy.date = message.date.ToLocalTime();
             return copy;
         }

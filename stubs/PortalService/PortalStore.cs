@@ -2,10 +2,11 @@
 // every endpoint works on, filled at first use from the seed files beside this one.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading.Tasks;
 using System.Xml.Serialization;
 using PatientPortalMobileApp.Droid.AppointmentsReference;
 using PatientPortalMobileApp.Droid.MessagesReference;
@@ -135,11 +136,29 @@ namespace PortalService
         }
 
         /// <summary>
-        /// A shallow copy: what the app gets, so its changes stay on its side as over the wire.
+        /// Counts on a worker thread; the count, or the failure, is posted to the caller's
+        /// synchronization context, as a generated proxy's *Async method posts its reply.
         /// </summary>
-        internal static T Copy<T>(T item) where T : class
+        internal static void CountAsync(Func<int> count, Action<object[], Exception> completed)
         {
-            return item == null ? null : (T)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            var operation = AsyncOperationManager.CreateOperation(null);
+            Task.Run(() =>
+            {
+                object[] results = null;
+                Exception error = null;
+                try
+                {
+                    lock (Sync)
+                    {
+                        results = new object[] { count() };
+                    }
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                operation.PostOperationCompleted(s => completed(results, error), null);
+            });
         }
 
         internal static string Decrypt(byte[] data)

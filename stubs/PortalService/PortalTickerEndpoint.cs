@@ -16,7 +16,7 @@ namespace PatientPortalMobileApp.Droid.PortalTickerReference
             {
                 PortalStore.PatientId(token);
                 return PortalStore.Page(PortalStore.Portal.Tickers.OrderByDescending(t => t.date), firstItem, maxResult)
-                    .Select(t => { var item = PortalStore.Copy(t); item.body = null; return item; }).ToArray();
+                    .Select(t => { var item = PortalStore.Wire(t); item.body = null; return item; }).ToArray();
             }
         }
 
@@ -25,7 +25,7 @@ namespace PatientPortalMobileApp.Droid.PortalTickerReference
             lock (PortalStore.Sync)
             {
                 PortalStore.PatientId(token);
-                return PortalStore.Copy(PortalStore.Portal.Tickers.FirstOrDefault(t => patientPortalTicker != null && t.id == patientPortalTicker.id));
+                return PortalStore.Wire(PortalStore.Portal.Tickers.FirstOrDefault(t => patientPortalTicker != null && t.id == patientPortalTicker.id));
             }
         }
     }

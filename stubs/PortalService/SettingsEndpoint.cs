@@ -137,7 +137,7 @@ namespace PatientPortalMobileApp.Droid.SettingsReference
         /// </summary>
         static authorizations Row(authorizations auth, string userName, int patientId)
         {
-            var row = PortalStore.Copy(auth);
+            var row = PortalStore.Wire(auth);
             row.accessToUserName = userName;
             row.fullName = PortalStore.Patient(patientId).FullName;
             row.practiceName = PortalStore.Portal.practice;

@@ -87,7 +87,7 @@ namespace Telerik.XamarinForms.Input
         {
             Build();
             if (oldDate.Year != newDate.Year || oldDate.Month != newDate.Month)
-                DisplayDateChanged?.Invoke(this, new ValueChangedEventArgs<object>(oldDate, newDate));
+                DisplayDateChanged?.Invoke(this, new ValueChangedEventArgs<object>(newDate));
         }
 
         void Build()

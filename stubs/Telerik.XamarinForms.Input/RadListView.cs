@@ -20,10 +20,9 @@ namespace Telerik.XamarinForms.DataControls
         {
             var grid = new Grid { ColumnSpacing = LayoutDefinition.HorizontalItemSpacing, RowSpacing = LayoutDefinition.VerticalItemSpacing };
             int i = 0;
-            foreach (var item in ItemTemplate == null ? new object[0] : ItemsSource ?? new object[0])
+            foreach (var item in ItemsSource ?? new object[0])
             {
-                var content = ItemTemplate.CreateContent();
-                var view = content as View ?? ((ListViewTemplateCell)content).View;
+                var view = ((ListViewTemplateCell)ItemTemplate.CreateContent()).View;
                 view.BindingContext = item;
                 grid.Children.Add(view, i % LayoutDefinition.SpanCount, i / LayoutDefinition.SpanCount);
                 i++;

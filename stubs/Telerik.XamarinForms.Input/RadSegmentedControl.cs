@@ -13,7 +13,7 @@ namespace Telerik.XamarinForms.Input
             propertyChanged: (b, o, n) => ((RadSegmentedControl)b).Build());
 
         public static readonly BindableProperty SelectedIndexProperty = BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(RadSegmentedControl), 0, BindingMode.TwoWay,
-            propertyChanged: (b, o, n) => ((RadSegmentedControl)b).OnSelectedIndexChanged((int)o, (int)n));
+            propertyChanged: (b, o, n) => ((RadSegmentedControl)b).OnSelectedIndexChanged((int)n));
 
         readonly Grid segments = new Grid { ColumnSpacing = 0 };
 
@@ -43,10 +43,10 @@ namespace Telerik.XamarinForms.Input
             Paint();
         }
 
-        void OnSelectedIndexChanged(int oldIndex, int newIndex)
+        void OnSelectedIndexChanged(int newIndex)
         {
             Paint();
-            SelectionChanged?.Invoke(this, new ValueChangedEventArgs<int>(oldIndex, newIndex));
+            SelectionChanged?.Invoke(this, new ValueChangedEventArgs<int>(newIndex));
         }
 
         void Paint()

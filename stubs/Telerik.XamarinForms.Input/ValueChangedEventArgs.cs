@@ -1,17 +1,15 @@
-// Stand-in for Telerik.XamarinForms.Common.ValueChangedEventArgs<T>: a value's previous and new state.
+// Stand-in for Telerik.XamarinForms.Common.ValueChangedEventArgs<T>: a value's new state.
 using System;
 
 namespace Telerik.XamarinForms.Common
 {
     public class ValueChangedEventArgs<T> : EventArgs
     {
-        public ValueChangedEventArgs(T previousValue, T newValue)
+        public ValueChangedEventArgs(T newValue)
         {
-            PreviousValue = previousValue;
             NewValue = newValue;
         }
 
-        public T PreviousValue { get; }
         public T NewValue { get; }
     }
 }

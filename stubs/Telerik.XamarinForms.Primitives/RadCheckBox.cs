@@ -8,7 +8,7 @@ namespace Telerik.XamarinForms.Primitives
     public class RadCheckBox : ContentView
     {
         public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create(nameof(IsChecked), typeof(bool?), typeof(RadCheckBox), false, BindingMode.TwoWay,
-            propertyChanged: (b, o, n) => ((RadCheckBox)b).OnIsCheckedChanged((bool?)o, (bool?)n));
+            propertyChanged: (b, o, n) => ((RadCheckBox)b).OnIsCheckedChanged((bool?)n));
 
         readonly Label box = new Label { Text = "☐" };
         Color checkedColor, checkedSymbolColor;
@@ -25,10 +25,10 @@ namespace Telerik.XamarinForms.Primitives
         public Color CheckedColor { get => checkedColor; set { checkedColor = value; Paint(); } }
         public Color CheckedSymbolColor { get => checkedSymbolColor; set { checkedSymbolColor = value; Paint(); } }
 
-        void OnIsCheckedChanged(bool? oldValue, bool? newValue)
+        void OnIsCheckedChanged(bool? newValue)
         {
             Paint();
-            IsCheckedChanged?.Invoke(this, new CheckBox.IsCheckedChangedEventArgs(oldValue, newValue));
+            IsCheckedChanged?.Invoke(this, new CheckBox.IsCheckedChangedEventArgs(newValue));
         }
 
         void Paint()
@@ -44,13 +44,11 @@ namespace Telerik.XamarinForms.Primitives.CheckBox
 {
     public class IsCheckedChangedEventArgs : EventArgs
     {
-        public IsCheckedChangedEventArgs(bool? oldValue, bool? newValue)
+        public IsCheckedChangedEventArgs(bool? newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
 
-        public bool? OldValue { get; }
         public bool? NewValue { get; }
     }
 }

@@ -32,8 +32,7 @@ namespace Telerik.XamarinForms.Primitives
                 return;
             }
             var item = items[SelectedIndex];
-            var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
-            var view = (View)template.CreateContent();
+            var view = (View)ItemTemplate.CreateContent();
             view.BindingContext = item;
             Content = view;
         }

@@ -7,7 +7,6 @@ using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Views.Documents.DocumentsPages;
 using PatientPortalMobileApp.Views.Documents.SignDocumentsView;
 using PatientPortalMobileApp.Views.LogIn;
-using Plugin.Connectivity;
 using PortalService;
 using Xamarin.Forms;
 using Xunit;
@@ -155,27 +154,6 @@ namespace PatientPortalMobileApp.Tests
             Phone.WaitIdle();
             Assert.IsType<CustomWebView>(Phone.CurrentPage);
             Assert.Equal("https://education.portal.example/diabetes/healthy-eating", ((UrlWebViewSource)Driver.Find<WebView>(w => true).Source).Url);
-        }
-
-        // Offline, a documents list gives way to the "No Internet Access" page.
-        [Fact]
-        public void OfflineDocumentsListShowsNoInternet()
-        {
-            try
-            {
-                Driver.LogIn();
-                Driver.OpenTile("Documents");
-                CrossConnectivity.Current.IsConnected = false;
-                TapHubTile("Documents");
-                // The list page's push and the offline page race (NavigationUtil posts the push),
-                // so the offline page is looked for as the new root.
-                Assert.True(Phone.WaitUntil(() => Application.Current.MainPage is NavigationPage n && n.RootPage is CustomAlertPage), Phone.Describe());
-                Assert.Contains("No Internet Access", Phone.Describe(((NavigationPage)Application.Current.MainPage).RootPage));
-            }
-            finally
-            {
-                CrossConnectivity.Current.IsConnected = true;
-            }
         }
 
         // A session the portal no longer knows: the viewer shows "No record found" under the

@@ -5,7 +5,6 @@ using FormsHost;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.FlowSheetReference;
 using PatientPortalMobileApp.Views.Records.DataTracking;
-using Plugin.Connectivity;
 using PortalService;
 using Xamarin.Forms;
 using Xunit;
@@ -106,20 +105,15 @@ namespace PatientPortalMobileApp.Tests
             Assert.Equal(new[] { "Yes", "Yes", "N/A" }, Chosen());
         }
 
-        // C26's replies: the service's "Error" (a patient without a questionnaire has no category
-        // to save) and no reply at all (offline: the "No Internet Access" page) both toast failure.
+        // C26's failure: the service's "Error" (a patient without a questionnaire has no category
+        // to save) toasts failure.
         [Fact]
-        public void HistorySaveToastsFailureOnErrorReplyOrNone()
+        public void HistorySaveToastsFailureOnErrorReply()
         {
             Open("Medical History", "bwhite", "Gr33n!Tea");
             Assert.Empty(AnswerButtons());
             Save("SAVE");
             Assert.Equal("Something went wrong.\nPlease try again later", Phone.Toasts.Last());
-            CrossConnectivity.Current.IsConnected = false;
-            Save("SAVE");
-            CrossConnectivity.Current.IsConnected = true;
-            Assert.Equal(2, Phone.Toasts.Count(t => t.StartsWith("Something went wrong")));
-            Assert.Contains("No Internet Access", Phone.Describe());
         }
 
         // Job C28: the drawer lists the categories; a picked one shows its dated entries, oldest

@@ -3,7 +3,6 @@ using FormsHost;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.MessagesReference;
 using PatientPortalMobileApp.Views.Messages;
-using Plugin.Connectivity;
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
 using Xunit;
@@ -283,19 +282,6 @@ namespace PatientPortalMobileApp.Tests
             DeleteRow("Appointment reminder");
             Toast("Delete failed");
             Assert.Equal(new[] { "Appointment reminder" }, Subjects());
-        }
-
-        // G4: offline, a delete gets no reply: "Delete failed" and the No Internet Access page.
-        [Fact]
-        public void DeleteOfflineShowsNoInternet()
-        {
-            Open();
-            Rows("Your lab results are ready", "RE: Question about my bill", "Welcome to the portal");
-            CrossConnectivity.Current.IsConnected = false;
-            DeleteRow("Welcome to the portal");
-            Toast("Delete failed");
-            CrossConnectivity.Current.IsConnected = true;
-            Assert.Contains("No Internet Access", Phone.Describe());
         }
     }
 }

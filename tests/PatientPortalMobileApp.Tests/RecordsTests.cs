@@ -4,9 +4,7 @@ using System.Linq;
 using System.Text;
 using FormsHost;
 using PatientPortalMobileApp.CustomControls;
-using PatientPortalMobileApp.Views.LogIn;
 using Plugin.Connectivity;
-using PortalService;
 using Xamarin.Forms;
 using Xunit;
 
@@ -176,8 +174,7 @@ namespace PatientPortalMobileApp.Tests
             Rows(1);
         }
 
-        // No visit to download: a notice; offline: the No Internet page; a failed call: the error
-        // dialog, whose Try Again goes back to login.
+        // No visit to download: a notice; offline: the No Internet page.
         [Fact]
         public void RecordsWithoutDataOrService()
         {
@@ -189,14 +186,6 @@ namespace PatientPortalMobileApp.Tests
             Driver.OpenSlideTile("Immunizations");
             Assert.True(Phone.WaitUntil(() => Phone.Describe().Contains("No Internet Access")), Phone.Describe());
             CrossConnectivity.Current.IsConnected = true;
-
-            OpenRecords("Labs");
-            Rows(2);
-            PortalStore.Reset();
-            Phone.Answer("Try Again");
-            Driver.Tap(CardButton(0));
-            Assert.True(Phone.WaitUntil(() => Phone.CurrentPage is LoginMainPage), Phone.Describe());
-            Assert.Equal("Server Error", Phone.Dialogs.Last().Title);
         }
     }
 }

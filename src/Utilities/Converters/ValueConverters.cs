@@ -6,23 +6,6 @@ using Xamarin.Forms;
 namespace PatientPortalMobileApp.Utilities.Converters
 {
     /// <summary>
-    /// Passes a bool through, or its opposite when the parameter is "neg".
-    /// </summary>
-    public class CollapseConverter : IValueConverter
-    {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            bool flag = value is bool && (bool)value;
-            return "neg".Equals(parameter) ? !flag : flag;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Convert(value, targetType, parameter, culture);
-        }
-    }
-
-    /// <summary>
     /// False while a text is set, true when it is null or empty (e.g. a notice that replaces the
     /// form or the list).
     /// </summary>

@@ -6,6 +6,5 @@ namespace PatientPortalMobileApp.Utilities.Interfaces
     public interface ISpecificFeature
     {
         void CloseApp();
-        void SaveAttachment(string filename, byte[] imageData);
     }
 }

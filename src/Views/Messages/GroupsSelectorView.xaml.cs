@@ -21,7 +21,7 @@ namespace PatientPortalMobileApp.Views.Messages
             BindingContext = viewModelObj;
             // The list is built in code rather than XAML so the "ListTemplate" resource, loaded by
             // InitializeComponent above, can be passed in; taps go to GroupSelectHandler.
-            Content = new CustomListViewScreen<groups>(viewModelObj.token, XmlFileNames.GroupsXmlFileName, (DataTemplate)Resources["ListTemplate"], viewModelObj.GroupSelectHandler, viewModelObj.LoadGroupData, null);
+            Content = new CustomListViewScreen<groups>(viewModelObj.token, XmlFileNames.GroupsXmlFileName, (DataTemplate)Resources["ListTemplate"], viewModelObj.GroupSelectHandler, viewModelObj.LoadGroupData);
         }
         protected override void OnAppearing()
         {
