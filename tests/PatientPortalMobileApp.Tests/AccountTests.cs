@@ -71,7 +71,7 @@ namespace PatientPortalMobileApp.Tests
             Driver.Back();
             OpenTile("Account Permissions");
             Assert.IsType<PMPage>(Phone.CurrentPage);
-            Assert.Equal(new[] { "My Accounts", "Access To Me", "Access To Others" },
+            Assert.Equal(new[] { "My Accounts", "Access To Me", "Access To Others", "Pending Requests" },
                 Driver.Descendants(Phone.CurrentPage).OfType<HomePageIcon>().Select(t => t.Item.LabelText));
         }
 
@@ -180,6 +180,38 @@ namespace PatientPortalMobileApp.Tests
             Assert.Equal(Failed, Press(list, 0, "Release"));
             Assert.Equal(Failed, Press(list, 0, "Select Patient"));
             Assert.Equal(1, SessionPatient());
+        }
+
+        // Job A19: jdoe accepts bwhite's pending request, and bwhite's Access To Others then
+        // lists John Doe.
+        [Fact]
+        public void PendingRequestAcceptedGivesAccess()
+        {
+            Driver.LogIn();
+            var list = OpenList("Pending Requests", 1);
+            Assert.Contains("bwhite", Card(list, 0));
+            Assert.Equal("Permission accepted.", Press(list, 0, "Accept"));
+            Driver.Back();
+            Driver.Back();
+            Driver.Back();
+            Driver.OpenTile("Logout");
+            Driver.Named<Entry>("user").Text = "bwhite";
+            Driver.Named<Entry>("password").Text = "Gr33n!Tea";
+            Driver.Tap("Login");
+            Assert.True(Phone.WaitUntil(() => Phone.CurrentPage is HomePageScreen), Phone.Describe());
+            Assert.Contains("John Doe", Card(OpenList("Access To Others", 1), 0));
+        }
+
+        // A19's reject: the request is gone when the list is opened again.
+        [Fact]
+        public void PendingRequestRejectedIsGone()
+        {
+            Driver.LogIn();
+            var list = OpenList("Pending Requests", 1);
+            Assert.Equal("Permission rejected.", Press(list, 0, "Reject"));
+            Driver.Back();
+            OpenTile("Pending Requests");
+            Assert.True(Phone.WaitUntil(() => Phone.Describe().Contains("(0 items)")), Phone.Describe());
         }
     }
 }

@@ -59,16 +59,24 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
                 IconNotificationIsVisible = false,
                 FontAwesomeVisibleFlag = true,
             };
+            SliderHomePageModel pageModelPending = new SliderHomePageModel
+            {
+                ClickedIcon = new Common.TapCommandAction<object>(PendingClicked),
+                FontAwesomeText = FontAwesome.FAUserPlus,
+                LabelText = "Pending Requests",
+                IconNotificationIsVisible = false,
+                FontAwesomeVisibleFlag = true,
+            };
 
             HomePageIcon homePageIconClinicPermission = new HomePageIcon(pageModelClinic);
             HomePageIcon homePageIconOtherUserPermission = new HomePageIcon(pageModelOtherUsers);
             HomePageIcon homePageIconOtherPatientPermission = new HomePageIcon(pageModelOtherPatients);
 
-            // The grid has two columns and two rows; the third tile sits alone in the second row's
-            // first cell, leaving cell (1,1) empty.
+            // The grid has two columns and two rows, a tile in each cell.
             MainGrid.Children.Add(homePageIconClinicPermission, 0, 0);
             MainGrid.Children.Add(homePageIconOtherUserPermission, 1, 0);
             MainGrid.Children.Add(homePageIconOtherPatientPermission, 0, 1);
+            MainGrid.Children.Add(new HomePageIcon(pageModelPending), 1, 1);
         }
 
         /// <summary>
@@ -127,6 +135,25 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
             {
                 Content = indicatorPage,
                 Title = "Access To Others",
+                BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"]
+            };
+            NavigationUtil.NavigationPushAsync(contentPage);
+        }
+
+        void PendingClicked(object obj)
+        {
+            IndicatorPageView indicatorPage = new IndicatorPageView()
+            {
+                MainContnet = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["PendingDataTemplate"], null, viewModelObj.ListPendingAuthorizations),
+                IsWithToolBar = false,
+                BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"],
+                BindingContext = viewModelObj
+            };
+
+            ContentPage contentPage = new ContentPage
+            {
+                Content = indicatorPage,
+                Title = "Pending Requests",
                 BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"]
             };
             NavigationUtil.NavigationPushAsync(contentPage);
