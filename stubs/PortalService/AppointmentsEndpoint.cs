@@ -76,13 +76,13 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
         {
             lock (PortalStore.Sync)
             {
-                return Mine(token).Where(e => PortalStore.ClinicTime(e.calDate).Date >= startDate.Date && PortalStore.ClinicTime(e.calDate).Date <= endDate.Date)
+                return PortalStore.Wire(Mine(token).Where(e => PortalStore.ClinicTime(e.calDate).Date >= startDate.Date && PortalStore.ClinicTime(e.calDate).Date <= endDate.Date)
                     .OrderBy(e => e.calDate).Select(e =>
                     {
                         var copy = PortalStore.Wire(e);
                         copy.calDate = e.calDate.ToLocalTime();
                         return copy;
-                    }).ToArray();
+                    }).ToArray());
             }
         }
 
@@ -134,7 +134,7 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
                 var book = Book(bookId);
                 if (book == null || apptType == null)
                 {
-                    return new DateTime[0];
+                    return null;
                 }
                 duration = duration > 0 ? duration : apptType.duration;
                 var provider = Provider(book);
@@ -155,7 +155,7 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference
                         }
                     }
                 }
-                return slots.ToArray();
+                return PortalStore.Wire(slots.ToArray());
             }
         }
 

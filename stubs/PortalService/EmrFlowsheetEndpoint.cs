@@ -53,7 +53,7 @@ namespace PatientPortalMobileApp.Droid.FlowSheetReference
                     return null;
                 }
                 int id = flowsheet.entries.SelectMany(e => e.flowPatientItemList ?? new flowPatientItem[0]).Select(i => i.workFlowPat.id).DefaultIfEmpty(0).Max();
-                var values = PortalStore.Wire(list);
+                var values = PortalStore.Wire(list) ?? list;
                 foreach (var value in values)
                 {
                     value.id = ++id;

@@ -47,7 +47,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
             {
                 int folderId = folder == null ? Folder(0) : folder.id;
                 var found = Mine(token).Where(m => m.folderId == folderId && new[] { m.subject, m.body, m.fromUserString }.Any(t => PortalStore.Matches(searchQuery, t)));
-                return PortalStore.Page(found.OrderByDescending(m => m.date), firstItem, limit).Select(Out).ToArray();
+                return PortalStore.Wire(PortalStore.Page(found.OrderByDescending(m => m.date), firstItem, limit).Select(Out).ToArray());
             }
         }
 
@@ -61,7 +61,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
                 var message = Find(token, messages);
                 if (message == null)
                 {
-                    return new messages[0];
+                    return null;
                 }
                 int thread = Thread(message);
                 var list = Mine(token).Where(m => m.id == thread || m.parentId == thread).OrderByDescending(m => m.date).ToList();
@@ -76,7 +76,7 @@ namespace PatientPortalMobileApp.Droid.MessagesReference
             {
                 PortalStore.PatientId(token);
                 var found = PortalStore.Portal.Groups.Where(g => PortalStore.Matches(searchKey, g.aliasName));
-                return PortalStore.Page(found, firstItem, maxResult).Select(PortalStore.Wire).ToArray();
+                return PortalStore.Wire(PortalStore.Page(found, firstItem, maxResult));
             }
         }
 

@@ -58,12 +58,12 @@ namespace PortalService
 
         /// <summary>
         /// What the service hands out or takes in crosses the wire as XML, so the app and the store
-        /// never share an object.
+        /// never share an object; a list with no items crosses as none, as the proxy reads it.
         /// </summary>
         internal static T Wire<T>(T item)
         {
-            if (item == null)
-                return item;
+            if (item == null || (item as Array)?.Length == 0)
+                return default(T);
             var serializer = new XmlSerializer(typeof(T));
             var stream = new MemoryStream();
             serializer.Serialize(stream, item);

@@ -15,8 +15,8 @@ namespace PatientPortalMobileApp.Droid.PortalTickerReference
             lock (PortalStore.Sync)
             {
                 PortalStore.PatientId(token);
-                return PortalStore.Page(PortalStore.Portal.Tickers.OrderByDescending(t => t.date), firstItem, maxResult)
-                    .Select(t => { var item = PortalStore.Wire(t); item.body = null; return item; }).ToArray();
+                return PortalStore.Wire(PortalStore.Page(PortalStore.Portal.Tickers.OrderByDescending(t => t.date), firstItem, maxResult)
+                    .Select(t => { var item = PortalStore.Wire(t); item.body = null; return item; }).ToArray());
             }
         }
 

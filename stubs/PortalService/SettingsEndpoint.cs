@@ -56,8 +56,8 @@ namespace PatientPortalMobileApp.Droid.SettingsReference
             lock (PortalStore.Sync)
             {
                 var account = PortalStore.Account(token);
-                return PortalStore.Portal.Authorizations.Where(a => a.accessToUserName == account.userName && a.status == "Accepted")
-                    .Select(a => Row(a, PortalStore.Portal.Accounts.FirstOrDefault(o => o.patientId == a.patientId)?.userName, a.patientId)).ToArray();
+                return PortalStore.Wire(PortalStore.Portal.Authorizations.Where(a => a.accessToUserName == account.userName && a.status == "Accepted")
+                    .Select(a => Row(a, PortalStore.Portal.Accounts.FirstOrDefault(o => o.patientId == a.patientId)?.userName, a.patientId)).ToArray());
             }
         }
 
@@ -128,8 +128,8 @@ namespace PatientPortalMobileApp.Droid.SettingsReference
         static authorizations[] ToRecord(string token, string status)
         {
             int patientId = PortalStore.PatientId(token);
-            return PortalStore.Portal.Authorizations.Where(a => a.patientId == patientId && a.status == status)
-                .Select(a => Row(a, a.accessToUserName, PortalStore.FindAccount(a.accessToUserName).patientId)).ToArray();
+            return PortalStore.Wire(PortalStore.Portal.Authorizations.Where(a => a.patientId == patientId && a.status == status)
+                .Select(a => Row(a, a.accessToUserName, PortalStore.FindAccount(a.accessToUserName).patientId)).ToArray());
         }
 
         /// <summary>

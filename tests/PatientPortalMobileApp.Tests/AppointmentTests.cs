@@ -26,7 +26,6 @@ namespace PatientPortalMobileApp.Tests
             Driver.LogIn(user, password);
             Driver.OpenTile("Appointments");
             Assert.IsType<CalendarView>(Phone.CurrentPage);
-            Assert.True(Phone.WaitUntil(() => Driver.Named<RadCalendar>("calendar").AppointmentsSource != null));
             Idle();
         }
 

@@ -58,7 +58,8 @@ namespace PatientPortalMobileApp.Tests
             WaitForRows(n => n == expectedRows);
         }
 
-        // Jobs D1, D2: the hub's three tiles; the documents shared with the patient, then searched.
+        // Jobs D1, D2: the hub's three tiles; the documents shared with the patient, then searched;
+        // a search with no hits shows the empty label.
         [Fact]
         public void HubOpensSharedDocumentsWhichSearchFilters()
         {
@@ -71,6 +72,8 @@ namespace PatientPortalMobileApp.Tests
             Assert.Equal(new[] { "Lab results - Lipid Panel", "Referral letter - Cardiology", "Photo - Skin rash, left arm", "Home care instructions" }, Names());
             Search("referral", 1);
             Assert.Equal(new[] { "Referral letter - Cardiology" }, Names());
+            Search("xylophone", 0);
+            Assert.True(Phone.WaitUntil(() => ((VisualElement)Driver.Find<Label>(l => l.Text == "No Records Found").Parent).IsVisible));
         }
 
         // Job D3: the toolbar's status sheet switches to the public documents; cancelling it keeps them.
