@@ -56,7 +56,6 @@ namespace PatientPortalMobileApp.Droid.MedicationReference
                 added.pid = records.id;
                 added.pidSpecified = true;
                 added.drugGroupName = medicationCat.productName;
-                added.dateStartedSpecified = true;
                 added.requesterType = "patient";
                 added.ext = true;
                 added.extSpecified = true;

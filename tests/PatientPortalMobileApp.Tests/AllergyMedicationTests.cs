@@ -213,6 +213,7 @@ namespace PatientPortalMobileApp.Tests
             Pick(0, 1);
             Assert.Equal("Select Dosage", Phone.CurrentPage.Title);
             Pick(1, 2);
+            Driver.Named<DatePicker>("dateXN").Date = new DateTime(2025, 2, 3);
             Driver.Named<Entry>("prescribedByXN").Text = "Dr. Sarah Cohen";
             Driver.Tap(Driver.Named<StackLayout>("sigStack"));
             Assert.True(Phone.WaitUntil(() => Phone.CurrentPage is MedSig));
@@ -228,6 +229,7 @@ namespace PatientPortalMobileApp.Tests
             Assert.IsType<MedicationView>(Phone.CurrentPage);
             var added = Rows(5)[4];
             Assert.Equal("Atorvastatin 40 mg tablet | Take 2 tablets every 8 hours after meals for 1 Week | Dr. Sarah Cohen", Texts(added));
+            Assert.Equal(new DateTime(2025, 2, 3), StoredMedications("Active").Single(m => m.medName == "Atorvastatin 40 mg tablet").dateStarted);
 
             Phone.Answer("Yes");
             Driver.Tap(CardButton(added, "Delete"));

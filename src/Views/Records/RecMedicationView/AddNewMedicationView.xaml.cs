@@ -161,6 +161,7 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
                     // Only applied after the user confirms; choosing No leaves the medication
                     // object unchanged.
                     selectedMedication.dateStarted = DateStarted;
+                    selectedMedication.dateStartedSpecified = true;
                     selectedMedication.extProviderName = PrescribedBy;
                     selectedMedication.medSig = medSigXN.Text;
                     // The save call blocks, so it runs off the UI thread; IsBusy is cleared below
