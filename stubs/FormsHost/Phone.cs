@@ -97,7 +97,9 @@ namespace FormsHost
             shownRoot = shownPage = null;
             app = create();
             // The application of an earlier launch is no longer on the screen.
-            app.PropertyChanged += (s, e) => { if (s == app && e.PropertyName == nameof(Application.MainPage)) ShowTop(); };
+            app.PropertyChanged += (s, e) => { if (s == app && e.PropertyName == nameof(Application.MainPage)) { OnMainThreadOnly("MainPage"); ShowTop(); } };
+            app.ModalPushing += (s, e) => OnMainThreadOnly("modal push");
+            app.ModalPopping += (s, e) => OnMainThreadOnly("modal pop");
             app.ModalPushed += (s, e) => { if (s == app) ShowTop(); };
             app.ModalPopped += (s, e) => { if (s == app) ShowTop(); };
             app.SendStart();
@@ -340,12 +342,16 @@ namespace FormsHost
                     oldNavigation.Pushed -= OnNavigated;
                     oldNavigation.Popped -= OnNavigated;
                     oldNavigation.PoppedToRoot -= OnNavigated;
+                    ((INavigationPageController)oldNavigation).PushRequested -= OnNavigationRequested;
+                    ((INavigationPageController)oldNavigation).PopRequested -= OnNavigationRequested;
                 }
                 if (root is NavigationPage navigation)
                 {
                     navigation.Pushed += OnNavigated;
                     navigation.Popped += OnNavigated;
                     navigation.PoppedToRoot += OnNavigated;
+                    ((INavigationPageController)navigation).PushRequested += OnNavigationRequested;
+                    ((INavigationPageController)navigation).PopRequested += OnNavigationRequested;
                 }
                 oldRoot?.SendDisappearing();
                 Enable(root, page);
@@ -360,6 +366,15 @@ namespace FormsHost
         }
 
         static void OnNavigated(object sender, NavigationEventArgs e) => ShowTop();
+
+        static void OnNavigationRequested(object sender, NavigationRequestedEventArgs e) => OnMainThreadOnly(e.RequestType.ToString());
+
+        // As on Android, only the main thread may change the page shown.
+        static void OnMainThreadOnly(string change)
+        {
+            if (!IsMainThread)
+                throw new InvalidOperationException("Only the main thread may change the page shown (" + change + ").");
+        }
 
         // A page with a renderer is "platform enabled"; its alerts go out only then.
         static void Enable(params Page[] pages)

@@ -96,7 +96,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                     // reply is shown to the user as a toast.
                     if (result.EqualsIgnoreCase("Successful Registration"))
                     {
-                        NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(true));
+                        Device.BeginInvokeOnMainThread(() => NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(true)));
                         DisplayAlertUtil.ShowShortToastAlert(result);
 
                         // The password fields are cleared only after a successful registration, so
