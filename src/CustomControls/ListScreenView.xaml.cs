@@ -28,7 +28,8 @@ namespace PatientPortalMobileApp.CustomControls
         public ListScreenView()
         {
             InitializeComponent();
-           
+            // Once the pick is handed on, the selection is cleared so the same row can be picked again.
+            mainList.ItemSelected += (sender, e) => mainList.SelectedItem = null;
         }
         
         //Event Triger for Item Appearing

@@ -185,8 +185,8 @@ namespace PatientPortalMobileApp.Tests
             Driver.Find<UserNameLoginView>(v => true);
         }
 
-        // Job A13: the ticker lists the portal's items newest first; a tapped item shows its body;
-        // the list clearing its selection shows nothing.
+        // Job A13: the ticker lists the portal's items newest first; a tapped item shows its body,
+        // and tapped again after the alert, shows it again.
         [Fact]
         public void TickerListsItemsAndShowsBody()
         {
@@ -198,11 +198,11 @@ namespace PatientPortalMobileApp.Tests
             Assert.Equal("The clinic is closed on <b>public holidays</b>.", items[1].shortDescMob);
             list.SelectedItem = items[1];
             Phone.WaitIdle();
-            list.SelectedItem = null;
+            list.SelectedItem = items[1];
             Phone.WaitIdle();
-            var dialog = Phone.Dialogs.Single();
-            Assert.Equal("Holiday closure", dialog.Title);
-            Assert.StartsWith("The clinic is closed on public holidays.", dialog.Message);
+            Assert.Equal(2, Phone.Dialogs.Count);
+            Assert.All(Phone.Dialogs, dialog => Assert.Equal("Holiday closure", dialog.Title));
+            Assert.StartsWith("The clinic is closed on public holidays.", Phone.Dialogs[0].Message);
         }
     }
 }

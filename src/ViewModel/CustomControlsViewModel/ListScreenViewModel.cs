@@ -169,7 +169,8 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
             RefreshListCommand = new Command(RefreshCommand);
             if (SelectItemAction != null)
             {
-                SelectItemCommand = new ClickCommandAction<T>(SelectItemAction, false);
+                // A cleared selection picks nothing.
+                SelectItemCommand = new ClickCommandAction<T>(item => { if (item != null) SelectItemAction(item); }, false);
 
             }
             ListItemTemplate = itemListDataTemplate;
