@@ -20,7 +20,8 @@ namespace PatientPortalMobileApp.Droid.DocumentsReference
             {
                 var records = PortalStore.RecordsOf(token);
                 var list = "Public".Equals(status, StringComparison.OrdinalIgnoreCase) ? PortalStore.Records.publicDocuments : records.documents;
-                return PortalStore.Wire(PortalStore.Page(list.Where(d => PortalStore.Matches(searchKey, d.givenName)), first, max));
+                var found = list.Where(d => PortalStore.Matches(searchKey, d.givenName)).Select(d => new documents { id = d.id, givenName = d.givenName, contentType = d.contentType });
+                return PortalStore.Wire(PortalStore.Page(found, first, max));
             }
         }
 
@@ -50,7 +51,7 @@ namespace PatientPortalMobileApp.Droid.DocumentsReference
                 string[] lines = { "Patient: " + PortalStore.NameOf(records), "Document no. " + document.id };
                 if (document.contentType.StartsWith("image/"))
                 {
-                    return Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=");
+                    return document.picture;
                 }
                 return document.contentType.EndsWith("/pdf") ? PortalStore.Pdf(document.givenName, lines) : Encoding.UTF8.GetBytes(document.givenName + "\n" + string.Join("\n", lines));
             }

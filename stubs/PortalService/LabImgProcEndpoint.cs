@@ -9,16 +9,15 @@ namespace PatientPortalMobileApp.Droid.LabReference
     public class LabImgProcEndpoint
     {
         /// <summary>
-        /// type is "Lab", "Imaging" or "Procedure"; a null status lists every status, and spaces in a
-        /// status don't count ("Pending  Review" is "Pending Review"). The search text matches the
-        /// panel or the lab.
+        /// type is "Lab", "Imaging" or "Procedure"; a null status lists every status. The search text
+        /// matches the panel or the lab.
         /// </summary>
         public emrPatientOrderPanels[] loadOrdersByPid(string token, string type, string status, string search, int first, int max)
         {
             lock (PortalStore.Sync)
             {
                 var found = PortalStore.RecordsOf(token).orders.Where(o => string.Equals(o.type, type, StringComparison.OrdinalIgnoreCase)
-                    && (status == null || o.status.Replace(" ", "") == status.Replace(" ", "")) && (PortalStore.Matches(search, o.panelName) || PortalStore.Matches(search, o.labName)))
+                    && (status == null || o.status == status) && (PortalStore.Matches(search, o.panelName) || PortalStore.Matches(search, o.labName)))
                     .OrderByDescending(o => o.date);
                 return PortalStore.Wire(PortalStore.Page(found, first, max));
             }

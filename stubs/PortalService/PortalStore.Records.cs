@@ -153,7 +153,7 @@ namespace PortalService
         [XmlArrayItem("doctor")]
         public List<referring> doctors = new List<referring>();
         [XmlArrayItem("document")]
-        public List<documents> publicDocuments = new List<documents>();
+        public List<StoredDocument> publicDocuments = new List<StoredDocument>();
     }
 
     /// <summary>
@@ -186,13 +186,21 @@ namespace PortalService
         public List<Flowsheet> flowsheets = new List<Flowsheet>();
         // Documents shared with this patient; public ones are in RecordsSeed.publicDocuments.
         [XmlArrayItem("document")]
-        public List<documents> documents = new List<documents>();
+        public List<StoredDocument> documents = new List<StoredDocument>();
         [XmlArrayItem("form")]
         public List<patientDocsSigned> consentForms = new List<patientDocsSigned>();
         [XmlArrayItem("item")]
         public List<patientEducation> education = new List<patientEducation>();
         [XmlArrayItem("insurance")]
         public List<insuranceData> insurance = new List<insuranceData>();
+    }
+
+    /// <summary>
+    /// A document as the portal keeps it: the row the app lists and, for a picture, its bytes.
+    /// </summary>
+    public class StoredDocument : documents
+    {
+        public byte[] picture;
     }
 
     /// <summary>

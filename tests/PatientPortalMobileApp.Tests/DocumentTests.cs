@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using FormsHost;
 using PatientPortalMobileApp.CustomControls;
+using PatientPortalMobileApp.Droid.DocumentsReference;
 using PatientPortalMobileApp.Views.Documents.DocumentsPages;
 using PatientPortalMobileApp.Views.Documents.SignDocumentsView;
 using PatientPortalMobileApp.Views.LogIn;
@@ -84,14 +85,15 @@ namespace PatientPortalMobileApp.Tests
             Phone.Answer("Public");
             Driver.TapToolbar("");
             Assert.Equal("Public Documents", Phone.CurrentPage.Title);
-            WaitForRows(n => n == 3);
+            WaitForRows(n => n == 4);
             Assert.Equal("Clinic hours and holidays", Names()[0]);
             Driver.TapToolbar("");
             Assert.Equal("Public Documents", Phone.CurrentPage.Title);
-            Assert.Equal(3, Driver.Cells().Count);
+            Assert.Equal(4, Driver.Cells().Count);
         }
 
-        // Job D4: a PDF is written for the PDF viewer, a picture is shown, another type is refused.
+        // Job D4: a PDF is written for the PDF viewer, a picture is shown (its own, not another
+        // document's), another type is refused.
         [Fact]
         public void ViewShowsPdfImageOrRefusesOtherTypes()
         {
@@ -105,6 +107,10 @@ namespace PatientPortalMobileApp.Tests
             Driver.Back();
             TapRow("View", 2);
             Assert.True(Phone.WaitUntil(() => Driver.Descendants(Phone.CurrentPage).OfType<Image>().Any()), Phone.Describe());
+            var picture = new MemoryStream();
+            ((StreamImageSource)Driver.Find<Image>(i => true).Source).Stream(default).Result.CopyTo(picture);
+            Assert.Equal(0x89, picture.ToArray()[0]);
+            Assert.NotEqual(picture.ToArray(), new DocumentsEndpoint().loadInternalDocument(App.viewModelObj.token, new documents { id = 104 }));
             Driver.Back();
             TapRow("View", 3);
             Assert.True(Phone.WaitUntil(() => Phone.Describe().Contains("Sorry We can't show the file")), Phone.Describe());
