@@ -127,7 +127,7 @@ namespace PortalService
             foreach (int offset in offsets)
                 pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
             pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
-            return Encoding.Latin1.GetBytes(pdf.ToString());
+            return Encoding.GetEncoding("ISO-8859-1").GetBytes(pdf.ToString());
         }
     }
 

@@ -669,6 +669,27 @@ namespace PatientPortalMobileApp.Droid.AppointmentsReference {
         
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string FullDateTime { get; set; }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string Title {
+            get {
+                return this.categoryIdField == null ? null : this.categoryIdField.name;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string Detail {
+            get {
+                return this.bookIdField == null ? null : this.bookIdField.name;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool IsAllDay {
+            get {
+                return false;
+            }
+        }
         public void InitCalendarValues() {
             if(isTimeReadyToConvert) {
                 calDate = PatientPortalMobileApp.Utilities.UtilityClasses.DateUtil.ConvertToServerTime(calDate, "America/Chicago");

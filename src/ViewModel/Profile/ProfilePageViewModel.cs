@@ -398,12 +398,15 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         }
 
         /// <summary>
-        /// The chosen physician is set both on the default case and on the patient before the
-        /// picker page is popped.
+        /// The chosen physician is set on the default case, when there is one, and on the patient
+        /// before the picker page is popped.
         /// </summary>
         internal void HandleReferingPhysicianSelectionEvent(referring obj)
         {
-            SelectedPatient.defaultCase?.primaryCareId = obj;
+            if (SelectedPatient.defaultCase != null)
+            {
+                SelectedPatient.defaultCase.primaryCareId = obj;
+            }
             SelectedPatient.PrimaryCareId = obj;
             NavigationUtil.NavigationPopAsync(true);
         }

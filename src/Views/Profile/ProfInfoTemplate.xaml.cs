@@ -8,8 +8,8 @@ namespace PatientPortalMobileApp.Views.Profile
     public partial class ProfInfoTemplate : ControlTemplate
     {
         /// <summary>
-        /// Every Entry in the template routes Focused and Unfocused through these two fields, so
-        /// both must be assigned by the host before any field can take focus.
+        /// The SSN entry routes Focused and Unfocused through these two fields, so both must be
+        /// assigned by the host before it can take focus.
         /// </summary>
         public Action<object, FocusEventArgs> SSNEntryFocusedAction;
         public Action<object, FocusEventArgs> SSNEntryUnFocusedAction;
