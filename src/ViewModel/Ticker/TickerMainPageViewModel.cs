@@ -27,8 +27,6 @@ namespace PatientPortalMobileApp.ViewModel.Ticker
 
         public void TickerSelectHandler(patientPortalTicker ticker)
         {
-            // The list clears its selection on appearing, which selects null.
-            if (ticker == null) return;
             var tickerBody = reference.loadTickerBodyMessage(token, ticker);
             // Null means offline or failed; the util has already told the user.
             if (tickerBody != null)
