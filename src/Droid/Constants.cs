@@ -2,13 +2,13 @@ using System;
 
 namespace PatientPortalMobileApp.Droid {
 	public class Constants {
-		public static String SyncProtocol = "http";
+		public static String SyncProtocol = "https";
 		public static String SyncDomain = "portal-dev.example";
 		public static String SyncContext = "mobapp-lightweight";
 		public static String IntakeFormsPath = "/Uploads/Dev/";
 		public static String SyncPath = "/ws/";
 
-		public static String SyncProtocolDev = "http";
+		public static String SyncProtocolDev = "https";
 		public static String SyncDomainDev = "portal-dev.example";
 		public static String SyncContextDev = "mobapp-lightweight";
 		public static String IntakeFormsPathDev = "/Uploads/Dev/";
@@ -18,7 +18,7 @@ namespace PatientPortalMobileApp.Droid {
 		public static String SyncContextLocal = "Patient_Portal_WS";
 		public static String IntakeFormsPathLocal = "/Uploads/Local/";
 
-		public static String SyncProtocolLocal2 = "http";
+		public static String SyncProtocolLocal2 = "https";
 		public static String SyncDomainLocal2 = "portal-dev.example";
 		public static String SyncContextLocal2 = "mobapp-lightweight";
 		public static String IntakeFormsPathLocal2 = "/Uploads/Local/";

@@ -23,23 +23,27 @@ namespace PatientPortalMobileApp.Droid
             base.OnElementChanged(e);
 
             var entry = Element as CustomEntry;
-            if(Control != null)
+            if(Control != null && entry != null)
             {
                 var gradient = new GradientDrawable();
                 gradient.SetColor(((int)Color.Transparent));
                 Control.SetBackgroundDrawable(gradient);
                 SetReturnType(entry);
-                // With Next, focus stays so the following field can take it. Every other return
-                // type drops focus. Completed is raised either way.
-                Control.EditorAction += (sender, args) =>
-                {
-                    if (entry?.ReturnType != CustomControls.ReturnType.Next)
-                    {
-                        entry?.Unfocus();
-                    }
-                    entry?.InvokeCompleted();
-                };
+                Control.EditorAction -= OnEditorAction;
+                Control.EditorAction += OnEditorAction;
             }
+        }
+
+        // With Next, focus stays so the following field can take it. Every other return type
+        // drops focus. Completed is raised either way.
+        void OnEditorAction(object sender, TextView.EditorActionEventArgs args)
+        {
+            var entry = Element as CustomEntry;
+            if (entry?.ReturnType != CustomControls.ReturnType.Next)
+            {
+                entry?.Unfocus();
+            }
+            entry?.InvokeCompleted();
         }
 
         /// <summary>

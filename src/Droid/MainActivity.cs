@@ -19,10 +19,11 @@ using Xamarin.Forms.Platform.Android;
 namespace PatientPortalMobileApp.Droid
 {
     /// <summary>
-    /// Listing Orientation in ConfigurationChanges stops Android from recreating the activity on
-    /// rotation. The activity is also locked to portrait.
+    /// Listing the screen size, layout and orientation in ConfigurationChanges stops Android from
+    /// recreating the activity on rotation or a multi-window resize. The activity is also locked
+    /// to portrait.
     /// </summary>
-    [Activity(Label = "PatientPortalMobileApp", Icon = "@drawable/portLogo", Theme = "@style/MainTheme", MainLauncher = true, ConfigurationChanges = ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Portrait)]
+    [Activity(Label = "PatientPortalMobileApp", Icon = "@drawable/portLogo", Theme = "@style/MainTheme", MainLauncher = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation | ConfigChanges.SmallestScreenSize | ConfigChanges.ScreenLayout, ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainActivity : FormsAppCompatActivity
     {
         /// <summary>

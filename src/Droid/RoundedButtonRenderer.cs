@@ -33,7 +33,11 @@ namespace PatientPortalMobileApp.Droid
         {
             base.OnElementChanged(e);
             
-            if (Control != null)
+            if (e.OldElement != null)
+            {
+                e.OldElement.SizeChanged -= OnSizeChanged;
+            }
+            if (Control != null && e.NewElement != null)
             {
                 FontAwesomeUtil.CheckAndSetTypeFace(Control);   
                 var roundedButton = ((RoundedButton)e.NewElement);
@@ -41,11 +45,13 @@ namespace PatientPortalMobileApp.Droid
 
                 // The requests may change after attach, so the corners are redrawn whenever the
                 // size changes.
-                roundedButton.SizeChanged += (s, args) =>
-                {
-                    DrawFloat(s as RoundedButton);
-                };
+                roundedButton.SizeChanged += OnSizeChanged;
             }
+        }
+
+        void OnSizeChanged(object s, EventArgs args)
+        {
+            DrawFloat(s as RoundedButton);
         }
 
         protected void DrawFloat(RoundedButton button)
@@ -65,7 +71,9 @@ namespace PatientPortalMobileApp.Droid
             _normal.SetCornerRadius(radius);
 
             _pressed = new GradientDrawable();
-            var backgroundColor = Context.ObtainStyledAttributes(new[] { 16843664 }).GetColor(0, Color.White);
+            var attributes = Context.ObtainStyledAttributes(new[] { 16843664 });
+            var backgroundColor = attributes.GetColor(0, Color.White);
+            attributes.Recycle();
             // The pressed color is always TiffanyBlueDark, whatever the normal color is.
             _pressed.SetColor((int)((Xamarin.Forms.Color)Xamarin.Forms.Application.Current.Resources["TiffanyBlueDark"]).ToAndroid());
             _pressed.SetCornerRadius(radius);

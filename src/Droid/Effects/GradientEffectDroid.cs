@@ -23,7 +23,7 @@ namespace Droid.Effects
         {
             // On detach the gradient is replaced with an empty drawable, not the original
             // background.
-            Control?.SetBackground(new GradientDrawable());
+            (Control ?? Container)?.SetBackground(new GradientDrawable());
         }
 
         protected override void OnElementPropertyChanged(PropertyChangedEventArgs args)

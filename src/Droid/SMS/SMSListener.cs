@@ -18,7 +18,7 @@ namespace PatientPortalMobileApp.Droid.SMS
     /// SMSListenerHandle.
     /// </summary>
     [BroadcastReceiver(Enabled = false, Label = "SMS Receiver")]
-    [IntentFilter(new[] { "android.provider.Telephony.SMS_RECEIVED", "android.intent.category.DEFAULT" })]
+    [IntentFilter(new[] { "android.provider.Telephony.SMS_RECEIVED" }, Categories = new[] { "android.intent.category.DEFAULT" })]
     public class SmsListener : BroadcastReceiver
     {
 

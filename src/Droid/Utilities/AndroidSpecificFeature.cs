@@ -18,7 +18,7 @@ namespace PatientPortalMobileApp.Droid.Utilities
             Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
         }
 
-        public void SaveAttachment(string filename, byte[] imageData)
+        public bool SaveAttachment(string filename, byte[] imageData)
         {
             string documentsDirectory= Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDcim).AbsolutePath;
             // A millisecond timestamp is appended so repeated saves of the same name get distinct
@@ -30,12 +30,14 @@ namespace PatientPortalMobileApp.Droid.Utilities
 
                 // The ".jpg" extension is always appended, whatever format the bytes are in.
                 File.WriteAllBytes(filePath, imageData);
+                return true;
             }
             catch (Exception ex)
             {
-                // A failed write is only written to the console; the caller is never told the save
-                // did not happen.
+                // A failed write is written to the console, and false tells the caller the save did
+                // not happen.
                 Console.WriteLine(ex.ToString());
+                return false;
             }
         }
     }
