@@ -132,8 +132,9 @@ namespace PatientPortalMobileApp.Tests
             LogIn("mlee", Strong);
         }
 
-        // A4/A5's checks: a blank email does nothing, a malformed or unknown one toasts; without a
-        // phone nothing is sent; a send that fails (offline) is retried, then the login page shows.
+        // A4/A5's checks: a blank email does nothing, a malformed or unknown one toasts (one with a
+        // long top-level domain is asked of the portal); without a phone nothing is sent; a send
+        // that fails (offline) is retried, then the login page shows.
         [Fact]
         public void ForgotPasswordRejectsBadEmailMissingPhoneAndFailedSend()
         {
@@ -147,6 +148,9 @@ namespace PatientPortalMobileApp.Tests
             Type("email", "maria.lee@example.com");
             Forward();
             Toasted("Invalid email address, please contact your practice.");
+            Type("email", "maria.lee@clinic.health");
+            Forward();
+            Assert.Equal(2, Phone.Toasts.Count(t => t == "Invalid email address, please contact your practice."));
             Type("email", "john.doe@example.com");
             Forward();
             Shows<ChooseForgetPasswordProcess>();

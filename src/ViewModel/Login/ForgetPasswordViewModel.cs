@@ -125,7 +125,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
         {
             if (!string.IsNullOrWhiteSpace(Email))
             {
-                if (!Regex.Match(Email, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$").Success)
+                if (!Regex.Match(Email, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$").Success)
                 {
                     UpdateEmailViewFocus();
                     DisplayAlertUtil.ShowShortToastAlert("Invalid email address");

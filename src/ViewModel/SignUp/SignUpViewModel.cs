@@ -33,7 +33,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
 
         public SignUpViewModel()
         {
-            regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+            regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
             ForwardToPhoneSignUp = new Common.ClickCommandAction(CheckEmailClickedEvent, true);
         }
 
