@@ -7,6 +7,7 @@ using PatientPortalMobileApp.Views.Account.AccPerm;
 using PatientPortalMobileApp.Views.Account.ChangePassword;
 using PatientPortalMobileApp.Views.Home;
 using PatientPortalMobileApp.Views.LogIn;
+using Plugin.Connectivity;
 using PortalService;
 using Xamarin.Forms;
 using Xunit;
@@ -93,7 +94,8 @@ namespace PatientPortalMobileApp.Tests
         }
 
         // A15's checks: an empty field takes the focus (on the main thread), then a mismatch, a
-        // weak password and a wrong old password each toast and leave the page.
+        // weak password and a wrong old password each toast and leave the page; offline, the
+        // change fails and no login is asked for.
         [Fact]
         public void ChangePasswordChecksFieldsAndOldPassword()
         {
@@ -117,6 +119,14 @@ namespace PatientPortalMobileApp.Tests
             Assert.StartsWith("Password should contain at least one lower case letter", toasts[1]);
             Assert.Equal("Failed to update password.", toasts[2]);
             Assert.IsType<ChangePasswordMainScreen>(Phone.CurrentPage);
+
+            CrossConnectivity.Current.IsConnected = false;
+            Type("Passw0rd!", "N3w!Passw0rd", "N3w!Passw0rd");
+            Assert.True(Phone.WaitUntil(() => Phone.Toasts.Count == before + 4));
+            CrossConnectivity.Current.IsConnected = true;
+            Phone.WaitIdle();
+            Assert.Equal("Failed to update password.", Phone.Toasts.Last());
+            Assert.IsType<CustomAlertPage>(Phone.CurrentPage);
         }
 
         // Jobs A16 and A18's select: jdoe selects Anna Smith's record under Access To Others, and

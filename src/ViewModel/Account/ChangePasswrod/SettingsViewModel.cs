@@ -79,9 +79,10 @@ namespace PatientPortalMobileApp.ViewModel.Account.ChangePasswrod
             else
             {
                 string Changepassword = ReferenceUtililties.loadSettingsUtilObject().ChangePasswrod(token, EnterPass, OldPass);
-                // Only the exact reply "Fail" counts as failure; any other reply is shown to the
-                // user with a request to log in again.
-                if (Changepassword == "Fail")
+                // No reply (offline or an error, which the helper has shown) or the exact reply
+                // "Fail" counts as failure; any other reply is shown to the user with a request to
+                // log in again.
+                if (Changepassword == null || Changepassword == "Fail")
                 {
                     DisplayAlertUtil.ShowShortToastAlert("Alert", "Failed to update password.", "OK");
                 }
