@@ -49,7 +49,9 @@ namespace PatientPortalMobileApp.Views.LogIn
         {
             var isAvailable = await CrossFingerprint.Current.IsAvailableAsync(false);
             // Reset so AddSignInPageToView creates a default view model when no fingerprint slide
-            // was built.
+            // was built. The page may have appeared meanwhile and handed the app the view model it
+            // made; the one built here takes its place below.
+            var shownViewModel = viewModelObj;
             viewModelObj = null;
             if (isAvailable)
             {
@@ -87,6 +89,10 @@ namespace PatientPortalMobileApp.Views.LogIn
            // The username slide is always added after any fingerprint slide, so the fingerprint
            // slide comes first unless the list is later reversed for logout.
            AddSignInPageToView(logoutflag);
+            if (shownViewModel != null && App.viewModelObj == shownViewModel)
+            {
+                App.viewModelObj = viewModelObj;
+            }
         }    
       
         /// <summary>Adds the sign in page view to the content view as the active slide</summary>
