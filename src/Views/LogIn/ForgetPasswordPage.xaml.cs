@@ -16,12 +16,6 @@ namespace PatientPortalMobileApp.Views.LogIn {
             viewModelObj = new ForgetPasswordViewModel(this);
             email.Completed += Email_Completed;
             BindingContext = viewModelObj;
-            // The view model sends "EmailFocus" to put the cursor back in the email field; the
-            // subscription is removed in OnDisappearing.
-            MessagingCenter.Subscribe<ForgetPasswordViewModel>(this, "EmailFocus", (sender) =>
-            {
-                email.Focus();
-            });
         }
         void Email_Completed(object s, EventArgs e) {
               // The keyboard's Send key takes the same path as the forward button, passing a null
@@ -35,7 +29,12 @@ namespace PatientPortalMobileApp.Views.LogIn {
             // page is shown.
             App.viewModelObj = viewModelObj;
             viewModelObj.UnLockUserInterAction();
-
+            // The view model sends "EmailFocus" to put the cursor back in the email field; the
+            // subscription is made on each appearance and removed in OnDisappearing.
+            MessagingCenter.Subscribe<ForgetPasswordViewModel>(this, "EmailFocus", (sender) =>
+            {
+                email.Focus();
+            });
         }
         protected override void OnDisappearing() {
             base.OnDisappearing();

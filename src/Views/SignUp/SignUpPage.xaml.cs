@@ -33,11 +33,6 @@ namespace PatientPortalMobileApp.Views.SignUp
                     viewModelObj.ForwardToPhoneSignUp.Execute(null);
                 }
             };
-
-            MessagingCenter.Subscribe<SignUpViewModel>(this, "EmailFocus", (sender) =>
-            {
-                EmailEntry.Focus();
-            });
 		}
 
         protected override void OnAppearing()
@@ -47,13 +42,17 @@ namespace PatientPortalMobileApp.Views.SignUp
             App.viewModelObj = this.viewModelObj;
             App.MainNavigation = Navigation;
             viewModelObj.UnLockUserInterAction();
+            MessagingCenter.Subscribe<SignUpViewModel>(this, "EmailFocus", (sender) =>
+            {
+                EmailEntry.Focus();
+            });
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            // Paired with the subscribe in the constructor; a page shown again after disappearing
-            // no longer receives "EmailFocus".
+            // Paired with the subscribe in OnAppearing, so a page shown again receives "EmailFocus"
+            // again.
             MessagingCenter.Unsubscribe<SignUpViewModel>(this, "EmailFocus");
             GC.Collect();
         }
