@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using FormsHost;
 using PatientPortalMobileApp.CustomControls;
 using PatientPortalMobileApp.Droid.DocumentsReference;
@@ -75,6 +76,21 @@ namespace PatientPortalMobileApp.Tests
             Assert.Equal(new[] { "Referral letter - Cardiology" }, Names());
             Search("xylophone", 0);
             Assert.True(Phone.WaitUntil(() => ((VisualElement)Driver.Find<Label>(l => l.Text == "No Records Found").Parent).IsVisible));
+        }
+
+        // A search typed in two goes while the phone is busy: both reloads overlap, and the list
+        // holds the search's rows once.
+        [Fact]
+        public void OverlappingSearchesListTheirRowsOnce()
+        {
+            OpenHub("Documents");
+            var searchBar = Driver.Descendants((CustomSearchBar)Driver.Find<ListView>(l => true).Header).OfType<SearchBar>().First();
+            searchBar.Text = "refer";
+            Thread.Sleep(1500);
+            searchBar.Text = "referral";
+            Thread.Sleep(1500);
+            Phone.WaitIdle();
+            Assert.Equal(new[] { "Referral letter - Cardiology" }, Names());
         }
 
         // Job D3: the toolbar's status sheet switches to the public documents; cancelling it keeps them.

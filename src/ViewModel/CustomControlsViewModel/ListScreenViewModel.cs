@@ -28,6 +28,9 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
         private int FileFirstItem;
         private int serverFirstItem;
         private int maxResultCount = 40;
+        // Taken by each background load, so one reload or page fetch at a time uses the cache file
+        // and the offsets.
+        private static readonly object loading = new object();
 
         // Set in the constructor, before the view binds to them.
         public ICommand RefreshListCommand { get; set; }
@@ -272,7 +275,10 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
 
         private void LoadDataAsync()
         {
-            LoadDataFromServer(maxResultCount);
+            lock (loading)
+            {
+                LoadDataFromServer(maxResultCount);
+            }
         }
         private void LoadDataFromServer(int maxResult = 40)
         {
@@ -310,23 +316,29 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
             // Drops the cache and resets both offsets before the first fetch. Otherwise old
             // results would mix with the new query. The server is asked for 120 items, but only
             // maxResultCount are read from the file now; the rest are left for scrolling.
-            XmlHandler<T>.DeleteFile(fullFileName);
-            serverFirstItem = FileFirstItem = 0;
-            RetrieveData(120);
+            lock (loading)
+            {
+                XmlHandler<T>.DeleteFile(fullFileName);
+                serverFirstItem = FileFirstItem = 0;
+                RetrieveData(120);
+            }
 
         }
         private void RetrieveData(int resCount = 40)
         {
             LoadDataFromServer(resCount);
-            List<T> res = XmlHandler<T>.RetrieveElementsFromXML(fullFileName, FileFirstItem, maxResultCount);
+            List<T> res = XmlHandler<T>.RetrieveElementsFromXML(fullFileName, 0, maxResultCount);
 
             // List and flag changes must run on the UI thread. The refresh spinner is cleared
-            // whether or not any data came back.
+            // whether or not any data came back. The rows of a reload replace those of any
+            // reload before it.
             Device.BeginInvokeOnMainThread(() =>
             {
                 this.ISRefreshingFlag = false;
                 if (res != null)
                 {
+                    this.ListItemSource.Clear();
+                    FileFirstItem = 0;
                     AddDataToList(res);
                     this.EmptyLabelFlag = false;
 
