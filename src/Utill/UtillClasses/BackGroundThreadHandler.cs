@@ -58,7 +58,15 @@ namespace PatientPortalMobileApp.Utill.UtillClasses
         {
             await Task.Run(() =>
             {
-                LoadWorkingView.Invoke();
+                try
+                {
+                    LoadWorkingView.Invoke();
+                }
+                catch (Exception ex)
+                {
+                    // A failure is logged: rethrown after the await, it would crash the app.
+                    LoggerUtility.LogErrorMessage(ex);
+                }
             });
         }
 

@@ -34,7 +34,8 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
             BackGroundThreadHandler.DoInBackGround(LoadWorkingView);
         }
         /// <summary>
-        /// This overload leaves LoadData unset, so LoadWorkingView would invoke a null delegate.
+        /// This overload leaves LoadData unset, so LoadWorkingView finds no data and shows "No record
+        /// found".
         /// </summary>
         public DocumentViewerViewModel(string type, string token, Func<patientPortalTicker, patientPortalTicker> LoadData2, DocumentViewerControl documentViewerControl)
         {
@@ -53,7 +54,7 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
         /// </summary>
         public void LoadWorkingView()
         {
-            byte[] src = LoadData.Invoke(token);
+            byte[] src = LoadData?.Invoke(token);
             if (type != null && src != null)
             {
                 // Matching is by substring, so "application/octet-stream" is tried as an image and
