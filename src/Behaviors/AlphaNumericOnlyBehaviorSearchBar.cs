@@ -9,6 +9,11 @@ namespace Behaviors
     /// </summary>
     public class AlphaNumericOnlyBehaviorSearchBar : BehaviorBase<SearchBar>
     {
+        protected override void OnAttachedTo(SearchBar entry)
+        {
+            entry.TextChanged += OnEntryTextChanged;
+            base.OnAttachedTo(entry);
+        }
         protected override void OnDetachingFrom(SearchBar entry)
         {
             entry.TextChanged -= OnEntryTextChanged;

@@ -12,14 +12,16 @@ namespace Behaviors
         {
             base.OnAttachedTo(bindable);
             associatedObject = bindable;
-            // This lambda is not removed on detach, so it stays subscribed to the view.
-            bindable.BindingContextChanged += (sender, e) =>
-            {
-                BindingContext = associatedObject.BindingContext;
-            };
+            // Removed on detach, so it never runs without a view.
+            bindable.BindingContextChanged += OnBindingContextChanged;
+        }
+        void OnBindingContextChanged(object sender, System.EventArgs e)
+        {
+            BindingContext = associatedObject.BindingContext;
         }
         protected override void OnDetachingFrom(View bindable)
         {
+            bindable.BindingContextChanged -= OnBindingContextChanged;
             associatedObject = null;
             base.OnDetachingFrom(bindable);
         }

@@ -66,6 +66,7 @@ namespace Behaviors
 
         protected override void OnDetachingFrom(View bindable)
         {
+            bindable.GestureRecognizers.Remove(_tapGestureRecognizer);
             base.OnDetachingFrom(bindable);
         }
     }

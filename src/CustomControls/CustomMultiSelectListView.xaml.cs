@@ -10,9 +10,10 @@ namespace PatientPortalMobileApp.CustomControls
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CustomMultiSelectListView : ContentView
     {
-        public static readonly BindableProperty ListViewItemSourceProperty = BindableProperty.Create(nameof(ListViewItemSource), typeof(ObservableCollection<string>), typeof(CustomMultiSelectListView), null, BindingMode.TwoWay);
+        public static readonly BindableProperty ListViewItemSourceProperty = BindableProperty.Create(nameof(ListViewItemSource), typeof(ObservableCollection<string>), typeof(CustomMultiSelectListView), null, BindingMode.TwoWay, null,
+            (bindable, oldValue, newValue) => ((CustomMultiSelectListView)bindable).ListViewItemSource = (ObservableCollection<string>)newValue);
         public static readonly BindableProperty ListViewSelectedItemsProperty = BindableProperty.Create(nameof(ListViewSelectedItems), typeof(ObservableCollection<string>), typeof(CustomMultiSelectListView), null, BindingMode.OneWay);
-        public static readonly BindableProperty SearchTextProperty = BindableProperty.Create(nameof(SearchText), typeof(string), typeof(CustomSearchBar), null, BindingMode.OneWay);
+        public static readonly BindableProperty SearchTextProperty = BindableProperty.Create(nameof(SearchText), typeof(string), typeof(CustomMultiSelectListView), null, BindingMode.OneWay);
         private List<RowElementData> dataList;
 
         private ObservableCollection<string> listViewItemSource;

@@ -22,7 +22,14 @@ namespace PatientPortalMobileApp.CustomControls
         public CustomSearchBar SearchBar 
         { 
             get { return search; }
-            set { search = value; }
+            set
+            {
+                // The new bar takes the old one's place in the list and its event.
+                search.TextChangedEvent -= TextChangedEvent;
+                search = value;
+                mainList.Header = search;
+                search.TextChangedEvent += TextChangedEvent;
+            }
         }
 
         public ListScreenView()

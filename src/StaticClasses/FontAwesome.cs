@@ -14,10 +14,7 @@ namespace PatientPortalMobileApp.StaticClasses
         public static string FAAddressCard = "\uf2bc";
         public static string FACameraRetro = "\uf083";
         public static string FAMedkit = "\uf0fa";
-        /// <summary>
-        /// FAUsers and FAUser share the same code point, so both show the same glyph.
-        /// </summary>
-        public static string FAUsers = "\uf007";
+        public static string FAUsers = "\uf0c0";
         public static string FAExclamationTriangle = "\uf071";
 
         public static string FAExclamationMark = "\uf12a";
@@ -38,15 +35,12 @@ namespace PatientPortalMobileApp.StaticClasses
         public static string FANote = "\uf24a";
         public static string FAPlusSquare = "\uf0fe";
         public static string FAUser = "\uf007";
-        public static string FABook = "\uf0f0";
+        public static string FABook = "\uf02d";
         public static string FABirthdayCake = "\uf1fd";
         public static string FALocationPin = "\uf041";
         public static string FAComment = "\uf0e5";
         public static string FASave = "\uf0c7";
         public static string FAPaperClip = "\uf0c6";
-        /// <summary>
-        /// FAUserMd shares the code point of FABook, so both show the same glyph.
-        /// </summary>
         public static string FAUserMd = "\uf0f0";
 
         /// <summary>

@@ -8,9 +8,9 @@ namespace PatientPortalMobileApp.Model.PartialClasses
     /// </summary>
     public class Color : BaseINotifyViewModel
     {
-        Color listItemSelectedColor;
+        Xamarin.Forms.Color listItemSelectedColor;
 
-        public Color ListItemSelectedColor
+        public Xamarin.Forms.Color ListItemSelectedColor
         {
             set
             {

@@ -25,11 +25,12 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 				var ser = new XmlSerializer(typeof(List<T>));
 				if (!File.Exists(fileName))
 				{
-					var stream = System.IO.File.Create(fileName);
+					using (var stream = System.IO.File.Create(fileName))
+					{
+						ser.Serialize(stream, obj);
 
-					ser.Serialize(stream, obj);
-
-					stream.Close();
+						stream.Close();
+					}
 				}
 			}
 		}
@@ -43,6 +44,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 			List<T> records = null;
 			await Task.Run(() =>
 				{
+					lock (fileName)
 					using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
 					{
 						CheckForDirectory ();
