@@ -208,7 +208,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
             }
         }
 
-        public string RetrieveAppointmentList(string token, webcalEntry selectedAppointment)
+        public webcalEntry[] RetrieveAppointmentList(string token, webcalEntry selectedAppointment)
         {
             try
             {
@@ -217,7 +217,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
                     CloseAppDialog();
                     return null;
                 }
-                return endpint.confirmAppointment(token, selectedAppointment);
+                return endpint.retrieveAppointmentList(token, selectedAppointment.calDate, true, selectedAppointment.calDate, true);
             }
             catch (Exception ex)
             {
@@ -226,7 +226,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
             }
         }
 
-        public string SearchAvailableAppointmentList(string token, webcalBook bookId, webcalCategories apptType, int duration, DateTime callDate)
+        public DateTime[] SearchAvailableAppointmentList(string token, webcalBook bookId, webcalCategories apptType, int duration, DateTime callDate)
         {
             try
             {
@@ -235,7 +235,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
                     CloseAppDialog();
                     return null;
                 }
-                return endpint.bookNewAppointment(token, bookId, apptType, duration, callDate, true);
+                return endpint.searchAvailableAppointmentList(token, bookId, apptType, duration, callDate, true, callDate, true, null, "Any");
             }
             catch (Exception ex)
             {
