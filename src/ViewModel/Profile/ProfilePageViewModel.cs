@@ -202,19 +202,19 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         }
 
         /// <summary>
-        /// If the service returns null, IsBusy is never set back to false here, so the busy state
-        /// stays on.
+        /// If the service returns null, only IsBusy is set back to false.
         /// </summary>
         void LoadPatientDataAsync()
         {
             SelectedPatient = LoadData(token);
             if (SelectedPatient != null)
             {
+                bool editable = reference.IsEditable(token);
                 Device.BeginInvokeOnMainThread(() =>
                {
-                   // This call runs inside the main-thread block. When editing is not allowed,
-                   // labelText is put on the patient so the pages can show it.
-                   IsEditable = reference.IsEditable(token);
+                   // When editing is not allowed, labelText is put on the patient so the pages
+                   // can show it.
+                   IsEditable = editable;
                    if (!IsEditable)
                    {
                        SelectedPatient.IsEditableLabel = labelText;
@@ -244,6 +244,10 @@ namespace PatientPortalMobileApp.ViewModel.Profile
 
                });
 
+            }
+            else
+            {
+                Device.BeginInvokeOnMainThread(() => IsBusy = false);
             }
         }
 
