@@ -259,7 +259,8 @@ namespace PatientPortalMobileApp.Tests
         }
 
         // G8 and the "Error" replies: a message the portal no longer has (removed from the trash
-        // elsewhere) cannot be answered (the draft stays) nor deleted, open or from the list.
+        // elsewhere) cannot be answered (the draft stays) nor deleted, open or from the list, nor
+        // reopened with its thread.
         [Fact]
         public void MessageGoneFromPortalFailsReplyAndDelete()
         {
@@ -282,6 +283,11 @@ namespace PatientPortalMobileApp.Tests
             DeleteRow("Appointment reminder");
             Toast("Delete failed");
             Assert.Equal(new[] { "Appointment reminder" }, Subjects());
+            // Opened again, it has no thread to show, yet its page still answers.
+            Open("Appointment reminder");
+            Phone.Answer("Yes");
+            Driver.TapToolbar("Delete");
+            Toast("Failed to delete message.", 2);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace PatientPortalMobileApp.Views.Messages
 
         private void DrawReplies(ObservableCollection<messages> list)
         {
-            // On a null list the UI stays locked until OnAppearing unlocks it.
+            // A null list draws nothing and only unlocks the UI.
             if (list != null)
             {
                 // Runs on the UI thread because LoadReplies calls this from a background thread.
@@ -65,6 +65,10 @@ namespace PatientPortalMobileApp.Views.Messages
                     // while cards are built.
                     App.viewModelObj.UnLockUserInterAction();
                 });
+            }
+            else
+            {
+                Device.BeginInvokeOnMainThread(() => App.viewModelObj.UnLockUserInterAction());
             }
 
         }
