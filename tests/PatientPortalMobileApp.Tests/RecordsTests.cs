@@ -84,6 +84,18 @@ namespace PatientPortalMobileApp.Tests
             Rows(3);
         }
 
+        [Fact] // C15 for imaging: "Pending REV" lists the results pending review
+        public void ImagingFilterByPendingReview()
+        {
+            OpenRecords("Imaging", "asmith", "Welc0me!23");
+            Assert.Contains("Ankle X-Ray, 3 views", Rows(1)[0]);
+            Phone.Answer("Pending REV");
+            Driver.TapToolbar("");
+            var row = Rows(1)[0];
+            Assert.Contains("Screening Mammogram", row);
+            Assert.Contains("Status | Pending Review |", row);
+        }
+
         [Fact] // C16, and no status choice while the comment is open
         public void LabCommentOpensInPopUp()
         {

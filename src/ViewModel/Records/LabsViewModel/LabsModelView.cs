@@ -168,6 +168,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
             }
             else
             {
+                CommentEnabled = true;
                 // Dims the list to 30% while the popup has input.
                 Opacity = 0.30;
                 PopUPVisible = true;

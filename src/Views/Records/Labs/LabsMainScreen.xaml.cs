@@ -191,7 +191,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
                         status = "Pending";
                         break;
                     case "Pending REV":
-                        status = "Pending  Review";
+                        status = "Pending Review";
                         break;
                     case "Completed":
                         status = "Completed";
