@@ -10,6 +10,7 @@ using PatientPortalMobileApp.Views.Records.Allergies;
 using PatientPortalMobileApp.Views.Records.RecMainPage;
 using PatientPortalMobileApp.Views.Records.RecMedicationView;
 using Plugin.Connectivity;
+using PortalService;
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
 using Xunit;
@@ -236,6 +237,32 @@ namespace PatientPortalMobileApp.Tests
             WaitForToast("Atorvastatin 40 mg tablet has been deleted");
             Rows(4);
             Assert.DoesNotContain(StoredMedications("Active"), m => m.medName == "Atorvastatin 40 mg tablet");
+        }
+
+        [Fact] // C10: Save tapped again while the portal is still saving adds nothing more
+        public void SaveTappedTwiceAddsTheMedicationOnce()
+        {
+            OpenRecords("Medications");
+            Rows(4);
+            Driver.Tap("Add Medication");
+            Search("ator");
+            Pick(0, 1);
+            Pick(1, 2);
+            Driver.Named<Entry>("prescribedByXN").Text = "Dr. Sarah Cohen";
+            Driver.Named<Editor>("medSigXN").Text = "Take 1 tablet by mouth once daily";
+            Phone.Answer("Yes", "Yes");
+            var save = Driver.Button("Save");
+            // The portal is busy with the first save until the lock is let go.
+            lock (PortalStore.Sync)
+            {
+                ((IButtonController)save).SendClicked();
+                Phone.Pump();
+                ((IButtonController)save).SendClicked();
+                Phone.Pump();
+            }
+            WaitForToast("Medication added successfully");
+            Phone.WaitIdle();
+            Assert.Equal(5, StoredMedications("Active").Length);
         }
 
         [Fact] // the add form's checks: a prescriber, then a sig

@@ -132,6 +132,9 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
         /// </summary>
         private async void SaveMed(object sender, EventArgs ee)
         {
+            // A tap while a save is still running adds nothing.
+            if (IsBusy)
+                return;
             // Set before validation so every path clears it again on the main thread, including a
             // failed check.
             IsBusy = true;
@@ -164,14 +167,17 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
                     selectedMedication.dateStartedSpecified = true;
                     selectedMedication.extProviderName = PrescribedBy;
                     selectedMedication.medSig = medSigXN.Text;
-                    // The save call blocks, so it runs off the UI thread; IsBusy is cleared below
-                    // without waiting for it.
+                    // The save call blocks, so it runs off the UI thread; SaveMedButton clears
+                    // IsBusy once it is done.
                     BackGroundThreadHandler.DoInBackGround(SaveMedButton);
                 }
-                Device.BeginInvokeOnMainThread(() =>
+                else
                 {
-                    IsBusy = false;
-                });
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        IsBusy = false;
+                    });
+                }
             }
         }
         /// <summary>
