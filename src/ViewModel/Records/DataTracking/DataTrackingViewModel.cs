@@ -56,7 +56,6 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
         {
             get
             {
-                mainContentFrame.BackgroundColor = backGroundColor;
                 return mainContentFrame;
             }
 
@@ -86,6 +85,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
             MainContentFrame = new Frame
             {
                 CornerRadius = 0,
+                BackgroundColor = backGroundColor,
                 Content = new Label { TextColor = labelTextColor, Text = "Please select a flowsheet category from the side panel", HorizontalOptions =LayoutOptions.CenterAndExpand }
             };
 
@@ -312,12 +312,12 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
         void LoadItemsAsync()
         {
             flowsheetPatientItemHelper[] items = reference.RetreiveWorkFlowPatientCatItemsList(token, selectedCat);
-            // A new itemStack is created on every load, so cards from the previously shown
-            // category are dropped.
-            itemStack = new StackLayout();
             // When the service returns null, the previous content stays and the drawer stays open.
             if (items != null)
             {
+                // A new itemStack is created on every load that brings items, so cards from the
+                // previously shown category are dropped.
+                itemStack = new StackLayout();
 
                 Frame itemFrame = new Frame
                 {
