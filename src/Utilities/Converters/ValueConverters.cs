@@ -25,7 +25,7 @@ namespace PatientPortalMobileApp.Utilities.Converters
     /// <summary>
     /// True when a text is set, false when it is null or empty.
     /// </summary>
-    public class AbdoConverter : IValueConverter
+    public class HasTextConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -41,7 +41,7 @@ namespace PatientPortalMobileApp.Utilities.Converters
     /// <summary>
     /// True when the value is set: not null, and not an empty text.
     /// </summary>
-    public class DaltavexConverter : IValueConverter
+    public class HasValueConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {

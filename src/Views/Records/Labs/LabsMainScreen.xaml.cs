@@ -296,9 +296,9 @@ namespace PatientPortalMobileApp.Views.Records.Labs
             // other.
             FlexLayout.SetBasis(commentSection, new FlexBasis(0.6f, true));
             // The comment area is enabled or disabled from the comment text through the
-            // AbdoConverter resource. When it is disabled, the tap gesture below does not fire, so
+            // HasTextConverter resource. When it is disabled, the tap gesture below does not fire, so
             // an item that the converter rejects cannot open its comment.
-            commentSection.SetBinding(VisualElement.IsEnabledProperty, new Binding("comment", converter: (IValueConverter)FindResource("AbdoConverter")));
+            commentSection.SetBinding(VisualElement.IsEnabledProperty, new Binding("comment", converter: (IValueConverter)FindResource("HasTextConverter")));
 
             var commentTap = new TapGestureRecognizer();
             // The command comes from the page's view model, while the parameter "." is the card's
