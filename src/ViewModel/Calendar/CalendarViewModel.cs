@@ -87,7 +87,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
 
         private void AbletoBookNewAppointment()
         {
-            var temp = ReferenceUtililties.LoadAppointmentsUtilObject().IsBookability(token);
+            var temp = ReferenceUtilities.LoadAppointmentsUtilObject().IsBookability(token);
 
             // The result is applied on the UI thread because IsBookAble is bound to the view.
             Device.BeginInvokeOnMainThread(() =>
@@ -113,7 +113,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             if (obj != null)
             {
                 webcalEntry app = (webcalEntry)obj;
-                var temp = ReferenceUtililties.LoadAppointmentsUtilObject().ConfirmAppointment(token, app);
+                var temp = ReferenceUtilities.LoadAppointmentsUtilObject().ConfirmAppointment(token, app);
                 // The status is set on the local entry and the day's list is rebuilt only when the
                 // call returned a non-null result.
                 Device.BeginInvokeOnMainThread(() =>
@@ -197,7 +197,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             // month gives the 1st through the 30th.
             DateTime firstDayOfMonth = new DateTime(selectedDate.Value.Year, selectedDate.Value.Month, 1);
             DateTime endOfMonth = firstDayOfMonth.AddMonths(1).AddDays(-1);
-            webcalEntry[] en = ReferenceUtililties.LoadAppointmentsUtilObject().RetrieveAppointmentList(token, firstDayOfMonth, endOfMonth);
+            webcalEntry[] en = ReferenceUtilities.LoadAppointmentsUtilObject().RetrieveAppointmentList(token, firstDayOfMonth, endOfMonth);
             // A null from the service becomes a null source, which the day list then treats as
             // having no events.
             if (en != null)

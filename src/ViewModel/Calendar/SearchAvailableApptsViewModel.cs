@@ -104,8 +104,8 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
         {
             // Both service calls run on the background thread; only the collection updates and
             // selection go to the main thread, since the collections are bound to the view.
-            webcalCategories[] ApptsTypeArray = ReferenceUtililties.LoadAppointmentsUtilObject().RetrieveWebcalCategoryList(token);
-            webcalBook[] booksArray = ReferenceUtililties.LoadAppointmentsUtilObject().RetrieveWebcalBookList(token);
+            webcalCategories[] ApptsTypeArray = ReferenceUtilities.LoadAppointmentsUtilObject().RetrieveWebcalCategoryList(token);
+            webcalBook[] booksArray = ReferenceUtilities.LoadAppointmentsUtilObject().RetrieveWebcalBookList(token);
             Device.BeginInvokeOnMainThread(() =>
             {
                 if (ApptsTypeArray != null && ApptsTypeArray.Length > 0)
@@ -163,8 +163,8 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             }
             // The time zone code comes from the book's provider and is applied to every slot
             // returned.
-            string code = ReferenceUtililties.LoadAppointmentsUtilObject().loadTimeZone(bookId.providerId, token);
-            DateTime[] timeArray = ReferenceUtililties.LoadAppointmentsUtilObject().SearchAvailableAppointmentList(token, bookId, ApptType, duration, fromDateTime, toDateTime, null, "Any");
+            string code = ReferenceUtilities.LoadAppointmentsUtilObject().loadTimeZone(bookId.providerId, token);
+            DateTime[] timeArray = ReferenceUtilities.LoadAppointmentsUtilObject().SearchAvailableAppointmentList(token, bookId, ApptType, duration, fromDateTime, toDateTime, null, "Any");
             SearchDateList.Clear();
             if (timeArray != null && timeArray.Length != 0)
             {

@@ -161,7 +161,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             }
             // A null result shows nothing, and any result containing "Error" counts as failure;
             // anything else pops the page and raises UpdateAppointmentEventViewModel.
-            string result = ReferenceUtililties.LoadAppointmentsUtilObject().BookNewAppointment(token, CalDate, bookId, ApptType, duration);
+            string result = ReferenceUtilities.LoadAppointmentsUtilObject().BookNewAppointment(token, CalDate, bookId, ApptType, duration);
             Device.BeginInvokeOnMainThread(()=> {
                 if(result != null)
                 {

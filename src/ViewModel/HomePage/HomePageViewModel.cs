@@ -151,7 +151,7 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
         {
 
 
-            ReferenceUtililties.LoadMessagesUtilObject().CountNewMessages(token, (s, e) =>
+            ReferenceUtilities.LoadMessagesUtilObject().CountNewMessages(token, (s, e) =>
             {
                 var icon = GetIcon(HomePageTilesNames.MessageTileText);
                 // GetIcon returns null when no tile has this label, and the counter is then
@@ -160,7 +160,7 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
             });
 
 
-            ReferenceUtililties.LoadAppointmentsUtilObject().CountFutureAppointments(token, (s, e) => {
+            ReferenceUtilities.LoadAppointmentsUtilObject().CountFutureAppointments(token, (s, e) => {
                 {
 
                 var icon = GetIcon(HomePageTilesNames.AppointmentsTileText);

@@ -57,7 +57,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
         /// </summary>
         public EditInsuranceViewModel(string token, EditInsuranceView editView, insuranceData selectedInsuranceData)
         {
-            this.reference = ReferenceUtililties.LoadInsuranceUtillObject();
+            this.reference = ReferenceUtilities.LoadInsuranceUtillObject();
             IsBusy = true;
             this.token = token;
             this.editView = editView;

@@ -39,7 +39,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
         /// </summary>
         public insuranceCompany[] LoadData(int firstItem, int maxResult, string searchKey, string token)
         {
-            return ReferenceUtililties.LoadInsuranceUtillObject().RetrieveInsuranceCompanyList(token, searchKey, firstItem, maxResult);
+            return ReferenceUtilities.LoadInsuranceUtillObject().RetrieveInsuranceCompanyList(token, searchKey, firstItem, maxResult);
         }
 
         public void InsuranceCompanySelectHandler(insuranceCompany obj)

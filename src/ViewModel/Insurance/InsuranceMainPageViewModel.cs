@@ -50,8 +50,8 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
         /// </summary>
         public void Init()
         {
-            PrimaryInsuranceData = ReferenceUtililties.LoadInsuranceUtillObject().RetrievePatientInsuranceData(token, "primary");
-            SecondaryInsuranceData = ReferenceUtililties.LoadInsuranceUtillObject().RetrievePatientInsuranceData(token, "secondary");
+            PrimaryInsuranceData = ReferenceUtilities.LoadInsuranceUtillObject().RetrievePatientInsuranceData(token, "primary");
+            SecondaryInsuranceData = ReferenceUtilities.LoadInsuranceUtillObject().RetrievePatientInsuranceData(token, "secondary");
             IsBusy = false;
             IsEnableToReact = true;
         }

@@ -159,7 +159,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
 
                 // A null result means the email is not registered. Otherwise the returned phone
                 // list feeds the choice page.
-                var list = ReferenceUtililties.LoadSignupUtilObject().validatePatientEmail(Email, true);
+                var list = ReferenceUtilities.LoadSignupUtilObject().validatePatientEmail(Email, true);
                 if (list != null)
                 {
                     Device.BeginInvokeOnMainThread(() =>
@@ -193,7 +193,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
                 PhoneNumberEntry = ((PatientPortalMobileApp.Droid.SignupReference.patientPhoneList)chooseForgetPasswordProcess.PhoneList.SelectedItem).phoneNumberEncrypted;
                 // The server's reply is shown as a toast after navigating to login, whatever its
                 // outcome. This method has no try/catch, so an exception here goes to the caller.
-                string message = ReferenceUtililties.LoadSignupUtilObject().RecoverUsernameOrPassword(Email, PhoneNumberEntry, "username", DependencyService.Get<IIPAddressManager>().GetIPAddress());
+                string message = ReferenceUtilities.LoadSignupUtilObject().RecoverUsernameOrPassword(Email, PhoneNumberEntry, "username", DependencyService.Get<IIPAddressManager>().GetIPAddress());
                 NavToLogin();
                 DependencyService.Get<IMessage>().ShortAlert(message);
             }
@@ -275,7 +275,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
         {
             // The phoneNumber argument is not used. The request always sends the PhoneNumberEntry
             // property, so that property must be set before this call.
-            return ReferenceUtililties.LoadSignupUtilObject().RecoverUsernameOrPassword(Email, PhoneNumberEntry, "password", DependencyService.Get<IIPAddressManager>().GetIPAddress());
+            return ReferenceUtilities.LoadSignupUtilObject().RecoverUsernameOrPassword(Email, PhoneNumberEntry, "password", DependencyService.Get<IIPAddressManager>().GetIPAddress());
         }
 
         private void SMSListenerCheck()
@@ -325,7 +325,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
                 // Sends the activation code, prefilled with the code captured by WaitOneMinute,
                 // together with the new password. It returns to login and shows the server reply
                 // whatever its outcome.
-                string response = ReferenceUtililties.LoadSignupUtilObject().ForgetPassword(ActivationCode, Newpassword);
+                string response = ReferenceUtilities.LoadSignupUtilObject().ForgetPassword(ActivationCode, Newpassword);
 
                 NavToLogin();
                 DependencyService.Get<IMessage>().ShortAlert(response);

@@ -23,7 +23,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
             UnLockUserInterAction();
             try
             {
-                loginRef = ReferenceUtililties.LoadLoginUtillObject();
+                loginRef = ReferenceUtilities.LoadLoginUtillObject();
                 if (isFingerPrint)
                 {
                     FingerprintButtonCommand = new ClickCommandAction(FingerPrintAction);

@@ -65,7 +65,7 @@ namespace PatientPortalMobileApp.ViewModel.Messages
 
             // The service object is created once here and shared by every load, send and delete in
             // this view model, while the group list builds a fresh one on each call.
-            this.wsdlObject = ReferenceUtililties.LoadMessagesUtilObject();
+            this.wsdlObject = ReferenceUtilities.LoadMessagesUtilObject();
 
 
             this.MasterDetailsMenuCommand = new Command(() =>
@@ -560,7 +560,7 @@ namespace PatientPortalMobileApp.ViewModel.Messages
         public groups[] LoadGroupData(int firstItem, int maxResult, string searchKey, string token)
         {
             // Builds a new service object per call instead of reusing wsdlObject.
-            return ReferenceUtililties.LoadMessagesUtilObject().LoadAliasList(token, searchKey, firstItem, maxResult);
+            return ReferenceUtilities.LoadMessagesUtilObject().LoadAliasList(token, searchKey, firstItem, maxResult);
         }
 
         #endregion

@@ -100,7 +100,7 @@ namespace PatientPortalMobileApp.ViewModel.Profile
             ContactInformationPage = new Command(NavigateToContactInformationPage);
             AddPharmacy = new Command(NavigateToAddPharmacy);
             AddNewPharmacy = new Command(NavigateToAddNewPharmacy);
-            reference = ReferenceUtililties.ProfileUtilObject();
+            reference = ReferenceUtilities.ProfileUtilObject();
             Init();
         }
 

@@ -83,7 +83,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                     
                     // Availability is checked before registering, so a name that is taken moves
                     // focus back to the username field and sends nothing.
-                    if (!ReferenceUtililties.LoadSignupUtilObject().checkUsernameAvailability(UserName))
+                    if (!ReferenceUtilities.LoadSignupUtilObject().checkUsernameAvailability(UserName))
                     {
                         MessageToUpdateView("userName");
                         DisplayAlertUtil.ShowShortToastAlert("Required Fields", "This username is already used", "ok");
@@ -91,7 +91,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                     }
 
                     var ipAddress = DependencyService.Get<IIPAddressManager>().GetIPAddress();
-                    var result = ReferenceUtililties.LoadSignupUtilObject().registerUser(UserName, email, phoneNumberEntry, NewPassword, pinCode,  ipAddress,  firstName,  lastName,  dob, "", "", "", "", "", "");
+                    var result = ReferenceUtilities.LoadSignupUtilObject().registerUser(UserName, email, phoneNumberEntry, NewPassword, pinCode,  ipAddress,  firstName,  lastName,  dob, "", "", "", "", "", "");
                     // Success is recognised only by this exact text, ignoring case; any other
                     // reply is shown to the user as a toast.
                     if (result.EqualsIgnoreCase("Successful Registration"))

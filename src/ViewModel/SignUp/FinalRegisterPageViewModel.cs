@@ -147,7 +147,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                 {
                     // Sends the full profile plus the device IP address; the server reply string
                     // decides success, and on any other text the user stays here to retry.
-                    string result = ReferenceUtililties.LoadSignupUtilObject().registerUser(username, email, phoneNumberEntry, password, pinCode, DependencyService.Get<IIPAddressManager>().GetIPAddress(), firstName, lastName, dob, SelectedPickerQuestion1, SelectedPickerQuestion2, SelectedPickerQuestion3, SecurityAnswer1, SecurityAnswer2, SecurityAnswer3);
+                    string result = ReferenceUtilities.LoadSignupUtilObject().registerUser(username, email, phoneNumberEntry, password, pinCode, DependencyService.Get<IIPAddressManager>().GetIPAddress(), firstName, lastName, dob, SelectedPickerQuestion1, SelectedPickerQuestion2, SelectedPickerQuestion3, SecurityAnswer1, SecurityAnswer2, SecurityAnswer3);
 
                     // Success is recognised only by this exact message, ignoring case; any other
                     // server text counts as failure and is shown as is.

@@ -156,7 +156,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
 
         public   string  MethodSendSms(string phoneNumber)
         {
-           return ReferenceUtililties.LoadSignupUtilObject().createRegistrationCode(email, phoneNumber);
+           return ReferenceUtilities.LoadSignupUtilObject().createRegistrationCode(email, phoneNumber);
           
         }
 

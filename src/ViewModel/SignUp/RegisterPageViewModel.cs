@@ -149,7 +149,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                 return false;
             }
 
-            else if (!ReferenceUtililties.LoadSignupUtilObject().validateActivationCode(PinCode))
+            else if (!ReferenceUtilities.LoadSignupUtilObject().validateActivationCode(PinCode))
             {
                 DisplayAlertUtil.ShowShortToastAlert("Required Fields", "Invalid activation code", "ok");
                 MessageToUpdateView("activationCode");

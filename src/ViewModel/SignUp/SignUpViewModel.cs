@@ -82,7 +82,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
             {
                 // A null result means the server did not accept the email; any other list goes to
                 // the phone step with the email.
-                var list = ReferenceUtililties.LoadSignupUtilObject().validatePatientEmail(Email, false);
+                var list = ReferenceUtilities.LoadSignupUtilObject().validatePatientEmail(Email, false);
                 if (list != null)
                 {
                     NavigationUtil.NavigationPushAsync(new PhoneSignUpPage(list, Email));

@@ -14,7 +14,7 @@ namespace PatientPortalMobileApp.ViewModel.Ticker
         public TickerMainPageViewModel(string token)
         {
             this.token = token;
-            reference = ReferenceUtililties.LoadPortalTickerUtilObject();
+            reference = ReferenceUtilities.LoadPortalTickerUtilObject();
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace PatientPortalMobileApp.ViewModel.Account.AccountPermissions
         public PermissionMainPageViewModel(string token)
         {
             this.token = token;
-            reference = ReferenceUtililties.loadSettingsUtilObject();
+            reference = ReferenceUtilities.loadSettingsUtilObject();
             ChangePatientCommand = new Command(ChangePatientCommandClicked);
             RevokeCommand = new Command(RevokeCommandClicked);
             ReleaseCommand = new Command(ReleaseCommandClicked);

@@ -18,14 +18,14 @@ namespace PatientPortalMobileApp.ViewModel.Documents.DocumentsPage
         {
             this.status = status;
             this.token = token;
-            this.reference = ReferenceUtililties.LoadDocumentsUtillObject();
+            this.reference = ReferenceUtilities.LoadDocumentsUtillObject();
         }
 
         public DocumentsMainPageViewModel(string token, documents selectedDocument)
         {
             this.token = token;
             this.selectedDocument = selectedDocument;
-            this.reference = ReferenceUtililties.LoadDocumentsUtillObject();
+            this.reference = ReferenceUtilities.LoadDocumentsUtillObject();
         }
 
         /// <summary>

@@ -20,14 +20,14 @@ namespace PatientPortalMobileApp.ViewModel.Documents.Education
         {
             this.currentPage = currentPage;
             this.token = token;
-            this.reference = ReferenceUtililties.loadEducationUtilObject();
+            this.reference = ReferenceUtilities.loadEducationUtilObject();
         }
 
         public EducationViewModel(string token, patientEducation pe)
         {
             this.token = token;
             this.selectedEducation = pe;
-            this.reference = ReferenceUtililties.loadEducationUtilObject();
+            this.reference = ReferenceUtilities.loadEducationUtilObject();
         }
 
         /// <summary>

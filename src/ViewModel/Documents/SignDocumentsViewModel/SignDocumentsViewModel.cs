@@ -30,14 +30,14 @@ namespace PatientPortalMobileApp.ViewModel.Documents.SignDocumentsViewModel
         public patientDocsSigned[] loadData(int firstItem, int limit, string searchKey, string token)
         {
             // getting data according to status 
-            return ReferenceUtililties.LoadDocumentsUtillObject().retrieveSignDocuments(token, this.status, firstItem, limit, searchKey);
+            return ReferenceUtilities.LoadDocumentsUtillObject().retrieveSignDocuments(token, this.status, firstItem, limit, searchKey);
         }
 
         private void signDocSelectHandler(object sender)
         {
             // The service builds the signing URL for the tapped document; with none (offline, a
             // server error, or a form no longer open) no page is opened.
-            string url = ReferenceUtililties.LoadDocumentsUtillObject().getDocToSignUrl(token, sender as patientDocsSigned);
+            string url = ReferenceUtilities.LoadDocumentsUtillObject().getDocToSignUrl(token, sender as patientDocsSigned);
             if (url == null) return;
             CustomWebView webView = new CustomWebView(url);
             webView.Title = "Consent Forms";

@@ -64,7 +64,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
         /// </summary>
         void DeleteAllergyAsync()
         {
-            string feedBack =   ReferenceUtililties.LoadAllergiesUtilObject().deleteAllergy(token, selectedAllergy);
+            string feedBack =   ReferenceUtilities.LoadAllergiesUtilObject().deleteAllergy(token, selectedAllergy);
             if (feedBack != null)
             {
                 DependencyService.Get<IMessage>().LongAlert(feedBack);
@@ -80,7 +80,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
         internal emrAllergy[] LoadData(int first, int last, string search, string token)
         {
 
-            ListedAllergy = ReferenceUtililties.LoadAllergiesUtilObject().LoadPatientAllergies(token, search, first, last);
+            ListedAllergy = ReferenceUtilities.LoadAllergiesUtilObject().LoadPatientAllergies(token, search, first, last);
             return ListedAllergy;
         }
 
@@ -90,7 +90,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
         /// </summary>
         internal emrAllergy[] searchAllergies(int first, int max, string search, string token)
         {
-            return ReferenceUtililties.LoadAllergiesUtilObject().searchAllergies(token, search);
+            return ReferenceUtilities.LoadAllergiesUtilObject().searchAllergies(token, search);
         }
 
         internal void FabClicked(object obj)

@@ -44,7 +44,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
 
         internal emrAllergy[] LoadData(int first, int last, string search, string token)
         {
-            return ReferenceUtililties.LoadAllergiesUtilObject().LoadPatientAllergies(token, search, first, last);
+            return ReferenceUtilities.LoadAllergiesUtilObject().LoadPatientAllergies(token, search, first, last);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
             Selected.shock = reactionAllergyScreen.MyShock.IsChecked.Value;
             Selected.otherSymptom = reactionAllergyScreen.MyOtherSymptoms.Text??"";
 
-            emrAllergy result = ReferenceUtililties.LoadAllergiesUtilObject().addAllergy(token,Selected);
+            emrAllergy result = ReferenceUtilities.LoadAllergiesUtilObject().addAllergy(token,Selected);
 
             // Navigation and toasts must run on the main thread. Two pages are popped on success
             // and on failure alike, leaving both the reaction page and the page before it.

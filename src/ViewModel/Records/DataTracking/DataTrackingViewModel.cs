@@ -91,7 +91,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
 
             ToggleIconClicked = new Command(ToggleDrawer);
             FabButtonCommand = new Command(AddButtonClicked);
-            reference = ReferenceUtililties.LoadFlowSheetsUtillObject();
+            reference = ReferenceUtilities.LoadFlowSheetsUtillObject();
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
 
 
 
-            reference = ReferenceUtililties.LoadFlowSheetsUtillObject();
+            reference = ReferenceUtilities.LoadFlowSheetsUtillObject();
             SaveIconClicked = new Command(SaveNewWorkFlow);
 
             MainScrollViewContnet = new ContentView();

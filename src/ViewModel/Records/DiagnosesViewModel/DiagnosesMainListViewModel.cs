@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DiagnosesViewModel
         {
             this.status = status;
             this.token = token;
-            reference = ReferenceUtililties.LoadDiagnosesUtillObject();
+            reference = ReferenceUtilities.LoadDiagnosesUtillObject();
         }
 
         /// <summary>

@@ -201,7 +201,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
             this.isVisiableFontAwesome = true;
             this.token = token;
             this.emrop = emrOrderPanels;
-            this.reference = ReferenceUtililties.LoadLabsUtilObject();
+            this.reference = ReferenceUtilities.LoadLabsUtilObject();
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
         {
             // The service is called with search first, then the paging bounds, in a different
             // order from this method's parameters.
-            var arr = ReferenceUtililties.LoadLabsUtilObject().loadOrdersByid(token, search, first, last, type, status);
+            var arr = ReferenceUtilities.LoadLabsUtilObject().loadOrdersByid(token, search, first, last, type, status);
             if(arr!=null)
             foreach (var item in arr)
             {

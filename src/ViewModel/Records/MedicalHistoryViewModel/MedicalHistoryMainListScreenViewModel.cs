@@ -75,7 +75,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
             answersList = new List<string> { "No", "N/A", "Yes" };
             // reference must be set before the background drawing starts, because that work uses
             // it.
-            reference = ReferenceUtililties.LoadHistoryUtillObject();
+            reference = ReferenceUtilities.LoadHistoryUtillObject();
             BackGroundThreadHandler.DoInBackGround(DrawCategoriesStack);
         }
 

@@ -24,7 +24,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecHealthMaintViewModel
         {
             // Paging and search arguments are ignored; the service always returns the full list
             // for the token.
-            return ReferenceUtililties.LoadHealthMaintUtilObject().RetreiveHealthMaintList(token);
+            return ReferenceUtilities.LoadHealthMaintUtilObject().RetreiveHealthMaintList(token);
         }//end of method LoadData
     }
 }

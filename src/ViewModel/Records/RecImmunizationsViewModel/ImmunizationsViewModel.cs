@@ -19,7 +19,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecImmunizationsViewModel
 
             this.currentPage = currentPage;
 
-            reference = ReferenceUtililties.LoadImmunizationsObject();
+            reference = ReferenceUtilities.LoadImmunizationsObject();
 
             extractPDF = new Command(extractToPDF);
 

@@ -37,7 +37,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
         }
         public void LoadAllNotifications()
         {
-            ReferenceUtililties.LoadHealthMaintUtilObject().CountHealthMaintList(token, (object s, PatientPortalMobileApp.Droid.HealthMaintReference.countHealthMaintListCompletedEventArgs e) =>
+            ReferenceUtilities.LoadHealthMaintUtilObject().CountHealthMaintList(token, (object s, PatientPortalMobileApp.Droid.HealthMaintReference.countHealthMaintListCompletedEventArgs e) =>
             {
                 // Only positive counts are stored, so a zero or failed result leaves the previous
                 // badge value as it was.

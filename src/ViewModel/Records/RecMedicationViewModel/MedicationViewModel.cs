@@ -65,7 +65,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
 
         public emrMedication[] loadData(int firstItem, int limit, string searchKey, string token)
         {    
-            return ReferenceUtililties.LoadMedicationObject().retrievePatientMedications(firstItem, limit, status, searchKey, token);
+            return ReferenceUtilities.LoadMedicationObject().retrievePatientMedications(firstItem, limit, status, searchKey, token);
         }
 
         private void RefillMedication(object obj)
@@ -93,7 +93,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
         /// </summary>
         private void RefillMedicationAsync()
         {
-            var result = ReferenceUtililties.LoadMedicationObject().refillMedication(token, selectedMed);
+            var result = ReferenceUtilities.LoadMedicationObject().refillMedication(token, selectedMed);
             DependencyService.Get<IMessage>().LongAlert(result);
             UnLockUserInterAction();
         }
@@ -119,7 +119,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
             // Only entries recorded by the patient (case-insensitive) with ext set can be
             // deactivated. All others (a missing requester too) get an error and stay in the list.
             if (string.Equals(selectedMed.requesterType, "patient", StringComparison.InvariantCultureIgnoreCase)  && selectedMed.ext) {
-                var result = ReferenceUtililties.LoadMedicationObject().deactivateMedication(token, selectedMed);
+                var result = ReferenceUtilities.LoadMedicationObject().deactivateMedication(token, selectedMed);
                 // No reply (offline or failed): nothing is shown and the row stays.
                 if (result != null)
                 {
@@ -154,7 +154,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
 
         public void DeleteMedicationAsync()
         {
-            var result = ReferenceUtililties.LoadMedicationObject().deleteMedication(token, selectedMed);
+            var result = ReferenceUtilities.LoadMedicationObject().deleteMedication(token, selectedMed);
             // No reply (offline or failed): nothing is shown and the row stays.
             if (result != null)
             {

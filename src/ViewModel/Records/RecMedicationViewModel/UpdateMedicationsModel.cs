@@ -50,7 +50,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
                 return null;
             }
 
-            return ReferenceUtililties.LoadMedicationObject().searchMedicationCats(token, searchKey);
+            return ReferenceUtilities.LoadMedicationObject().searchMedicationCats(token, searchKey);
         }
 
         internal emrMedication[] retrieveMedicationsByCat(int firstItem, int limit, string searchKey, string token)
@@ -62,13 +62,13 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
                 return null;
             }
 
-            return ReferenceUtililties.LoadMedicationObject().retrieveMedicationsByCat(token, drugProductNameModel);
+            return ReferenceUtilities.LoadMedicationObject().retrieveMedicationsByCat(token, drugProductNameModel);
         }
 
         //Add new medication
         public emrMedication addMedication(emrMedication medication, string token, drugProductNameModel drugProductNameModel)
         {
-            return ReferenceUtililties.LoadMedicationObject().addMedication(token, drugProductNameModel, medication);
+            return ReferenceUtilities.LoadMedicationObject().addMedication(token, drugProductNameModel, medication);
         }
 
         internal void drugSelectHandler(drugProductNameModel e)

@@ -4,7 +4,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
     /// Factory methods for the service helpers; each call always returns a new instance, so callers
     /// never share helper state between calls.
     /// </summary>
-    public class ReferenceUtililties
+    public class ReferenceUtilities
     {
         public static ReferencesUtilities.LoginUtill LoadLoginUtillObject()
         {
