@@ -5,7 +5,7 @@ namespace PatientPortalMobileApp.CustomControls
     /// <summary>
     /// custom class to represent Label with different icon font ...
     /// </summary>
-    public class FontAwesomeHomeLabel : CutomFontAwesomeLabel
+    public class FontAwesomeHomeLabel : CustomFontAwesomeLabel
     {
         /// <summary>
         /// Home icon font size is 2.5 times the platform Medium label size; at 16 it would be 40.

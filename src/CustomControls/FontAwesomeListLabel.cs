@@ -5,7 +5,7 @@ namespace PatientPortalMobileApp.CustomControls
     /// <summary>
     /// custom class to represent Label with different icon font ...
     /// </summary>
-    public class FontAwesomeListLabel : CutomFontAwesomeLabel
+    public class FontAwesomeListLabel : CustomFontAwesomeLabel
     {
         /// <summary>
         /// Fixed 40 by 40 box so list icons line up whatever the glyph.

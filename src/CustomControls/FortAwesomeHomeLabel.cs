@@ -5,7 +5,7 @@ namespace PatientPortalMobileApp.CustomControls
     /// <summary>
     /// custom class to represent Label with different icon font ...
     /// </summary>
-    public class FortAwesomeHomeLabel : CutomFortAwesomeLabel
+    public class FortAwesomeHomeLabel : CustomFortAwesomeLabel
     {
         /// <summary>
         /// Same sizing as FontAwesomeHomeLabel, but with the Myawesomefont family.

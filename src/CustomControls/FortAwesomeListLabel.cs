@@ -5,7 +5,7 @@ namespace PatientPortalMobileApp.CustomControls
     /// <summary>
     /// custom class to represent Label with different icon font ...
     /// </summary>
-    public class FortAwesomeListLabel : CutomFontAwesomeLabel
+    public class FortAwesomeListLabel : CustomFontAwesomeLabel
     {
         /// <summary>
         /// Derives from the FontAwesome base, yet sets the Myawesomefont family.

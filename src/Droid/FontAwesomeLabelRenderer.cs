@@ -3,7 +3,7 @@ using PatientPortalMobileApp.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportRenderer(typeof(PatientPortalMobileApp.CustomControls.CutomFontAwesomeLabel), typeof(FontAwesomeLabelRenderer))]
+[assembly: ExportRenderer(typeof(PatientPortalMobileApp.CustomControls.CustomFontAwesomeLabel), typeof(FontAwesomeLabelRenderer))]
 
 namespace PatientPortalMobileApp.Droid
 {

@@ -3,7 +3,7 @@ using PatientPortalMobileApp.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportRenderer(typeof(PatientPortalMobileApp.CustomControls.CutomFortAwesomeLabel), typeof(FortAwesomeLabelRenderer))]
+[assembly: ExportRenderer(typeof(PatientPortalMobileApp.CustomControls.CustomFortAwesomeLabel), typeof(FortAwesomeLabelRenderer))]
 
 namespace PatientPortalMobileApp.Droid
 {

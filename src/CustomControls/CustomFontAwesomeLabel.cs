@@ -5,12 +5,12 @@ namespace PatientPortalMobileApp.CustomControls
     /// <summary>
     /// custom class to represent Label with different icon font ...
     /// </summary>
-    public class CutomFontAwesomeLabel : Label
+    public class CustomFontAwesomeLabel : Label
     {
         /// <summary>
         /// Base type for icon labels using the FontAwesome family.
         /// </summary>
-        public CutomFontAwesomeLabel()
+        public CustomFontAwesomeLabel()
         {
         }
     }
@@ -18,12 +18,12 @@ namespace PatientPortalMobileApp.CustomControls
     /// <summary>
     /// custom class to represent Label with different icon font ...
     /// </summary>
-    public class CutomFortAwesomeLabel : Label
+    public class CustomFortAwesomeLabel : Label
     {
         /// <summary>
         /// Base type for icon labels using the Myawesomefont family.
         /// </summary>
-        public CutomFortAwesomeLabel()
+        public CustomFortAwesomeLabel()
         {
         }
     }
