@@ -146,7 +146,7 @@ namespace Common
 
     public class ClickCommandAction : ClickCommandAction<object>
     {
-        public ClickCommandAction(Action<object> action, bool iBsackGround = false) : base(action, iBsackGround)
+        public ClickCommandAction(Action<object> action, bool isBackGroundThread = false) : base(action, isBackGroundThread)
         {
         }
 

@@ -40,7 +40,7 @@ namespace PatientPortalMobileApp.CustomControls
             }
         }
 
-        private async void afp(object s, EventArgs e)
+        private async void Picker_Tapped(object s, EventArgs e)
         {
             // Shrinks to 98% and back, 50 ms each, before focus opens the picker.
             await ((View)s).ScaleTo(.98, 50, Easing.BounceOut);

@@ -50,7 +50,7 @@ namespace PatientPortalMobileApp.StaticClasses
         /// The states whose name or abbreviation contains the search text, ignoring case; all of
         /// them for an empty search.
         /// </summary>
-        public static US_State[] getAbbri(string search)
+        public static US_State[] SearchStates(string search)
         {
             search = (search ?? "").Trim().ToUpperInvariant();
             return states.Where(s => s.Name.ToUpperInvariant().Contains(search) || s.Abbreviations.Contains(search)).ToArray();

@@ -19,7 +19,7 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
         DocumentViewerControl CurrentPage;
         string type;
         Func<string, byte[]> LoadData;
-        Func<patientPortalTicker, patientPortalTicker> LoadData2;
+        Func<patientPortalTicker, patientPortalTicker> LoadTickerData;
         IndicatorPageView indView;
 
         public DocumentViewerViewModel(string type, string token, Func<string, byte[]> loadData, DocumentViewerControl documentViewerControl)
@@ -37,12 +37,12 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
         /// This overload leaves LoadData unset, so LoadWorkingView finds no data and shows "No record
         /// found".
         /// </summary>
-        public DocumentViewerViewModel(string type, string token, Func<patientPortalTicker, patientPortalTicker> LoadData2, DocumentViewerControl documentViewerControl)
+        public DocumentViewerViewModel(string type, string token, Func<patientPortalTicker, patientPortalTicker> LoadTickerData, DocumentViewerControl documentViewerControl)
         {
             this.CurrentPage = documentViewerControl;
             this.type = type;
             this.token = token;
-            this.LoadData2 = LoadData2;
+            this.LoadTickerData = LoadTickerData;
             indView = new IndicatorPageView();
             CurrentPage.Content = indView;
             LockUserInterAction();

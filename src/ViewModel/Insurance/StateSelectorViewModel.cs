@@ -41,7 +41,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
         public US_State[] LoadData(int firstItem, int maxResult, string searchKey, string token)
         {
             IsBusy = false;
-            return StateArray.getAbbri(searchKey).Skip(firstItem).Take(maxResult).ToArray();
+            return StateArray.SearchStates(searchKey).Skip(firstItem).Take(maxResult).ToArray();
         }
 
         public void SelectHandler(object obj)
