@@ -16,7 +16,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 	{
 		private static string FolderPath = Environment.GetFolderPath (Environment.SpecialFolder.MyDocuments);
 
-		private static void SaveTextAsync(string fileName, List<T> obj)
+		private static void SaveText(string fileName, List<T> obj)
 		{
 			// Only writes when the file is absent; an existing file is left unchanged.
 			lock (fileName)
@@ -90,7 +90,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 				}
 				else
 				{
-					SaveTextAsync(fileName, newNodes);
+					SaveText(fileName, newNodes);
 				}
 			}
 		}
