@@ -17,7 +17,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
         /// <summary>
         /// first and max page the encounter list and are forwarded unchanged.
         /// </summary>
-        public emrEncounters[] loadSumaryList(string token, int first, int max)
+        public emrEncounters[] loadSummaryList(string token, int first, int max)
         {
             try
             {
@@ -37,7 +37,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
 
 
         /// <summary>
-        /// The encounter passed in should come from loadSumaryList; the bytes are returned as
+        /// The encounter passed in should come from loadSummaryList; the bytes are returned as
         /// received.
         /// </summary>
         public byte[] loadClinicSummary(string token, emrEncounters emren)

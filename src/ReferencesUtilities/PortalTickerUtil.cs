@@ -20,7 +20,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
         /// <summary>
         /// firstItem and maxResult page the message list on the server.
         /// </summary>
-        public patientPortalTicker[] RetieveTickerMessages(String token, int firstItem, int maxResult)
+        public patientPortalTicker[] RetrieveTickerMessages(String token, int firstItem, int maxResult)
 
 
 		{

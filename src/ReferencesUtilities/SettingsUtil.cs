@@ -25,7 +25,7 @@ namespace PatientPortalMobileApp.ReferencesUtilities
         /// Parameter order differs between wrapper and service call only in name; newPass is passed
         /// before oldPass to the service exactly as received.
         /// </summary>
-        public string ChangePasswrod(string token, string newPass, string oldPass)
+        public string ChangePassword(string token, string newPass, string oldPass)
         {
             try
             {

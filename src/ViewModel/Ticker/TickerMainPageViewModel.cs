@@ -22,7 +22,7 @@ namespace PatientPortalMobileApp.ViewModel.Ticker
         /// </summary>
         public patientPortalTicker[] LoadData(int firstItem, int maxResult, string searchKey, string token)
         {
-            return reference.RetieveTickerMessages(token, firstItem, maxResult);
+            return reference.RetrieveTickerMessages(token, firstItem, maxResult);
         }
 
         public void TickerSelectHandler(patientPortalTicker ticker)

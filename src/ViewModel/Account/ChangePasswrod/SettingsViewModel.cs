@@ -78,7 +78,7 @@ namespace PatientPortalMobileApp.ViewModel.Account.ChangePasswrod
             }
             else
             {
-                string Changepassword = ReferenceUtilities.loadSettingsUtilObject().ChangePasswrod(token, EnterPass, OldPass);
+                string Changepassword = ReferenceUtilities.loadSettingsUtilObject().ChangePassword(token, EnterPass, OldPass);
                 // No reply (offline or an error, which the helper has shown) or the exact reply
                 // "Fail" counts as failure; any other reply is shown to the user with a request to
                 // log in again.

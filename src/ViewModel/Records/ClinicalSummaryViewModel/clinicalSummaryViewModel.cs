@@ -68,7 +68,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel
         internal emrEncounters[] LoadData(int first, int last, string search, string token)
         {
             // The list is kept so that DownloadAsPDF can use its first entry.
-            ListedEMREncounters = ReferenceUtilities.LoadClinicalSummaryUtilObject().loadSumaryList(token, first,last);
+            ListedEMREncounters = ReferenceUtilities.LoadClinicalSummaryUtilObject().loadSummaryList(token, first,last);
             return ListedEMREncounters;
         }
 
