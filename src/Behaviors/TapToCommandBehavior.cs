@@ -12,7 +12,7 @@ namespace Behaviors
         /// </summary>
         readonly TapGestureRecognizer _tapGestureRecognizer = new TapGestureRecognizer();
 
-        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create("CommandParameter", typeof(object), typeof(TapToCommandBehavior), default(object), BindingMode.OneWay, null, CommandParamterPropertyChanged);
+        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create("CommandParameter", typeof(object), typeof(TapToCommandBehavior), default(object), BindingMode.OneWay, null, CommandParameterPropertyChanged);
         /// <summary>
         /// The no-op default action does not raise CommandPropertyChanged, so taps do nothing until
         /// a command is bound.
@@ -37,7 +37,7 @@ namespace Behaviors
             }
         }
 
-        static void CommandParamterPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        static void CommandParameterPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             // The recognizer passes this parameter to its command on each tap.
             if (oldValue != newValue)

@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.CustomControls
     public class CustomListViewScreen<T> : ListScreenView
     {
         private readonly Func<int, int, string, string, T[]> loadData;
-        private readonly bool itemAppearEvantFlag;
+        private readonly bool itemAppearEventFlag;
 
         private readonly bool hideSearchBarFlag;
         private readonly ListScreenViewModel<T> bindableContext;
@@ -34,7 +34,7 @@ namespace PatientPortalMobileApp.CustomControls
             // With no select action, selection is turned off so taps do nothing.
             if(SelectItemAction == null)
                 ListViewElement.SelectionMode = ListViewSelectionMode.None;
-            itemAppearEvantFlag = itemAppearEventFlag;
+            this.itemAppearEventFlag = itemAppearEventFlag;
             if (itemAppearEventFlag)
                 HandleItemAppearing += Handle_ItemAppearing;
 
@@ -85,7 +85,7 @@ namespace PatientPortalMobileApp.CustomControls
 
         private void Handle_ItemAppearing(object sender, ItemVisibilityEventArgs e)
         {
-            if (itemAppearEvantFlag)
+            if (itemAppearEventFlag)
                 bindableContext.Handle_ItemAppearing(sender, e);
         }
 

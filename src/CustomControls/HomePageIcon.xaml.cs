@@ -9,7 +9,7 @@ namespace PatientPortalMobileApp.CustomControls
     {
         public SliderHomePageModel Item { get; private set; }
 
-        private ContentView mainContnet;
+        private ContentView mainContent;
         public Common.TapCommandAction ClickedIcon { get; set; }
         public string CommandParameterIcon { get; set; }
         public Color GradientStartColor = (Color)Application.Current.Resources["LightBlue"];
@@ -24,13 +24,13 @@ namespace PatientPortalMobileApp.CustomControls
 
             // Item is the inner view's BindingContext because the template binds through
             // TemplateBinding BindingContext.
-            mainContnet = new ContentView()
+            mainContent = new ContentView()
             {
                 ControlTemplate = (ControlTemplate)Resources["IconTemplate"],
                 BindingContext = Item
             };
 
-            this.Content = mainContnet;
+            this.Content = mainContent;
             // Gives the model a back-reference to this tile so ReLoadIcon can be called when the
             // item changes.
             item.ItemIcon = this;
@@ -41,8 +41,8 @@ namespace PatientPortalMobileApp.CustomControls
             // Clearing the context first forces the template's bindings to re-read every property
             // of Item; reassigning the same object alone would not raise a change, so an edited
             // badge or caption would stay stale.
-            mainContnet.BindingContext = null;
-            mainContnet.BindingContext = Item;
+            mainContent.BindingContext = null;
+            mainContent.BindingContext = Item;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace PatientPortalMobileApp.CustomControls
         /// </summary>
         public bool IsWithToolBar { get; set; }
 
-        public View MainContnet
+        public View MainContent
         {
             get
             {
@@ -24,7 +24,7 @@ namespace PatientPortalMobileApp.CustomControls
         }
 
         /// <summary>
-        /// Setting this replaces the whole ScrollView, including any MainContnet content.
+        /// Setting this replaces the whole ScrollView, including any MainContent content.
         /// </summary>
         public View ParentMainContentView
         {
@@ -40,7 +40,7 @@ namespace PatientPortalMobileApp.CustomControls
 
         /// <summary>
         /// Scrollable content goes inside the ScrollView; otherwise it replaces the ScrollView in
-        /// ParentMainContent, so MainContnet then no longer reaches the shown view.
+        /// ParentMainContent, so MainContent then no longer reaches the shown view.
         /// </summary>
         public IndicatorPageView(View content, bool IsScrollable = true)
         {

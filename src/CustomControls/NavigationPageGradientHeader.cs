@@ -12,13 +12,13 @@ namespace PatientPortalMobileApp.CustomControls
         /// App must already exist and define "DarkBlue" and "LightBlue". Otherwise type
         /// initialization throws.
         /// </summary>
-        public static readonly BindableProperty RighOrToptColorProperty = BindableProperty.Create(propertyName: "RightColor", returnType: typeof(Color), typeof(NavigationPageGradientHeader), defaultValue: (Color)NavigationUtil.GetCurrentApp().Resources["DarkBlue"], defaultBindingMode: BindingMode.TwoWay);
+        public static readonly BindableProperty RightOrTopColorProperty = BindableProperty.Create(propertyName: "RightColor", returnType: typeof(Color), typeof(NavigationPageGradientHeader), defaultValue: (Color)NavigationUtil.GetCurrentApp().Resources["DarkBlue"], defaultBindingMode: BindingMode.TwoWay);
 
         public static readonly BindableProperty LeftOrBottomColorProperty = BindableProperty.Create(propertyName: "LeftColor", returnType: typeof(Color), typeof(NavigationPageGradientHeader), defaultValue: (Color)NavigationUtil.GetCurrentApp().Resources["LightBlue"], defaultBindingMode: BindingMode.TwoWay);
         public Color RightColor
         {
-            set { SetValue(RighOrToptColorProperty, value); }
-            get { return (Color)GetValue(RighOrToptColorProperty); }
+            set { SetValue(RightOrTopColorProperty, value); }
+            get { return (Color)GetValue(RightOrTopColorProperty); }
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
                     // The stream factory builds a new MemoryStream on every call, so the image
                     // source can be read more than once.
                     Image image = new Image { Source = ImageSource.FromStream(() => new MemoryStream(src)) };
-                    Device.BeginInvokeOnMainThread(() => { indView.MainContnet = image; });
+                    Device.BeginInvokeOnMainThread(() => { indView.MainContent = image; });
                 }
                 else if (type.Contains("/pdf"))
                 {
@@ -78,13 +78,13 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
                         HorizontalOptions = LayoutOptions.FillAndExpand,
                         VerticalOptions = LayoutOptions.FillAndExpand,
                     };
-                    Device.BeginInvokeOnMainThread(() => { indView.MainContnet = pdfViewer; });
+                    Device.BeginInvokeOnMainThread(() => { indView.MainContent = pdfViewer; });
                 }
                 else
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        indView.MainContnet = new Label
+                        indView.MainContent = new Label
                         {
                             Text = "Sorry We can't show the file",
                             FontSize = 25,

@@ -87,7 +87,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
         {
             IndicatorPageView indicatorPage = new IndicatorPageView()
             {
-                MainContnet = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["ClinicDataTemplate"], null, viewModelObj.ListPatientClinics),
+                MainContent = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["ClinicDataTemplate"], null, viewModelObj.ListPatientClinics),
                 IsWithToolBar = false,
                 BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"],
                 BindingContext = viewModelObj
@@ -106,7 +106,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
         {
             IndicatorPageView indicatorPage = new IndicatorPageView()
             {
-                MainContnet = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["UsersDataTemplate"], null, viewModelObj.ListUsersWithAccessToPatient),
+                MainContent = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["UsersDataTemplate"], null, viewModelObj.ListUsersWithAccessToPatient),
                 IsWithToolBar = false,
                 BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"],
                 BindingContext = viewModelObj
@@ -125,7 +125,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
         {
             IndicatorPageView indicatorPage = new IndicatorPageView()
             {
-                MainContnet = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["PatientsDataTemplate"], null, viewModelObj.ListUsersPatientHasAccessTo),
+                MainContent = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["PatientsDataTemplate"], null, viewModelObj.ListUsersPatientHasAccessTo),
                 IsWithToolBar = false,
                 BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"],
                 BindingContext = viewModelObj
@@ -144,7 +144,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
         {
             IndicatorPageView indicatorPage = new IndicatorPageView()
             {
-                MainContnet = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["PendingDataTemplate"], null, viewModelObj.ListPendingAuthorizations),
+                MainContent = new CustomListViewScreen<authorizations>(token, XmlFileNames.XmlFileName, (DataTemplate)Resources["PendingDataTemplate"], null, viewModelObj.ListPendingAuthorizations),
                 IsWithToolBar = false,
                 BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"],
                 BindingContext = viewModelObj
@@ -214,7 +214,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
 
             Content = new IndicatorPageView
             {
-                MainContnet = scrollView
+                MainContent = scrollView
             };
         }
 
