@@ -159,7 +159,7 @@ public static string  FAAddressBook="\uf2b9";
         /// </summary>
         public static string FAGoogle = "\uf1a0";
 
-        public static string FAUserGourp = "\uf0c0";
+        public static string FAUserGroup = "\uf0c0";
 
         public static string FAinfo= "\uf129";
 

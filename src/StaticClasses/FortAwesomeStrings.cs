@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.StaticClasses
         public static string FRPill = "\uf014";
         public static string FRXRay = "\uf033";
         public static string FRScalpel = "\uf034";
-        public static string FRSyrange = "\uf019";
+        public static string FRSyringe = "\uf019";
         /// <summary>
         /// Upper-case hex in the escape is the same code point as lower case.
         /// </summary>
