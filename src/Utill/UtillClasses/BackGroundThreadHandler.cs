@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.Utill.UtillClasses
         {
             // The work runs on a dedicated background thread, so the UI stays responsive; the
             // indicator may only be touched on the main thread.
-            Thread BackGroudThread = new Thread(() =>
+            Thread backGroundThread = new Thread(() =>
                {
                    try
                    {
@@ -36,8 +36,8 @@ namespace PatientPortalMobileApp.Utill.UtillClasses
                    }
                });
             // A background thread does not keep the process alive when the app exits.
-            BackGroudThread.IsBackground = true;
-            BackGroudThread.Start();
+            backGroundThread.IsBackground = true;
+            backGroundThread.Start();
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace PatientPortalMobileApp.Utill.UtillClasses
         /// <returns>The in await task.</returns>
         /// <param name="function">Function.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
-        public static Task<T> DoInAwitTask<T>(Func<T> function)
+        public static Task<T> DoInAwaitTask<T>(Func<T> function)
         {
             return Task.Run(() => function.Invoke());
         }
