@@ -190,7 +190,7 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
                 // Hands the command a reference back to this list so its click handler can act on
                 // it.
                 FabClicked.customListViewModelObj = this;
-                FabButtonCommand = FabClicked as ICommand;
+                FabButtonCommand = FabClicked;
                 FabVisibleFlag = true;
             }
 
