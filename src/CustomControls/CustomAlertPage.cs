@@ -10,12 +10,11 @@ namespace PatientPortalMobileApp.CustomControls
         public CustomAlertPage(string title, string imageSource)
         {
             Title = title;
-            var icon = new Image
+            Content = new Image
             {
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 Source = imageSource
             };
-            Content = icon;
         }
     }
 }

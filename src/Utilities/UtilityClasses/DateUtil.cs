@@ -9,8 +9,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
             {
                 // The id must be known to the device's time zone database, otherwise this throws.
                 TimeZoneInfo TIME_ZONE = TimeZoneInfo.FindSystemTimeZoneById(timeZoneString);
-                DateTime dt = TimeZoneInfo.ConvertTime(date, TIME_ZONE);
-                return dt;
+                return TimeZoneInfo.ConvertTime(date, TIME_ZONE);
             }
             catch (Exception ex)
             {

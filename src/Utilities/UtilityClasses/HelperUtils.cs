@@ -6,7 +6,6 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
     {
         public static bool ValidatePassword(string password, out string ErrorMessage)
         {
-            var input = password;
             ErrorMessage = string.Empty;
 
             var hasNumber = new Regex(@"[0-9]+");
@@ -19,7 +18,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 
             // All five checks must pass; a null password throws here instead of failing
             // validation.
-            if (!hasLowerChar.IsMatch(input) || !hasUpperChar.IsMatch(input) || !hasMinimum8Chars.IsMatch(input) || !hasSymbols.IsMatch(input) || !hasNumber.IsMatch(input))
+            if (!hasLowerChar.IsMatch(password) || !hasUpperChar.IsMatch(password) || !hasMinimum8Chars.IsMatch(password) || !hasSymbols.IsMatch(password) || !hasNumber.IsMatch(password))
             {
                 ErrorMessage = "Password should contain at least one lower case letter,one upper case letter,8 characters,one numeric value and at least one special case character";
             }

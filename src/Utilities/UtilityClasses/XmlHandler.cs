@@ -102,8 +102,7 @@ namespace PatientPortalMobileApp.Utilities.UtilityClasses
 				CheckForDirectory ();
 
 				XDocument xdoc = XDocument.Load(fileName);
-				XElement nodeXEle = ToXElement(node);
-				xdoc.Root.Add(nodeXEle);
+				xdoc.Root.Add(ToXElement(node));
 				xdoc.Save(fileName);
 			}
 		}

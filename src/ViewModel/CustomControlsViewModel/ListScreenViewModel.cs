@@ -215,8 +215,7 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
 
             if (ListItemSource != null)
             {
-                T temp = (T)e.Item;
-                int index = ListItemSource.IndexOf(temp);
+                int index = ListItemSource.IndexOf((T)e.Item);
 
                 // Fires when one of the last five loaded items appears. For example, with 40 items
                 // loaded, an index of 35 or more triggers it. The next page comes from the file
@@ -292,9 +291,7 @@ namespace PatientPortalMobileApp.ViewModel.CustomControlsViewModel
                 if (!this.itemAppearEventFlag)
                 {
 
-                    List<T> temp = new List<T>(res);
-
-                    XmlHandler<T>.AddNewNodesListToXMLFile(fullFileName, temp);
+                    XmlHandler<T>.AddNewNodesListToXMLFile(fullFileName, new List<T>(res));
 
                 }
                 else
