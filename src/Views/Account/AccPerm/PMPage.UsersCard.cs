@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace PatientPortalMobileApp.Views.Account.AccPerm {
     public partial class PMPage : ContentPage {
-		private sealed partial class es {
+		private sealed partial class UsersTemplateLoader {
 		/// <summary>
 		/// Builds one card for the list. Every row sizes to its content. Column 0 holds the icons
 		/// and column 1 holds the caption and value text.

@@ -173,22 +173,22 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
             Resources = resources;
 
             DataTemplate clinicDataTemplate = new DataTemplate();
-            er clinicLoader = new er { parentValues = new object[] { clinicDataTemplate, resources, this }, root = this };
+            ClinicTemplateLoader clinicLoader = new ClinicTemplateLoader { parentValues = new object[] { clinicDataTemplate, resources, this }, root = this };
             ((IDataTemplate)clinicDataTemplate).LoadTemplate = clinicLoader.LoadDataTemplate;
             resources.Add("ClinicDataTemplate", clinicDataTemplate);
 
             DataTemplate usersDataTemplate = new DataTemplate();
-            es usersLoader = new es { parentValues = new object[] { usersDataTemplate, resources, this }, root = this };
+            UsersTemplateLoader usersLoader = new UsersTemplateLoader { parentValues = new object[] { usersDataTemplate, resources, this }, root = this };
             ((IDataTemplate)usersDataTemplate).LoadTemplate = usersLoader.LoadDataTemplate;
             resources.Add("UsersDataTemplate", usersDataTemplate);
 
             DataTemplate patientsDataTemplate = new DataTemplate();
-            et patientsLoader = new et { parentValues = new object[] { patientsDataTemplate, resources, this }, root = this };
+            PatientsTemplateLoader patientsLoader = new PatientsTemplateLoader { parentValues = new object[] { patientsDataTemplate, resources, this }, root = this };
             ((IDataTemplate)patientsDataTemplate).LoadTemplate = patientsLoader.LoadDataTemplate;
             resources.Add("PatientsDataTemplate", patientsDataTemplate);
 
             DataTemplate pendingDataTemplate = new DataTemplate();
-            eu pendingLoader = new eu { parentValues = new object[] { pendingDataTemplate, resources, this }, root = this };
+            PendingTemplateLoader pendingLoader = new PendingTemplateLoader { parentValues = new object[] { pendingDataTemplate, resources, this }, root = this };
             ((IDataTemplate)pendingDataTemplate).LoadTemplate = pendingLoader.LoadDataTemplate;
             resources.Add("PendingDataTemplate", pendingDataTemplate);
 
@@ -218,7 +218,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
             };
         }
 
-        private sealed partial class er
+        private sealed partial class ClinicTemplateLoader
         {
             internal object[] parentValues;
             internal PMPage root;
@@ -229,13 +229,13 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
             }
         }
 
-        private sealed partial class es
+        private sealed partial class UsersTemplateLoader
         {
             internal object[] parentValues;
             internal PMPage root;
         }
 
-        private sealed partial class et
+        private sealed partial class PatientsTemplateLoader
         {
             internal object[] parentValues;
             internal PMPage root;
@@ -246,7 +246,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
             }
         }
 
-        private sealed partial class eu
+        private sealed partial class PendingTemplateLoader
         {
             internal object[] parentValues;
             internal PMPage root;
