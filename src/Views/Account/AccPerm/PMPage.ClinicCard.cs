@@ -7,7 +7,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
 {
     public partial class PMPage : ContentPage
     {
-        private ViewCell LoadDataTemplate()
+        private ViewCell LoadClinicCell()
         {
             var grid = new Grid();
             // Seven rows: three caption/value pairs (an icon and caption share the even row, the

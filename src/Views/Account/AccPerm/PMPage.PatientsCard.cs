@@ -7,7 +7,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
     public partial class PMPage : ContentPage
     {
         // Builds the cell shown for each account entry in the permission list.
-        private object LoadPermissionCellTemplate()
+        private object LoadPatientsCell()
         {
             object commandSource = this.FindByName<object>("PermissionMainPageScreen");
 

@@ -12,7 +12,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
 			InitializeComponent();
 		}
 
-		private ViewCell LoadPermissionCell()
+		private ViewCell LoadPendingCell()
 		{
 			var grid = new Grid();
 			// Seven auto-height rows: a caption and value pair for each of the three fields (rows

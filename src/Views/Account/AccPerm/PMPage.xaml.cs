@@ -225,7 +225,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
 
             internal object LoadDataTemplate()
             {
-                return root.LoadDataTemplate();
+                return root.LoadClinicCell();
             }
         }
 
@@ -242,7 +242,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
 
             internal object LoadDataTemplate()
             {
-                return root.LoadPermissionCellTemplate();
+                return root.LoadPatientsCell();
             }
         }
 
@@ -253,7 +253,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm
 
             internal object LoadDataTemplate()
             {
-                return root.LoadPermissionCell();
+                return root.LoadPendingCell();
             }
         }
     }
