@@ -16,7 +16,7 @@ namespace PatientPortalMobileApp.Views.Account.ChangePassword
 
             // The view model receives this page itself, so it can reach the three entry properties
             // above; the Update button binds ClickToView through this context.
-            this.BindingContext = new PatientPortalMobileApp.ViewModel.Account.ChangePasswrod.SettingsViewModel(token, this);
+            this.BindingContext = new PatientPortalMobileApp.ViewModel.Account.ChangePassword.SettingsViewModel(token, this);
         }
     }
 }

@@ -6,7 +6,7 @@ using PatientPortalMobileApp.Views.Account.ChangePassword;
 using PatientPortalMobileApp.Views.LogIn;
 using Xamarin.Forms;
 
-namespace PatientPortalMobileApp.ViewModel.Account.ChangePasswrod
+namespace PatientPortalMobileApp.ViewModel.Account.ChangePassword
 {
     /// <summary>
     /// Handles the change password form; Enter on each field moves focus to the next, and Enter on
