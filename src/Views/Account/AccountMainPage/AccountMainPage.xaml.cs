@@ -16,7 +16,7 @@ namespace PatientPortalMobileApp.Views.Account.AccountMainPage
             this.token = token;
             InitializeComponent();
 
-            var settingOption = new Model.SliderHomePageModel
+            var permissionOption = new Model.SliderHomePageModel
             {
                 ClickedIcon = new Common.TapCommandAction<object>(PermissionClicked),
                 FontAwesomeText = FontAwesome.FACogs,
@@ -36,8 +36,8 @@ namespace PatientPortalMobileApp.Views.Account.AccountMainPage
 
             // This wraps the permissions option and the next line wraps the password option, so
             // row 0 shows Account Permissions and row 1 shows Change Password.
-            var changePassword = new HomePageIcon(settingOption);
-            var permission = new HomePageIcon(securityOption);
+            var permissionIcon = new HomePageIcon(permissionOption);
+            var changePasswordIcon = new HomePageIcon(securityOption);
 
             // The XAML declares no content, so this grid built in code is the whole page.
             var grid = new Grid
@@ -48,8 +48,8 @@ namespace PatientPortalMobileApp.Views.Account.AccountMainPage
 
             // The row index alone sets the order, with row 0 on top and RowSpacing 30 between the
             // icons.
-            grid.Children.Add(changePassword, 0, 0);
-            grid.Children.Add(permission, 0, 1);
+            grid.Children.Add(permissionIcon, 0, 0);
+            grid.Children.Add(changePasswordIcon, 0, 1);
 
             Content = grid;
         }
