@@ -230,9 +230,9 @@ namespace PatientPortalMobileApp.ViewModel.Login
                         if (Device.RuntimePlatform == Device.Android)
                         {
                             LockUserInterAction();
-                            // Locks the interface until WaitOneMinute finishes, so the page cannot
+                            // Locks the interface until WaitForSmsCode finishes, so the page cannot
                             // be tapped again while the code is awaited.
-                            BackGroundThreadHandler.DoInBackGround(WaitOneMinute);
+                            BackGroundThreadHandler.DoInBackGround(WaitForSmsCode);
                         }
                         else
                         {
@@ -297,7 +297,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
         /// main thread and opens the reset page prefilled with it. The interface is unlocked even
         /// if something throws.
         /// </summary>
-        private void WaitOneMinute() {
+        private void WaitForSmsCode() {
             try
             {
                 Thread.Sleep(1000);
@@ -322,7 +322,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
         {
             if (ResetPasswordValidation())
             {
-                // Sends the activation code, prefilled with the code captured by WaitOneMinute,
+                // Sends the activation code, prefilled with the code captured by WaitForSmsCode,
                 // together with the new password. It returns to login and shows the server reply
                 // whatever its outcome.
                 string response = ReferenceUtilities.LoadSignupUtilObject().ForgetPassword(ActivationCode, Newpassword);

@@ -105,7 +105,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                     {
                         if (Device.RuntimePlatform == "Android")
                         {
-                            WaitOneMinute();
+                            WaitForSmsCode();
                         }
                         else
                         {
@@ -173,7 +173,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
 
         }
 
-        private void WaitOneMinute()
+        private void WaitForSmsCode()
         {
             try
             {
