@@ -107,7 +107,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
             }
             else
             {
-                RestPasswordSelection();
+                ResetPasswordSelection();
             }
         }
 
@@ -203,7 +203,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
             }
         }
 
-        private void RestPasswordSelection()
+        private void ResetPasswordSelection()
         {
             try
             {
@@ -260,7 +260,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
                         {
                             // The retry recurses on the same thread with the same selected phone.
                             // The counter is the only bound on this recursion.
-                            RestPasswordSelection();
+                            ResetPasswordSelection();
                         }
                     }
                 }

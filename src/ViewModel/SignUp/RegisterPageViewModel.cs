@@ -22,7 +22,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
         private string phoneNumberEntry;
         private int PhoneNumberResult;
 
-        public Common.ClickCommandAction ForwardToContuineRegister { get; set; }
+        public Common.ClickCommandAction ForwardToContinueRegister { get; set; }
         public Command BackToLogin { get; set; }
 
         public string FirstName
@@ -85,7 +85,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
             PinCode = pinCode;
             this.email = email;
             this.phoneNumberEntry = phoneNumberEntry;
-            ForwardToContuineRegister = new Common.ClickCommandAction(RegisterClickedEvent, true);
+            ForwardToContinueRegister = new Common.ClickCommandAction(RegisterClickedEvent, true);
             BackToLogin = new Command(BackToLoginPage);
         }
 

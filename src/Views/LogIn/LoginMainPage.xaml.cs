@@ -65,7 +65,7 @@ namespace PatientPortalMobileApp.Views.LogIn
                     fingerprintLoginPage.BindingContext = viewModelObj;
                     contList.Add(new LoginSlideViewItem
                     {
-                      PageContnet = fingerprintLoginPage
+                      PageContent = fingerprintLoginPage
                     });
                 }
             }
@@ -106,7 +106,7 @@ namespace PatientPortalMobileApp.Views.LogIn
             userNameLoginView = new UserNameLoginView(this,viewModelObj);
             userNameLoginView.BindingContext = viewModelObj;
             contList.Add(new LoginSlideViewItem 
-            { PageContnet= userNameLoginView});
+            { PageContent= userNameLoginView});
             if (logoutflag)
             {
                 // With logoutflag the list holds the username slide last, so reversing it puts
@@ -145,8 +145,8 @@ namespace PatientPortalMobileApp.Views.LogIn
     /// <summary>Represents an object containing a view and a header as list item</summary>
     class LoginSlideViewItem
     {
-        /// <summary>Gets or sets the page contnet.</summary>
-        /// <value>The page contnet.</value>
-        public View PageContnet { get; set; }
+        /// <summary>Gets or sets the page content.</summary>
+        /// <value>The page content.</value>
+        public View PageContent { get; set; }
     }
 }
