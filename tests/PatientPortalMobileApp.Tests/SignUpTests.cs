@@ -232,7 +232,7 @@ namespace PatientPortalMobileApp.Tests
             SignUp("maria.lee@example.com");
             Shows<PhoneSignUpPage>();
             var phone = (patientPhoneList)Driver.Named<ListView>("PhoneListView").ItemsSource.Cast<object>().First();
-            Assert.Equal("done", ((PhoneViewModel)((ContentPage)Phone.CurrentPage).Content.BindingContext).MethodSendSms(phone.phoneNumberEncrypted));
+            Assert.Equal("done", ((PhoneViewModel)((ContentPage)Phone.CurrentPage).Content.BindingContext).SendSms(phone.phoneNumberEncrypted));
             NavigationUtil.NavigationPushAsync(new RegisterPage("maria.lee@example.com", phone.phoneNumberEncrypted, ""));
             Shows<RegisterPage>();
             Assert.True(Phone.WaitUntil(() => Phone.Texts.Any()));

@@ -216,7 +216,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
                 {
                     PhoneNumberEntry = ((PatientPortalMobileApp.Droid.SignupReference.patientPhoneList)chooseForgetPasswordProcess.PhoneList.SelectedItem).phoneNumberEncrypted;
 
-                    string SmsSuccessMessage = MethodSendSms(phoneNumber:PhoneNumberEntry);
+                    string SmsSuccessMessage = SendSms(phoneNumber:PhoneNumberEntry);
                     // The listener starts only on Android and only when the server's reply matches
                     // this exact text. The check is case-sensitive, while the check below ignores
                     // case.
@@ -271,7 +271,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
             }
         }
 
-        public string MethodSendSms(string phoneNumber)
+        public string SendSms(string phoneNumber)
         {
             // The phoneNumber argument is not used. The request always sends the PhoneNumberEntry
             // property, so that property must be set before this call.

@@ -154,7 +154,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
                 else
                 {
 
-                    LoginAsync();
+                    LoginWithPassword();
                 }
             }
             catch (Exception e)
@@ -172,7 +172,7 @@ namespace PatientPortalMobileApp.ViewModel.Login
             NavigationUtil.NavigationPushAsync(new SignUpPage());
         }
 
-        private void LoginAsync()
+        private void LoginWithPassword()
         {
 
             try

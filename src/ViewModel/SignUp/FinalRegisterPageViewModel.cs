@@ -143,7 +143,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
             {
                 // Nothing is sent to the server until all six question and answer fields pass
                 // validation.
-                if (RegisterPage2Validation())
+                if (FinalRegisterPageValidation())
                 {
                     // Sends the full profile plus the device IP address; the server reply string
                     // decides success, and on any other text the user stays here to retry.
@@ -189,7 +189,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
         /// Checks fields in screen order and stops at the first blank one, so only one field gets
         /// focus at a time; whitespace counts as empty.
         /// </summary>
-        bool RegisterPage2Validation()
+        bool FinalRegisterPageValidation()
         {
             if (string.IsNullOrWhiteSpace(SelectedPickerQuestion1))
             {

@@ -93,7 +93,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                 {
                     // The value passed on is the phone's encrypted number, not a readable one, and
                     // the same value is forwarded to RegisterPage.
-                    string result = MethodSendSms(SelectedPhone?.phoneNumberEncrypted);
+                    string result = SendSms(SelectedPhone?.phoneNumberEncrypted);
 
                     if (Device.RuntimePlatform == "Android" && result.EqualsIgnoreCase("done"))
                     {
@@ -154,7 +154,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
             }
         }
 
-        public   string  MethodSendSms(string phoneNumber)
+        public   string  SendSms(string phoneNumber)
         {
            return ReferenceUtilities.LoadSignupUtilObject().createRegistrationCode(email, phoneNumber);
           
