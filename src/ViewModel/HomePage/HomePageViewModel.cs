@@ -33,7 +33,7 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
     {
         private List<SliderHomePageModel> pageModelList;
         private TapCommandAction<object> clickedIcon;
-        private List<SlideViewItem> temp;
+        private List<SlideViewItem> startSlides;
         private ObservableCollection<HomePageSliderItem> sliderItemsSource;
 
         public ObservableCollection<HomePageSliderItem> SliderItemsSource
@@ -57,17 +57,17 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
             // instance.
             clickedIcon = new TapCommandAction<object>(ClickedIconsEvent);
             SliderItemsSource = LoadHomePageSliderItems();
-            temp = new List<SlideViewItem> {new SlideViewItem(){Logo = FontAwesome.FAUserPlus, Footer = "Sign Up"} , new SlideViewItem(){Logo = FontAwesome.faDocument , Footer = "Enter your info"}, new SlideViewItem(){Logo = FontAwesome.FAHeartBeat , Footer = "Manage your health"}};
+            startSlides = new List<SlideViewItem> {new SlideViewItem(){Logo = FontAwesome.FAUserPlus, Footer = "Sign Up"} , new SlideViewItem(){Logo = FontAwesome.faDocument , Footer = "Enter your info"}, new SlideViewItem(){Logo = FontAwesome.FAHeartBeat , Footer = "Manage your health"}};
         }
 
         private void ClickedIconsEvent(object s)
         {
             // The command parameter is the tile's label text, so any tile whose text matches no
             // case below does nothing when tapped.
-            var ico = (string)s;
-            if (ico == null) return;
+            var tileText = (string)s;
+            if (tileText == null) return;
 
-            switch (ico)
+            switch (tileText)
             {
                 // The matching ignores case, so each case has to agree with the text given to
                 // PrepareHomePageModel for that tile.
@@ -170,11 +170,11 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
 
         }
 
-        private HomePageIcon GetIcon(string TileText)
+        private HomePageIcon GetIcon(string tileText)
         {
             // The first tile whose label matches, ignoring case, wins; the result is null if there
             // is none, or if the match has no ItemIcon yet.
-            return pageModelList.Where(pageIcon => pageIcon.CommandParameterIcon.EqualsIgnoreCase(TileText))
+            return pageModelList.Where(pageIcon => pageIcon.CommandParameterIcon.EqualsIgnoreCase(tileText))
                     .Select(pageIcon => pageIcon.ItemIcon).FirstOrDefault();
         }
 
@@ -185,7 +185,7 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
         /// </summary>
         public SliderHomePageModel PrepareHomePageModel(TapCommandAction<object> clickedIcon, string iconName, string fontAwesome,bool FortAwesomeVisFlag = false)
         {
-            var sliderGesturToTrigerEvent = new SliderHomePageModel
+            var tile = new SliderHomePageModel
             {
 
                 ClickedIcon = clickedIcon,
@@ -197,10 +197,10 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
                 FontAwesomeVisibleFlag = !FortAwesomeVisFlag,
                 FortAwesomeVisibleFlag = FortAwesomeVisFlag
             };
-            pageModelList.Add(sliderGesturToTrigerEvent);
+            pageModelList.Add(tile);
 
 
-            return sliderGesturToTrigerEvent;
+            return tile;
         }
 
         /// <summary>

@@ -216,16 +216,16 @@ namespace PatientPortalMobileApp.ViewModel.Login
                 {
                     PhoneNumberEntry = ((PatientPortalMobileApp.Droid.SignupReference.patientPhoneList)chooseForgetPasswordProcess.PhoneList.SelectedItem).phoneNumberEncrypted;
 
-                    string SmsSuccessMessage = SendSms(phoneNumber:PhoneNumberEntry);
+                    string smsReply = SendSms(phoneNumber:PhoneNumberEntry);
                     // The listener starts only on Android and only when the server's reply matches
                     // this exact text. The check is case-sensitive, while the check below ignores
                     // case.
-                    if (Device.RuntimePlatform == Device.Android && "An SMS has been sent containing the password reset code".Equals(SmsSuccessMessage))
+                    if (Device.RuntimePlatform == Device.Android && "An SMS has been sent containing the password reset code".Equals(smsReply))
                     {
                         SMSListenerCheck();
                     }
 
-                    if (SmsSuccessMessage.EqualsIgnoreCase("An SMS has been sent containing the password reset code"))
+                    if (smsReply.EqualsIgnoreCase("An SMS has been sent containing the password reset code"))
                     {
                         if (Device.RuntimePlatform == Device.Android)
                         {

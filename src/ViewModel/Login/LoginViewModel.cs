@@ -278,16 +278,16 @@ namespace PatientPortalMobileApp.ViewModel.Login
                         byte[] password = (byte[])Application.Current.Properties["password"];
                         string agent = DeviceInfoHelper.GetDeviceAgent();
                         string localIP = DeviceInfoHelper.GetLocalIPAddress();
-                        string result1 = await Task.Run(() => loginRef.Login(username, password, localIP, agent));
+                        string loginResult = await Task.Run(() => loginRef.Login(username, password, localIP, agent));
 
-                        if (result1 == null)
+                        if (loginResult == null)
                         {
                             return;
                         }
 
-                        if (!result1.Equals("Un Authorized"))
+                        if (!loginResult.Equals("Un Authorized"))
                         {
-                            string[] resArr = result1.Split(',');
+                            string[] resArr = loginResult.Split(',');
                             if (resArr != null)
                             {
                                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>

@@ -20,7 +20,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
         private string pinCode;
         private string email;
         private string phoneNumberEntry;
-        private int PhoneNumberResult;
+        private int parsedPinCode;
 
         public Common.ClickCommandAction ForwardToContinueRegister { get; set; }
         public Command BackToLogin { get; set; }
@@ -143,7 +143,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                 MessageToUpdateView("date");
                 return false;
             }
-            else if (string.IsNullOrWhiteSpace(PinCode) || !int.TryParse(PinCode, out PhoneNumberResult))
+            else if (string.IsNullOrWhiteSpace(PinCode) || !int.TryParse(PinCode, out parsedPinCode))
             {
                 MessageToUpdateView("activationCode");
                 return false;

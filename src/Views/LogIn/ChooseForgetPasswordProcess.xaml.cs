@@ -17,11 +17,11 @@ namespace PatientPortalMobileApp.Views.LogIn
         /// <summary>
         /// A null list leaves the phone ListView empty.
         /// </summary>
-        public ChooseForgetPasswordProcess(PatientPortalMobileApp.Droid.SignupReference.patientPhoneList[] list = null , string Email="")
+        public ChooseForgetPasswordProcess(PatientPortalMobileApp.Droid.SignupReference.patientPhoneList[] list = null , string email="")
         {
             InitializeComponent();
             this.list = list;
-            this.Email = Email;
+            this.Email = email;
             phoneList.ItemsSource = this.list;
             // The view model receives this page, so it can read list, Email and both switches; the
             // page must be fully built before this line.

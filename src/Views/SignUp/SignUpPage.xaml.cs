@@ -20,9 +20,9 @@ namespace PatientPortalMobileApp.Views.SignUp
 			InitializeComponent ();
             viewModelObj = new SignUpViewModel();
             // The view model must be created before the indicator view binds to it.
-            var Indicator = new IndicatorPageView((View)Resources["myContent"], true);
-            Indicator.BindingContext = viewModelObj;
-            Content = Indicator;
+            var indicator = new IndicatorPageView((View)Resources["myContent"], true);
+            indicator.BindingContext = viewModelObj;
+            Content = indicator;
 
             EmailEntry.Completed += (s, e) =>
             {

@@ -45,20 +45,20 @@ namespace PatientPortalMobileApp.ViewModel.Account.AccountPermissions
         /// The paging and filter arguments are ignored; every call returns the full list for the
         /// token.
         /// </summary>
-        public authorizations[] ListPendingAuthorizations(int arg1, int arg2, string arg3, string arg4)
+        public authorizations[] ListPendingAuthorizations(int firstItem, int maxResult, string searchKey, string listToken)
         {
             return reference.ListPendingAuthorizations(token);
         }
 
 
-        public authorizations[] ListUsersPatientHasAccessTo(int arg1, int arg2, string arg3, string arg4)
+        public authorizations[] ListUsersPatientHasAccessTo(int firstItem, int maxResult, string searchKey, string listToken)
         {
             return reference.ListUsersPatientHasAccessTo(token);
         }
 
 
 
-        public authorizations[] ListUsersWithAccessToPatient(int arg1, int arg2, string arg3, string arg4)
+        public authorizations[] ListUsersWithAccessToPatient(int firstItem, int maxResult, string searchKey, string listToken)
         {
             return reference.ListUsersWithAccessToPatient(token);
         }
@@ -90,7 +90,7 @@ namespace PatientPortalMobileApp.ViewModel.Account.AccountPermissions
         }
 
 
-        internal authorizations[] ListPatientClinics(int arg1, int arg2, string arg3, string arg4)
+        internal authorizations[] ListPatientClinics(int firstItem, int maxResult, string searchKey, string listToken)
         {
             return reference.ListPatientClinics(token);
         }
@@ -172,20 +172,20 @@ namespace PatientPortalMobileApp.ViewModel.Account.AccountPermissions
 
         private void ChangePatientAsync()
         {
-            string Response = reference.ChangePatient(token, selectedAuth);
-            if (Response != null)
+            string response = reference.ChangePatient(token, selectedAuth);
+            if (response != null)
             {
                 DisplayAlertUtil.ShowShortToastAlert("Done", "Permission changed.", "OK");
                 // The reply is split on commas: the first part is the new token and the second the
                 // user name saved for later use.
-                string[] resArr = Response.Split(',');
+                string[] resArr = response.Split(',');
                 if (resArr != null)
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         string plainToken = resArr[0];
-                        string logedInUserInfo = resArr[1];
-                        Application.Current.Properties["plainUsername"] = logedInUserInfo;
+                        string plainUsername = resArr[1];
+                        Application.Current.Properties["plainUsername"] = plainUsername;
                         Application.Current.SavePropertiesAsync();
                         // The home page is rebuilt with the new token, so every later call acts as
                         // the switched patient.

@@ -78,11 +78,11 @@ namespace PatientPortalMobileApp.ViewModel.Account.ChangePassword
             }
             else
             {
-                string Changepassword = ReferenceUtilities.loadSettingsUtilObject().ChangePassword(token, EnterPass, OldPass);
+                string reply = ReferenceUtilities.loadSettingsUtilObject().ChangePassword(token, EnterPass, OldPass);
                 // No reply (offline or an error, which the helper has shown) or the exact reply
                 // "Fail" counts as failure; any other reply is shown to the user with a request to
                 // log in again.
-                if (Changepassword == null || Changepassword == "Fail")
+                if (reply == null || reply == "Fail")
                 {
                     DisplayAlertUtil.ShowShortToastAlert("Alert", "Failed to update password.", "OK");
                 }
@@ -91,7 +91,7 @@ namespace PatientPortalMobileApp.ViewModel.Account.ChangePassword
                     // Success replaces the whole navigation stack with the login page, so the old
                     // session cannot be returned to.
                     Device.BeginInvokeOnMainThread(() => NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new LoginMainPage(false, false)));
-                    DisplayAlertUtil.ShowShortToastAlert("Alert", Changepassword + " please re-login", "OK");
+                    DisplayAlertUtil.ShowShortToastAlert("Alert", reply + " please re-login", "OK");
                 }
             }
             UnLockUserInterAction();
