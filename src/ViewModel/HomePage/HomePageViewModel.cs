@@ -258,8 +258,7 @@ namespace PatientPortalMobileApp.ViewModel.HomePage
                     i = 1;
                 }
 
-                var homePageItem = new HomePageSliderItem(item,i,false);
-                pageItemsListFinal.Add(homePageItem);
+                pageItemsListFinal.Add(new HomePageSliderItem(item,i,false));
             }
 
             return pageItemsListFinal;

@@ -12,8 +12,7 @@ namespace  PatientPortalMobileApp.Views.LogIn
             // The content view comes from the resources, so InitializeComponent must run first.
             // Setting BindingContext on the wrapper lets FingerprintButtonCommand bind to the view
             // model.
-            PatientPortalMobileApp.CustomControls.IndicatorPageView indicatorpageview = new PatientPortalMobileApp.CustomControls.IndicatorPageView(((global::Xamarin.Forms.View)this.Resources["myContent"]), true) {BindingContext = viewModelObj};
-            this.Content = indicatorpageview;
+            this.Content = new PatientPortalMobileApp.CustomControls.IndicatorPageView(((global::Xamarin.Forms.View)this.Resources["myContent"]), true) {BindingContext = viewModelObj};
         }
     }
 }

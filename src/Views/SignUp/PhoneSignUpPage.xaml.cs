@@ -15,8 +15,7 @@ namespace PatientPortalMobileApp.Views.SignUp {
             // The content is built from the "myContent" resource and wrapped in an
             // IndicatorPageView, so the view model has to be set as the wrapper's binding context
             // before it becomes the page content.
-            var layout = new global::PatientPortalMobileApp.CustomControls.IndicatorPageView((View)Resources["myContent"], true) {BindingContext = viewModelObj};
-            this.Content = layout;
+            this.Content = new global::PatientPortalMobileApp.CustomControls.IndicatorPageView((View)Resources["myContent"], true) {BindingContext = viewModelObj};
             // Choosing a number in the list goes straight on, running the same forward command as
             // the forward button and the resend link, but only while that command reports it can
             // execute.

@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.Views.Ticker {
             // The list control pages through items by calling viewModel.LoadData and routes taps
             // to viewModel.TickerSelectHandler, so the view model must exist before this line.
             // "ListTemplate" is looked up in Resources, which InitializeComponent fills.
-            ContainerView = new CustomControls.CustomListViewScreen<PatientPortalMobileApp.Droid.PortalTickerReference.patientPortalTicker>(token, PatientPortalMobileApp.StaticClasses.XmlFileNames.XmlFileName, ((global::Xamarin.Forms.DataTemplate)(this.Resources["ListTemplate"])), new System.Action<PatientPortalMobileApp.Droid.PortalTickerReference.patientPortalTicker>(viewModel.TickerSelectHandler), new System.Func<int, int, string, string, PatientPortalMobileApp.Droid.PortalTickerReference.patientPortalTicker[]>(viewModel.LoadData), null, true, true, true, "");
+            ContainerView = new CustomControls.CustomListViewScreen<PatientPortalMobileApp.Droid.PortalTickerReference.patientPortalTicker>(token, PatientPortalMobileApp.StaticClasses.XmlFileNames.XmlFileName, ((global::Xamarin.Forms.DataTemplate)(this.Resources["ListTemplate"])), viewModel.TickerSelectHandler, viewModel.LoadData, null, true, true, true, "");
             Content = ContainerView;
         }
         
