@@ -95,7 +95,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                     // the same value is forwarded to RegisterPage.
                     string result = SendSms(SelectedPhone?.phoneNumberEncrypted);
 
-                    if (Device.RuntimePlatform == "Android" && result.EqualsIgnoreCase("done"))
+                    if (Device.RuntimePlatform == Device.Android && result.EqualsIgnoreCase("done"))
                     {
                         // On Android a listener for the incoming SMS is started before the wait,
                         // so that the code can be read from the message.
@@ -103,7 +103,7 @@ namespace PatientPortalMobileApp.ViewModel.SignUp
                     }
                     if (result.EqualsIgnoreCase("done"))
                     {
-                        if (Device.RuntimePlatform == "Android")
+                        if (Device.RuntimePlatform == Device.Android)
                         {
                             WaitForSmsCode();
                         }
