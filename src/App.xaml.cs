@@ -25,7 +25,7 @@ namespace PatientPortalMobileApp
 
 			InitializeComponent();
         }
-        private void ShowExitDialog()
+        private void ShowNoInternetPage()
         {
           NavigationUtil.GetCurrentApp().MainPage = new NavigationPageGradientHeader(new CustomAlertPage("No Internet Access", "NoInternetAccess.png"));       
         }
@@ -35,7 +35,7 @@ namespace PatientPortalMobileApp
             // page.
             if (!CrossConnectivity.Current.IsConnected)
             {
-                ShowExitDialog();
+                ShowNoInternetPage();
             }
             else
             {
