@@ -20,7 +20,6 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm {
 			Xamarin.Forms.RowDefinition row7 = new Xamarin.Forms.RowDefinition();
 			Xamarin.Forms.ColumnDefinition col1 = new Xamarin.Forms.ColumnDefinition();
 			Xamarin.Forms.ColumnDefinition col2 = new Xamarin.Forms.ColumnDefinition();
-			var iconText1 = StaticClasses.FontAwesome.FAUser;
 			// Only one of the two buttons assigned to this is used on each platform. Give both the
 			// same row, span and bindings, or the card will behave differently depending on the
 			// device.
@@ -50,7 +49,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm {
 			col2.Width = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("*");
 			revocationGrid.ColumnDefinitions.Add(col1);
 			revocationGrid.ColumnDefinitions.Add(col2);
-			var faUsernameLabel = new CustomControls.FontAwesomeHomeLabel { FontSize = 20, Text = iconText1, TextColor = (Xamarin.Forms.Color)Application.Current.Resources["FontAwesome"] };
+			var faUsernameLabel = new CustomControls.FontAwesomeHomeLabel { FontSize = 20, Text = StaticClasses.FontAwesome.FAUser, TextColor = (Xamarin.Forms.Color)Application.Current.Resources["FontAwesome"] };
 			Grid.SetRow(faUsernameLabel, 0);
 			Grid.SetColumn(faUsernameLabel, 0);
 			revocationGrid.Children.Add(faUsernameLabel);
@@ -65,8 +64,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm {
 			// letter, or the label stays empty.
 			accessToUserName.SetBinding(Label.TextProperty, "accessToUserName");
 			revocationGrid.Children.Add(accessToUserName);
-			var iconText2 = StaticClasses.FontAwesome.FAIdCard;
-			var faNameLabel = new CustomControls.FontAwesomeHomeLabel { FontSize = 20, Text = iconText2, TextColor = (Xamarin.Forms.Color)Application.Current.Resources["FontAwesome"] };
+			var faNameLabel = new CustomControls.FontAwesomeHomeLabel { FontSize = 20, Text = StaticClasses.FontAwesome.FAIdCard, TextColor = (Xamarin.Forms.Color)Application.Current.Resources["FontAwesome"] };
 			Grid.SetRow(faNameLabel, 2);
 			Grid.SetColumn(faNameLabel, 0);
 			revocationGrid.Children.Add(faNameLabel);
@@ -79,8 +77,7 @@ namespace PatientPortalMobileApp.Views.Account.AccPerm {
 			Grid.SetColumn(fullName, 1);
 			fullName.SetBinding(Label.TextProperty, "fullName");
 			revocationGrid.Children.Add(fullName);
-			var iconText3 = StaticClasses.FontAwesome.FABriefcaseMedical;
-			var faBusinessNameLabel = new CustomControls.FontAwesomeHomeLabel { FontSize = 20, Text = iconText3, TextColor = (Xamarin.Forms.Color)Application.Current.Resources["FontAwesome"] };
+			var faBusinessNameLabel = new CustomControls.FontAwesomeHomeLabel { FontSize = 20, Text = StaticClasses.FontAwesome.FABriefcaseMedical, TextColor = (Xamarin.Forms.Color)Application.Current.Resources["FontAwesome"] };
 			Grid.SetRow(faBusinessNameLabel, 4);
 			Grid.SetColumn(faBusinessNameLabel, 0);
 			revocationGrid.Children.Add(faBusinessNameLabel);
