@@ -8,7 +8,7 @@ namespace PatientPortalMobileApp.Views.LogIn
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ChooseForgetPasswordProcess : ContentPage
     {
-        public PatientPortalMobileApp.Droid.SignupReference.patientPhoneList[] list { get; set; }
+        public PatientPortalMobileApp.Droid.SignupReference.patientPhoneList[] Phones { get; set; }
         public ListView PhoneList { get { return phoneList; } }
         public string Email { get; set; }
         public Switch MyResetPassword { get { return resetPaswword; } }
@@ -20,10 +20,10 @@ namespace PatientPortalMobileApp.Views.LogIn
         public ChooseForgetPasswordProcess(PatientPortalMobileApp.Droid.SignupReference.patientPhoneList[] list = null , string email="")
         {
             InitializeComponent();
-            this.list = list;
+            this.Phones = list;
             this.Email = email;
-            phoneList.ItemsSource = this.list;
-            // The view model receives this page, so it can read list, Email and both switches; the
+            phoneList.ItemsSource = this.Phones;
+            // The view model receives this page, so it can read Phones, Email and both switches; the
             // page must be fully built before this line.
             BindingContext = new ForgetPasswordViewModel(null,this);
         }
