@@ -53,7 +53,7 @@ namespace PatientPortalMobileApp.Views.Profile
             }
             Resources = resources;
 
-            var templateLoader = new ds { root = this };
+            var templateLoader = new TemplateLoader { root = this };
             var profilePageTemplate = new ControlTemplate(new ProfileTemplate(templateLoader.root).LoadDataTemplate);
             templateLoader.parentValues = new object[] { profilePageTemplate, resources, this };
             resources.Add("ProfilePageTemplate", profilePageTemplate);
@@ -62,7 +62,7 @@ namespace PatientPortalMobileApp.Views.Profile
             BackgroundColor = (Color)Application.Current.Resources["BackgroundColor"];
         }
 
-        private sealed partial class ds
+        private sealed partial class TemplateLoader
         {
             internal object[] parentValues;
             internal ProfilePage root;
