@@ -64,7 +64,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
                     NavigationUtil.NavigationPushAsync(new MedicationView(token));
                     break;
                 case "Clinical Summaries":
-                    NavigationUtil.NavigationPushAsync(new ClincalSummaryMainScreen(token) { Title = "Clinical Summary" });
+                    NavigationUtil.NavigationPushAsync(new ClinicalSummaryMainScreen(token) { Title = "Clinical Summary" });
                     break;
                 case "Health Maintenance":
                     NavigationUtil.NavigationPushAsync(new HealthMaintView(token) { Title = "Health Maintenance" });

@@ -9,7 +9,7 @@ using PatientPortalMobileApp.StaticClasses;
 namespace PatientPortalMobileApp.Views.Records.ClinicalSummary
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class ClincalSummaryMainScreen : ContentPage
+    public partial class ClinicalSummaryMainScreen : ContentPage
     {
         /// <summary>
         /// Kept so each View tap can pass it to the browser page; it must be set before the command
@@ -19,7 +19,7 @@ namespace PatientPortalMobileApp.Views.Records.ClinicalSummary
 
         public Command ClickToView { get; set; }
 
-        public ClincalSummaryMainScreen(string token)
+        public ClinicalSummaryMainScreen(string token)
         {
             this.token = token;
             InitializeComponent();
