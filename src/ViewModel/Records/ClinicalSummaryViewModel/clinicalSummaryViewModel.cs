@@ -99,7 +99,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel
             }
             else
             {
-                NavigationUtil.NavigationPushAsync(new clinicalBrowser(token, ListedEMREncounters[0], "downloadAsPDF"));
+                NavigationUtil.NavigationPushAsync(new ClinicalBrowser(token, ListedEMREncounters[0], "downloadAsPDF"));
             }
 
 

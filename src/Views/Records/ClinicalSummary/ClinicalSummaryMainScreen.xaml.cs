@@ -38,7 +38,7 @@ namespace PatientPortalMobileApp.Views.Records.ClinicalSummary
         {
             // The card's bound item is passed as the parameter; anything else becomes null.
             emrEncounters emr = sender as emrEncounters;
-            NavigationUtil.NavigationPushAsync(new clinicalBrowser(token, emr, "loadclinical"));
+            NavigationUtil.NavigationPushAsync(new ClinicalBrowser(token, emr, "loadclinical"));
         }
     }
 }

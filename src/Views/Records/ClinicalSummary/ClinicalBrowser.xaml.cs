@@ -7,13 +7,13 @@ namespace PatientPortalMobileApp.Views.Records.ClinicalSummary {
     ///     </para>
     ///   </summary>
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class clinicalBrowser : global::Xamarin.Forms.ContentPage {
+    public partial class ClinicalBrowser : global::Xamarin.Forms.ContentPage {
         
         /// <summary>
         /// Builds the page around a view model made from the token and encounter; buttonName picks
         /// which byte loader feeds the viewer.
         /// </summary>
-        public clinicalBrowser(string token, PatientPortalMobileApp.Droid.ClinicalSmmaryReference.emrEncounters emren, string buttonName) {
+        public ClinicalBrowser(string token, PatientPortalMobileApp.Droid.ClinicalSmmaryReference.emrEncounters emren, string buttonName) {
             this.InitializeComponent();
             PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel.clinicalSummaryViewModel vm = new PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel.clinicalSummaryViewModel(token, emren);
             this.BindingContext = vm;
