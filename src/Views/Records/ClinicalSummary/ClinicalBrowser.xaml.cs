@@ -15,7 +15,7 @@ namespace PatientPortalMobileApp.Views.Records.ClinicalSummary {
         /// </summary>
         public ClinicalBrowser(string token, PatientPortalMobileApp.Droid.ClinicalSmmaryReference.emrEncounters emren, string buttonName) {
             this.InitializeComponent();
-            PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel.clinicalSummaryViewModel vm = new PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel.clinicalSummaryViewModel(token, emren);
+            PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel.ClinicalSummaryViewModel vm = new PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel.ClinicalSummaryViewModel(token, emren);
             this.BindingContext = vm;
             // Any buttonName other than "loadclinical" or "downloadAsPDF" leaves the placeholder
             // XAML content in place.

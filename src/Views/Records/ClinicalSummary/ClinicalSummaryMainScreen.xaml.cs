@@ -27,7 +27,7 @@ namespace PatientPortalMobileApp.Views.Records.ClinicalSummary
             // Created before anything binds to it, because each card's View button reaches this
             // command through the page reference.
             ClickToView = new Command(DownloadClinical);
-            clinicalSummaryViewModel clinicalSummaryViewModel = new clinicalSummaryViewModel(this,token);
+            ClinicalSummaryViewModel clinicalSummaryViewModel = new ClinicalSummaryViewModel(this,token);
             BindingContext = clinicalSummaryViewModel;
             // The list replaces the page content, so the list template must be read from Resources
             // here.

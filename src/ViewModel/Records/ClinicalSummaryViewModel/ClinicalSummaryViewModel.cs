@@ -6,14 +6,14 @@ using Xamarin.Forms;
 
 namespace PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel
 {
-    public partial class clinicalSummaryViewModel : BaseINotifyViewModel
+    public partial class ClinicalSummaryViewModel : BaseINotifyViewModel
     {
         ContentPage currentPage;
         public Command DownAsPDF { get; set; }
         emrEncounters EMRencounters;
         ReferencesUtilities.ClinicalSummaryUtil reference;
         emrEncounters[] ListedEMREncounters;
-        public clinicalSummaryViewModel(ContentPage currentPage, string token)
+        public ClinicalSummaryViewModel(ContentPage currentPage, string token)
         {
             this.currentPage = currentPage;
             this.token = token;
@@ -24,7 +24,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.ClinicalSummaryViewModel
         /// Constructor for viewing one encounter; it is the only one that sets reference, which the
         /// three byte loaders need.
         /// </summary>
-        public clinicalSummaryViewModel(string token, emrEncounters emren)
+        public ClinicalSummaryViewModel(string token, emrEncounters emren)
         {
             this.token = token;
             EMRencounters = emren;
