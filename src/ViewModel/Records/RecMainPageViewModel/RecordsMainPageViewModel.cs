@@ -74,7 +74,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
                     break;
                 case "Labs":
                     // Labs, Imaging and Procedures share one screen, told apart by the type
-                    // string, which LabsModelView compares in lower case.
+                    // string, which LabsViewModel compares in lower case.
                     NavigationUtil.NavigationPushAsync(new LabsMainScreen(token, "Lab") { Title = "Labs" });
                     break;
                 case "Imaging":

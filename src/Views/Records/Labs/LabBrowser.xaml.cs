@@ -13,12 +13,12 @@ namespace PatientPortalMobileApp.Views.Records.Labs
         {
             InitializeComponent();
             // One view model serves as both binding context and byte source for the viewer.
-            LabsModelView ModelLabsView = new LabsModelView(token, emrop);
-            this.BindingContext = ModelLabsView;
+            LabsViewModel viewModel = new LabsViewModel(token, emrop);
+            this.BindingContext = viewModel;
 
             // Replaces the XAML content entirely, so the placeholder label is never shown; the
             // viewer pulls the report bytes through LoadAllBytes.
-            this.Content = new DocumentViewerControl("/pdf", token, ModelLabsView.LoadAllBytes);
+            this.Content = new DocumentViewerControl("/pdf", token, viewModel.LoadAllBytes);
         }
 
     }

@@ -17,7 +17,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
         string token;
         string status;
         string NewType;
-        LabsModelView viewModel;
+        LabsViewModel viewModel;
         public LabsMainScreen(string token, string type)
         {
             this.token = token;
@@ -33,7 +33,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
 
         private void LoadCurrentView()
         {
-            viewModel = new LabsModelView(this, token, NewType, status);
+            viewModel = new LabsViewModel(this, token, NewType, status);
             BindingContext = viewModel;
 
         }

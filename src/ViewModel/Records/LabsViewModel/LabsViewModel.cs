@@ -12,7 +12,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
     /// Serves both the order list screen and the PDF viewer. Each constructor fills only its own
     /// fields, so list members need the first one and LoadAllBytes needs the second.
     /// </summary>
-    public class LabsModelView : Common.BaseINotifyViewModel
+    public class LabsViewModel : Common.BaseINotifyViewModel
     {
         double opacity;
         string popUpComment;
@@ -126,7 +126,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
             }
         }
 
-        public LabsModelView(LabsMainScreen currentPage, String token, String type, String status) : base()
+        public LabsViewModel(LabsMainScreen currentPage, String token, String type, String status) : base()
         {
             this.opacity = 1;
             this.mainViewVisible = true;
@@ -192,7 +192,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
         /// Viewer constructor: type and status stay unset here, so LoadData must not be called on
         /// this instance.
         /// </summary>
-        public LabsModelView(String token, emrPatientOrderPanels emrOrderPanels)
+        public LabsViewModel(String token, emrPatientOrderPanels emrOrderPanels)
         {
             this.opacity = 1;
             this.mainViewVisible = true;
