@@ -16,12 +16,12 @@ namespace PatientPortalMobileApp.Views.Records.Labs
     {
         string token;
         string status;
-        string NewType;
+        string type;
         LabsViewModel viewModel;
         public LabsMainScreen(string token, string type)
         {
             this.token = token;
-            NewType = type;
+            this.type = type;
             this.InitializeComponent();
             status = "Completed";
             // This must run after status is set, because the view model receives status when it is
@@ -33,7 +33,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
 
         private void LoadCurrentView()
         {
-            viewModel = new LabsViewModel(this, token, NewType, status);
+            viewModel = new LabsViewModel(this, token, type, status);
             BindingContext = viewModel;
 
         }
