@@ -16,7 +16,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
     {
         double opacity;
         string popUpComment;
-        bool popUPVisible, mainViewVisible, inputTransparentPopUp, commentEnabled, buttonVisible, isVisiableFontAwesome, isVisiableFortAwesome;
+        bool popUPVisible, mainViewVisible, inputTransparentPopUp, commentEnabled, buttonVisible, isVisibleFontAwesome, isVisibleFortAwesome;
         internal string status;
         LabsMainScreen currentPage;
         string type;
@@ -100,29 +100,29 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
         /// These two setters raise no change notification, so a binding reads them only when it is
         /// first bound or rebound.
         /// </summary>
-        public bool IsVisiableFontAwesome
+        public bool IsVisibleFontAwesome
         {
             get
             {
-                return isVisiableFontAwesome;
+                return isVisibleFontAwesome;
             }
 
             set
             {
-                isVisiableFontAwesome = value;
+                isVisibleFontAwesome = value;
             }
         }
 
-        public bool IsVisiableFortAwesome
+        public bool IsVisibleFortAwesome
         {
             get
             {
-                return isVisiableFortAwesome;
+                return isVisibleFortAwesome;
             }
 
             set
             {
-                isVisiableFortAwesome = value;
+                isVisibleFortAwesome = value;
             }
         }
 
@@ -132,7 +132,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
             this.mainViewVisible = true;
             this.inputTransparentPopUp = true;
             this.commentEnabled = true;
-            this.isVisiableFontAwesome = true;
+            this.isVisibleFontAwesome = true;
             this.status = status;
             this.currentPage = currentPage;
             this.token = token;
@@ -198,7 +198,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
             this.mainViewVisible = true;
             this.inputTransparentPopUp = true;
             this.commentEnabled = true;
-            this.isVisiableFontAwesome = true;
+            this.isVisibleFontAwesome = true;
             this.token = token;
             this.emrop = emrOrderPanels;
             this.reference = ReferenceUtilities.LoadLabsUtilObject();
@@ -231,8 +231,8 @@ namespace PatientPortalMobileApp.ViewModel.Records.LabsViewModel
                 }
                 else if (type.ToLower().Equals("procedure"))
                 {
-                    IsVisiableFontAwesome = false;
-                    IsVisiableFortAwesome = true;
+                    IsVisibleFontAwesome = false;
+                    IsVisibleFortAwesome = true;
                     FontAwesome = FortAwesomeStrings.FRScalpel;
                 }
                 else

@@ -232,7 +232,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
             // The binding source is the page, not the item, so every card shows the same icon and
             // visibility, taken from the page's BindingContext. Swapping the source for the item
             // would need those properties on the lab model instead.
-            fontAwesomeLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("BindingContext.IsVisiableFontAwesome", source: this));
+            fontAwesomeLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("BindingContext.IsVisibleFontAwesome", source: this));
             fontAwesomeLabel.SetBinding(Label.TextProperty, new Binding("BindingContext.FontAwesome", source: this));
 
             var fortAwesomeLabel = new FortAwesomeHomeLabel
@@ -245,7 +245,7 @@ namespace PatientPortalMobileApp.Views.Records.Labs
             // Both icon labels share the one FontAwesome text; only one is meant to show, chosen
             // by the two visibility flags. If both flags are true, the glyph appears twice side by
             // side.
-            fortAwesomeLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("BindingContext.IsVisiableFortAwesome", source: this));
+            fortAwesomeLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("BindingContext.IsVisibleFortAwesome", source: this));
             fortAwesomeLabel.SetBinding(Label.TextProperty, new Binding("BindingContext.FontAwesome", source: this));
 
             var panelNameLabel = new Label
