@@ -14,8 +14,8 @@ namespace PatientPortalMobileApp.Views.Profile {
             this.token = token;
             this.profilePageViewModel = profilePageViewModel;
             BindingContext = profilePageViewModel;
-            ptaientInfo.ControlTemplate = controlTemplate;
-            ptaientInfo.BindingContext = profilePageViewModel.SelectedPatient;
+            patientInfo.ControlTemplate = controlTemplate;
+            patientInfo.BindingContext = profilePageViewModel.SelectedPatient;
         }
     }
 }
