@@ -190,8 +190,8 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         /// </summary>
         void DisplayPharmacyListCountLabel()
         {
-            List<patientPharmacy> gg = selectedPatient.PatientPharmacyList;
-            if (gg != null && gg.Count == 0)
+            List<patientPharmacy> pharmacies = selectedPatient.PatientPharmacyList;
+            if (pharmacies != null && pharmacies.Count == 0)
             {
                 NoPharmText = "No more pharmacies left";
             }
@@ -259,11 +259,11 @@ namespace PatientPortalMobileApp.ViewModel.Profile
             // validates nor saves, and IsBusy stays true.
             if (obj is string)
             {
-                var objV = obj as string;
+                var section = obj as string;
                
                 // Each section checks only its own required fields; the first missing field shows
                 // a toast, clears IsBusy and stops. AddressInfo has no required fields.
-                if (objV.EqualsIgnoreCase("PatientInfo"))
+                if (section.EqualsIgnoreCase("PatientInfo"))
                 {
                     if (String.IsNullOrWhiteSpace(SelectedPatient.fname))
                     {
@@ -279,7 +279,7 @@ namespace PatientPortalMobileApp.ViewModel.Profile
                     }
 
                 }
-                else if (objV.EqualsIgnoreCase("ContactInfo"))
+                else if (section.EqualsIgnoreCase("ContactInfo"))
                 {
 
                     if (String.IsNullOrWhiteSpace(SelectedPatient.cellPhone))
@@ -295,7 +295,7 @@ namespace PatientPortalMobileApp.ViewModel.Profile
                         return;
                     }
                 }
-                else if (objV.EqualsIgnoreCase("AddressInfo"))
+                else if (section.EqualsIgnoreCase("AddressInfo"))
                 {
 
                 }
@@ -310,9 +310,9 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         /// </summary>
         void SaveAsync()
         {
-            var bb = reference.SavePatient(token, SelectedPatient);
+            var reply = reference.SavePatient(token, SelectedPatient);
 
-            if ("Done".Equals(bb))
+            if ("Done".Equals(reply))
             {
                 DisplayAlertUtil.ShowShortToastAlert("Saved");
             }
