@@ -388,7 +388,7 @@ namespace PatientPortalMobileApp.ViewModel.Profile
             }
         }
 
-        internal referring[] LoadReferingPhysicianList(int first, int last, string search, string token)
+        internal referring[] LoadReferringPhysicianList(int first, int last, string search, string token)
         {
             return reference.CompleteReferringDoctor(token, search, first, last);
         }
@@ -405,7 +405,7 @@ namespace PatientPortalMobileApp.ViewModel.Profile
         /// The chosen physician is set on the default case, when there is one, and on the patient
         /// before the picker page is popped.
         /// </summary>
-        internal void HandleReferingPhysicianSelectionEvent(referring obj)
+        internal void HandleReferringPhysicianSelectionEvent(referring obj)
         {
             if (SelectedPatient.defaultCase != null)
             {

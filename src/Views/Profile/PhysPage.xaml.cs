@@ -22,8 +22,8 @@ namespace PatientPortalMobileApp.Views.Profile
             // only after it. The XAML's own content is then replaced by the list screen.
             Content = new CustomListViewScreen<referring>(token, XmlFileNames.XmlFileName,
                   (DataTemplate)Resources["ListTemplate"],
-                  profilePageViewModel.HandleReferingPhysicianSelectionEvent,
-                  profilePageViewModel.LoadReferingPhysicianList,
+                  profilePageViewModel.HandleReferringPhysicianSelectionEvent,
+                  profilePageViewModel.LoadReferringPhysicianList,
                   null,
                   true,
                   false,
