@@ -248,14 +248,14 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
         /// <summary>
         /// Moves focus to the prescriber entry whenever the bound property change fires.
         /// </summary>
-        void tr(Object s, PropertyChangedEventArgs e)
+        void FocusPrescribedByEntry(Object s, PropertyChangedEventArgs e)
         {
             PrescribedByEntry.Focus();
         }
         /// <summary>
         /// Moves focus to the sig editor when the attached event fires.
         /// </summary>
-        void ts(Object s, EventArgs e)
+        void FocusMedSigEntry(Object s, EventArgs e)
         {
             MedSigEntry.Focus();
         }
