@@ -38,10 +38,10 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
         public MedicationViewModel(MedicationView currentPage, String status, string token) : base()
         {
             this.token = token ?? "";
-            // A null status falls back to "Active", and UpdateVisiblity must run after this
+            // A null status falls back to "Active", and UpdateVisibility must run after this
             // because it reads status.
             this.status = status ?? "Active";
-            UpdateVisiblity();
+            UpdateVisibility();
             this.currentPage = currentPage;
             FabClickedCommand = new Common.ClickCommandAction(FabClickedMethod, false);
             Refill = new Command(RefillMedication);
@@ -54,7 +54,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
         /// Only the "Active" list shows the actions bound to IsVisible. The comparison is
         /// case-sensitive, so "active" hides them.
         /// </summary>
-        public void UpdateVisiblity() {
+        public void UpdateVisibility() {
             if (status.Equals("Active"))
             {
                 IsVisible = true;

@@ -25,18 +25,18 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMedicationViewModel
             this.searchMedicationPage = currentPage  ?? new SearchMedicationsView(this.token);
 
         }
-        public UpdateMedicationsModel(SearchDosageView currentPage, drugProductNameModel drugProductNameMode, string token)
+        public UpdateMedicationsModel(SearchDosageView currentPage, drugProductNameModel drugProductNameModel, string token)
         {
             this.token = token ?? "";
-            this.drugProductNameModel = drugProductNameMode;
+            this.drugProductNameModel = drugProductNameModel;
             this.searchDosagePage = currentPage ?? new SearchDosageView(drugProductNameModel, this.token);
         }
-        public UpdateMedicationsModel(AddNewMedicationView currentPage, drugProductNameModel drugProductNameMode, emrMedication selectedMedication, string token)
+        public UpdateMedicationsModel(AddNewMedicationView currentPage, drugProductNameModel drugProductNameModel, emrMedication selectedMedication, string token)
         {
             this.token = token ?? "";
             this.selectedMedication = selectedMedication;
-            this.drugProductNameModel = drugProductNameMode;
-            this.addMedicationPage = currentPage ?? new AddNewMedicationView(this.selectedMedication, drugProductNameMode, this.token);
+            this.drugProductNameModel = drugProductNameModel;
+            this.addMedicationPage = currentPage ?? new AddNewMedicationView(this.selectedMedication, drugProductNameModel, this.token);
 
         }
 

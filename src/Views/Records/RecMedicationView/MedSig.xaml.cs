@@ -88,10 +88,10 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
 
             // "n/a" and the placeholders add nothing to the sentence. Any other choice is appended
             // with a leading space, e.g. "Take 2 tablets every 8 hours after meals for 1 Week".
-            string timingSting = TimingPicker.SelectedItem.Equals("n/a") || TimingPicker.SelectedItem.Equals("None selected") || TimingPicker.SelectedItem.Equals("Please select time") ? "" : $" {TimingPicker.SelectedItem}";
+            string timingString = TimingPicker.SelectedItem.Equals("n/a") || TimingPicker.SelectedItem.Equals("None selected") || TimingPicker.SelectedItem.Equals("Please select time") ? "" : $" {TimingPicker.SelectedItem}";
             string durationString = DuartionPicker.SelectedItem.Equals("None selected") || DuartionPicker.SelectedItem.Equals("Please select duration") ? "" : $" {DuartionPicker.SelectedItem}";
 
-            ResultLabel.Text = "Take " + takeItem + " every" + everyItem + timingSting + durationString;
+            ResultLabel.Text = "Take " + takeItem + " every" + everyItem + timingString + durationString;
         }
 
         private void Done(object sender, EventArgs ee)

@@ -66,7 +66,7 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
             IndicatorPageView ipv = new IndicatorPageView(tempview, false);
             // Runs before ListItemsSource is assigned, so visibility is set from the current
             // status while the new list is still empty.
-            viewModel.UpdateVisiblity();
+            viewModel.UpdateVisibility();
             viewModel.ListItemsSource = tempview.ListItemSource;
             Content = ipv;
         }
