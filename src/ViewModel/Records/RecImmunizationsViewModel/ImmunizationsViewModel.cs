@@ -34,10 +34,10 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecImmunizationsViewModel
         {
             // Downloads the whole PDF into memory in one synchronous call; null is passed through
             // when the service returns nothing.
-            byte[] modems = reference.exportToPdf(token);
-            if (modems != null)
+            byte[] pdfBytes = reference.exportToPdf(token);
+            if (pdfBytes != null)
             {
-                return modems;
+                return pdfBytes;
             }
             return null;
         }

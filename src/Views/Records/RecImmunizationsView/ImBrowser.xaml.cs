@@ -12,9 +12,9 @@ namespace PatientPortalMobileApp.Views.Records.RecImmunizationsView
         /// The view model is built for the given immunizations view and token, then used as the
         /// binding context.
         /// </summary>
-        public ImBrowser(string token, ImmunizationsView IMV)
+        public ImBrowser(string token, ImmunizationsView immunizationsView)
         {
-            ImmunizationsViewModel viewModelObj = new ImmunizationsViewModel(IMV,token: token);
+            ImmunizationsViewModel viewModelObj = new ImmunizationsViewModel(immunizationsView,token: token);
             BindingContext = viewModelObj;
             // The page content is replaced in code, so nothing declared in the XAML is shown. The
             // viewer is given the "/pdf" path, the token and the view model's LoadAllBytes.
