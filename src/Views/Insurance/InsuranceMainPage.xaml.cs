@@ -30,7 +30,7 @@ namespace PatientPortalMobileApp.Views.Insurance
             App.MainNavigation = Navigation;
             // Init runs off the UI thread so the IsBusy spinner can show while insurance data
             // loads.
-            BackGroundThreadHandler.DoInBackGround(new Action(viewModelObj.Init));
+            BackGroundThreadHandler.DoInBackGround(viewModelObj.Init);
         }
 
         protected override void OnDisappearing()

@@ -20,7 +20,7 @@ namespace PatientPortalMobileApp.Views.Documents.Education
             InitializeComponent();
             // Set before Content is built on line 28. The card buttons bind to this property
             // through x:Reference, and it raises no change notification.
-            this.ClickToView = new Command((object sender)=>DownloadEducation(sender));
+            this.ClickToView = new Command(DownloadEducation);
             EducationViewModel educationViewModel = new EducationViewModel(token,this);
             this.BindingContext = educationViewModel;
             // Resources["ListTemplate"] exists only after InitializeComponent has run, so this

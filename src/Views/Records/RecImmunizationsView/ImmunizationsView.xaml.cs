@@ -25,7 +25,7 @@ namespace PatientPortalMobileApp.Views.Records.RecImmunizationsView
                 XmlFileNames.XmlFileName,
                 (DataTemplate)Resources["ListTemplate"],
                 null,
-                new Func<int, int, string, string, emrInjection[]>(viewModel.loadData),
+                viewModel.loadData,
                 null,
                 true,
                 false,
