@@ -39,7 +39,7 @@ namespace PatientPortalMobileApp.Views.Documents.DocumentHomePage
 
             // Single-column grid; 60 padding on every side and 30 between rows set the spacing of
             // the tiles.
-            Grid test = new Grid()
+            Grid layoutGrid = new Grid()
             {
                 Padding = new Thickness(60, 60, 60, 60),
                 Margin = new Thickness(0,0,0,0),
@@ -47,7 +47,6 @@ namespace PatientPortalMobileApp.Views.Documents.DocumentHomePage
             };
 
             //Compose
-            Grid layoutGrid = test;
             // Row order decides display order: Documents, then Education, then Consent Forms, all
             // in column 0.
             layoutGrid.Children.Add(docListFrame, 0, 0);
