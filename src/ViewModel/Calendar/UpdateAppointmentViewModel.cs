@@ -143,8 +143,8 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             FullTime = "";
             // Booking needs a book and type, which only exist once a slot has been picked on the
             // search page.
-            SaveAppointmentClickedCommand = new ClickCommandAction(SaveAppoBackGround,false);
-            DateStackClickedCommand = new TapCommandAction(eventDateStackClickedAction);
+            SaveAppointmentClickedCommand = new ClickCommandAction(SaveAppointment,false);
+            DateStackClickedCommand = new TapCommandAction(DateStackClickedAction);
             
         }
 
@@ -152,7 +152,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
 
 
             
-        private void SaveAppoBackGround(object obj)
+        private void SaveAppointment(object obj)
         {
             if (bookId == null || ApptType == null)
             {
@@ -177,12 +177,12 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             });
         }
 
-        public void eventDateStackClickedAction(object obj)
+        public void DateStackClickedAction(object obj)
         {
-            SearchAvailableAppts SAppointments = new SearchAvailableAppts(token, date);
+            SearchAvailableAppts searchPage = new SearchAvailableAppts(token, date);
             // The search page raises SearchCompleted with itself as sender, and its picked values
             // are copied here on the main thread.
-            SAppointments.SearchCompleted += (se, ev) =>
+            searchPage.SearchCompleted += (se, ev) =>
             {
                 var sPage = (SearchAvailableAppts)se;
                 Device.BeginInvokeOnMainThread(() =>
@@ -200,7 +200,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
                     FullDateTime = this.CalDate.ToString("MM/dd/yyyy");
                 });
             };
-          NavigationUtil.NavigationPushAsync(SAppointments);
+          NavigationUtil.NavigationPushAsync(searchPage);
         }
     }
 }
