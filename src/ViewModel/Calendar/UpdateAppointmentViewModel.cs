@@ -196,7 +196,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
                     Status = "Not confirmed";
                     // The end time is the start plus Duration minutes, e.g. 09:30 with 45 gives
                     // "09:30 AM -10:15 AM".
-                    FullTime = calDate.ToString("hh:mm tt") + " -" + this.calDate.AddMinutes(duration+0).ToString("hh:mm tt");
+                    FullTime = calDate.ToString("hh:mm tt") + " -" + this.calDate.AddMinutes(duration).ToString("hh:mm tt");
                     FullDateTime = this.CalDate.ToString("MM/dd/yyyy");
                 });
             };
