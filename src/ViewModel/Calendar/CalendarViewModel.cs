@@ -17,7 +17,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
     public partial class CalendarViewModel : BaseINotifyViewModel
     {
 
-        private ICommand confiremCalendarCommand;
+        private ICommand confirmCalendarCommand;
         private ICommand refreshCalendarCommand;
         private ICommand fabClickedCommand;
 
@@ -31,11 +31,11 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
         public ObservableCollection<webcalEntry> Events { get; set; }
         public ObservableCollection<webcalEntry> SelectedEvents { get; set; }
 
-        public ICommand ConfiremCalendarCommand
+        public ICommand ConfirmCalendarCommand
         {
             get
             {
-                return confiremCalendarCommand;
+                return confirmCalendarCommand;
             }
         }
 
@@ -54,7 +54,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             this.calendar = calendar;
             this.calendarView = calendarView;
 
-            confiremCalendarCommand = new ClickCommandAction(ConfirmCalendar, false);
+            confirmCalendarCommand = new ClickCommandAction(ConfirmCalendar, false);
             refreshCalendarCommand = new Command(RefreshCalendar);
 
             calendarStyle();
