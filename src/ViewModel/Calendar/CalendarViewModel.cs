@@ -25,7 +25,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
         private CalendarView calendarView;
         private DateTime? selectedDate;
         // The date the day's list was last built for; DayLabel reads it.
-        private DateTime? value;
+        private DateTime? dayListDate;
         private bool isBookAble;
 
         public ObservableCollection<webcalEntry> Events { get; set; }
@@ -57,7 +57,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             confirmCalendarCommand = new ClickCommandAction(ConfirmCalendar, false);
             refreshCalendarCommand = new Command(RefreshCalendar);
 
-            calendarStyle();
+            ApplyCalendarStyle();
 
             // Month changes are ignored while a load is in progress, so only one month fetch runs
             // at a time.
@@ -138,13 +138,13 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
         {
             get
             {
-                // value holds the date last passed to UpdateSelectedEvents. The label reads as
+                // dayListDate holds the date last passed to UpdateSelectedEvents. The label reads as
                 // weekday, month name and day, with the month name taken from the current culture.
                 // On Android the whole label is upper-cased. With no date the label is null.
-                if (value != null)
+                if (dayListDate != null)
                 {
 
-                    DateTime current = value.Value;
+                    DateTime current = dayListDate.Value;
 
                     var temp = String.Format("{0}, {1} {2}", current.DayOfWeek, CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(current.Month), current.Day);
                     if (Device.RuntimePlatform.Equals("Android"))
@@ -220,7 +220,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
         public void UpdateSelectedEvents(DateTime? value)
         {
 
-            this.value = value;
+            this.dayListDate = value;
             var events = calendar.AppointmentsSource;
 
             if (events != null)
@@ -264,12 +264,12 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
                     SelectedEvents.Add(i);
                 }
             }
-            // DayLabel is computed from value, so it has to be re-announced each time the list is
+            // DayLabel is computed from dayListDate, so it has to be re-announced each time the list is
             // rebuilt.
             OnPropertyChanged("DayLabel");
         }
 
-        private void calendarStyle()
+        private void ApplyCalendarStyle()
         {
             // These colour keys must exist in the application resources, or the cast fails.
             Color calendarTitleBackground = (Color)Application.Current.Resources["calendarTitleBackground"];
