@@ -28,7 +28,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
         private DateTime searchEventEndDate;
         private DateTime searchEventStartDate;
         private DateTime calDate;
-        private bool lableSearch;
+        private bool labelSearch;
         private DateTime minSearchEventEndDate;
 
         public ICommand SearchToolbarCommand { get; }
@@ -341,16 +341,16 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
 
 
 
-        public bool LableSearch
+        public bool LabelSearch
         {
             get
             {
-                return lableSearch;
+                return labelSearch;
             }
             set
             {
-                lableSearch = value;
-                RaisePropertyChanged("LableSearch");
+                labelSearch = value;
+                RaisePropertyChanged("LabelSearch");
             }
         }
 
