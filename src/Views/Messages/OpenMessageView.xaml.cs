@@ -45,8 +45,8 @@ namespace PatientPortalMobileApp.Views.Messages
                 // Runs on the UI thread because LoadReplies calls this from a background thread.
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    var messagesReblyTemplate = (ControlTemplate)Resources["messagesReblyTemplate"];
-                    var stackLayoutReplys = new StackLayout();
+                    var messagesReplyTemplate = (ControlTemplate)Resources["messagesReplyTemplate"];
+                    var stackLayoutReplies = new StackLayout();
 
                     foreach (messages item in list)
                     {
@@ -55,11 +55,11 @@ namespace PatientPortalMobileApp.Views.Messages
                         // size.
                         item.body = "<font size='10'>" + item.body + "</font>";
 
-                        View view = new ContentView() { ControlTemplate = messagesReblyTemplate, BindingContext = item };
-                        stackLayoutReplys.Children.Add(view);
+                        View view = new ContentView() { ControlTemplate = messagesReplyTemplate, BindingContext = item };
+                        stackLayoutReplies.Children.Add(view);
                     }
                  
-                    ScrollView scrollView = new Xamarin.Forms.ScrollView() { Content = stackLayoutReplys };
+                    ScrollView scrollView = new Xamarin.Forms.ScrollView() { Content = stackLayoutReplies };
                    viewModelObj.MainOpenMessageContainer = new Xamarin.Forms.ContentView{ Content = scrollView };
                     // Unlocks only after the new container is assigned, so input stays blocked
                     // while cards are built.
