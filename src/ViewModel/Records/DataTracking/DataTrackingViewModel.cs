@@ -390,7 +390,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
                     }
                     else if (currentItem.type.EqualsIgnoreCase("restrictedtext"))
                     {
-                        elements = (ControlTemplate)resources["RestrectedTextElement"];
+                        elements = (ControlTemplate)resources["RestrictedTextElement"];
                         // Restricted-text options arrive as one comma-separated string; for
                         // example "Low,Normal,High" gives three choices for the template to bind
                         // to.

@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
     {
         StackLayout categoriesStackLayout;
         Frame questionsFrame;
-        Color whiteColor, placeHolderColor, backGroundColor, selectedButtonColor, unSelectedButtonColor, labelTextColor, sideBanelElementColor;
+        Color whiteColor, placeHolderColor, backGroundColor, selectedButtonColor, unSelectedButtonColor, labelTextColor, sidePanelElementColor;
         RadSideDrawer drawer;
         Action<ScrollView> DrawStackLayout;
         public Command ToggleIconClicked { get; set; }
@@ -61,7 +61,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
             this.selectedButtonColor = (Color)NavigationUtil.GetCurrentApp().Resources["DarkBlue"];
             this.unSelectedButtonColor = (Color)NavigationUtil.GetCurrentApp().Resources["LightBlue"];
             this.labelTextColor = (Color)NavigationUtil.GetCurrentApp().Resources["TxtColor"];
-            this.sideBanelElementColor = (Color)NavigationUtil.GetCurrentApp().Resources["LightBlue"];
+            this.sidePanelElementColor = (Color)NavigationUtil.GetCurrentApp().Resources["LightBlue"];
             drawer.IsOpen = false;
             this.drawer = drawer;
             DrawStackLayout = drawStackLayout;
@@ -94,7 +94,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.MedicalHistoryViewModel
                     CategoriesStackLayout = new StackLayout { BackgroundColor = whiteColor };
                     foreach (patientHistoryCategory cat in categories)
                     {
-                        Button catButton = new Button { Text = cat.name, BackgroundColor = sideBanelElementColor, TextColor = whiteColor };
+                        Button catButton = new Button { Text = cat.name, BackgroundColor = sidePanelElementColor, TextColor = whiteColor };
                         catButton.Clicked += (s, e) => { ShowCategory(cat); ToggleDrawer(false); };
                         CategoriesStackLayout.Children.Add(catButton);
                     }

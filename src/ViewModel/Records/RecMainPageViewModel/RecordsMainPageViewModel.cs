@@ -18,7 +18,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
     {
         RecordsMainPage currentPage;
         Common.TapCommandAction<object> clickedCommand;
-        int allegiesIconCount;
+        int allergiesIconCount;
         int healthMaintCount;
 
         public Common.TapCommandAction<object> ClickedIcon
@@ -100,15 +100,15 @@ namespace PatientPortalMobileApp.ViewModel.Records.RecMainPageViewModel
                     break;
             }
         }
-        public int AllegiesIconCount
+        public int AllergiesIconCount
         {
             get
             {
-                return allegiesIconCount;
+                return allergiesIconCount;
             }
             set
             {
-                SetProperty(ref allegiesIconCount, value, nameof(AllegiesIconCount));
+                SetProperty(ref allergiesIconCount, value, nameof(AllergiesIconCount));
             }
         }
         public int HealthMaintIconCount

@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.Views.Records.DataTracking
             InitializeComponent();
 
             // The view model receives this page's Resources, which hold the FreeTextElement and
-            // RestrectedTextElement templates, and the page itself; InitializeComponent must run
+            // RestrictedTextElement templates, and the page itself; InitializeComponent must run
             // first so those resources exist.
             DataTrackingViewModel dataTrackingViewModel = new DataTrackingViewModel(this.Resources, selectedCat,
                 token, SavedEventCompleted, this);
