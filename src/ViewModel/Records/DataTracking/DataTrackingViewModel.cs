@@ -145,18 +145,18 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
                 List<flowPatientItem> flowPatientItemlist = new List<flowPatientItem>();
                 foreach (var item in workFlowPatientList)
                 {
-                    flowPatientItem items = new flowPatientItem()
+                    flowPatientItem patientItem = new flowPatientItem()
                     {
                         workFlowPat = item,
                         name = item.mobileWorkflowId.name
                     };
 
-                    flowPatientItemlist.Add(items);
+                    flowPatientItemlist.Add(patientItem);
                 }
 
                 // The saved values are passed back to the list screen in the same shape it loads,
                 // so the list screen can append them without reloading.
-                flowsheetPatientItemHelper item2 = new flowsheetPatientItemHelper()
+                flowsheetPatientItemHelper savedEntry = new flowsheetPatientItemHelper()
                 {
                     date = SelectedDate,
                     flowPatientItemList = flowPatientItemlist?.ToArray()
@@ -167,7 +167,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
                     DisplayAlertUtil.ShowShortToastAlert("Successed", "Data Submitted", "OK");
                     // The sender carries the data and the event args are always null; the handler
                     // in AddButtonClicked casts the sender back to flowsheetPatientItemHelper.
-                    savedEventCompleted?.Invoke(item2, null);
+                    savedEventCompleted?.Invoke(savedEntry, null);
                 });
 
 
