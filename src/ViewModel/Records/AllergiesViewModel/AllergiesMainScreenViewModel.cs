@@ -13,7 +13,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
     public partial class AllergiesMainScreenViewModel : BaseINotifyViewModel
     {
         AllergiesMainScreen currentPage;
-        AddNewAllergyScreen currentPage2;
+        AddNewAllergyScreen addAllergyScreen;
         emrAllergy selectedAllergy;
         emrAllergy[] ListedAllergy;
         public Command DeleteAllergy { get; set; }
@@ -36,7 +36,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
         /// </summary>
         public AllergiesMainScreenViewModel(AddNewAllergyScreen currentPage, string token)
         {
-            this.currentPage2 = currentPage;
+            this.addAllergyScreen = currentPage;
             this.token = token;
             
         }

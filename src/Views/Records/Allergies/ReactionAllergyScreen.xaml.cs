@@ -79,7 +79,7 @@ namespace PatientPortalMobileApp.Views.Records.Allergies
             BindingContext = viewModel;
         }
 
-        private void myProperty_IsCheckedChanged(object sender, Telerik.XamarinForms.Primitives.CheckBox.IsCheckedChangedEventArgs e)
+        private void CheckBox_IsCheckedChanged(object sender, Telerik.XamarinForms.Primitives.CheckBox.IsCheckedChangedEventArgs e)
         {
             ChangeColor(sender as RadCheckBox);
         }
@@ -89,23 +89,23 @@ namespace PatientPortalMobileApp.Views.Records.Allergies
         /// with white on dark blue; checked becomes unchecked with dark grey on white. The same box
         /// is returned so calls can be chained.
         /// </summary>
-        private RadCheckBox ChangeColor(RadCheckBox MyRadioButton)
+        private RadCheckBox ChangeColor(RadCheckBox checkBox)
         {
-            if (MyRadioButton.IsChecked == false)
+            if (checkBox.IsChecked == false)
             {
-                MyRadioButton.CheckedColor = (Color)Xamarin.Forms.Application.Current.Resources["DarkBlue"];
-                MyRadioButton.CheckedSymbolColor = (Color)Xamarin.Forms.Application.Current.Resources["WhiteColor"];
-                MyRadioButton.IsChecked = true;
+                checkBox.CheckedColor = (Color)Xamarin.Forms.Application.Current.Resources["DarkBlue"];
+                checkBox.CheckedSymbolColor = (Color)Xamarin.Forms.Application.Current.Resources["WhiteColor"];
+                checkBox.IsChecked = true;
 
             }
             else
             {
-                MyRadioButton.CheckedColor = (Color)Xamarin.Forms.Application.Current.Resources["WhiteColor"];
-                MyRadioButton.CheckedSymbolColor = (Color)Xamarin.Forms.Application.Current.Resources["DarkGray"];
+                checkBox.CheckedColor = (Color)Xamarin.Forms.Application.Current.Resources["WhiteColor"];
+                checkBox.CheckedSymbolColor = (Color)Xamarin.Forms.Application.Current.Resources["DarkGray"];
 
-                MyRadioButton.IsChecked = false;
+                checkBox.IsChecked = false;
             }
-            return MyRadioButton;
+            return checkBox;
         }
 
         /// <summary>
