@@ -34,10 +34,10 @@ namespace PatientPortalMobileApp.ViewModel.Documents.DocumentsPage
         /// </summary>
         public byte[] LoadAllBytes(string token)
         {
-            byte[] souce = reference.LoadInternalDocument(token, this.selectedDocument);
-            if (souce != null)
+            byte[] source = reference.LoadInternalDocument(token, this.selectedDocument);
+            if (source != null)
             {
-                return souce;
+                return source;
             }
             return null;
         }

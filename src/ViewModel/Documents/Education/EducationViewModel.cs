@@ -36,10 +36,10 @@ namespace PatientPortalMobileApp.ViewModel.Documents.Education
         /// </summary>
         public byte[] LoadAllBytes(string token)
         {
-            byte[] souce = reference.GetPatientEducation(token, selectedEducation.id.ToString(), selectedEducation.drugId.ToString());
-            if (souce != null)
+            byte[] source = reference.GetPatientEducation(token, selectedEducation.id.ToString(), selectedEducation.drugId.ToString());
+            if (source != null)
             {
-                return souce;
+                return source;
             }
             return null;
         }
