@@ -151,16 +151,16 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
             }
             // The service call runs on the thread pool so the UI stays responsive; interaction
             // stays locked until it returns.
-            string Rspons = await Task.Run(() => reference.updatePatientInsuranceData(token, selectedInsuranceData.type, selectedInsuranceData));
+            string response = await Task.Run(() => reference.updatePatientInsuranceData(token, selectedInsuranceData.type, selectedInsuranceData));
             UnLockUserInterAction();
-            if (Rspons == null) return;
+            if (response == null) return;
             // A response containing "error" anywhere keeps the user on the page. Any other
             // response pops the page. The text is shown as a toast in both cases.
-            if (!Rspons.Contains("error"))
+            if (!response.Contains("error"))
             {
                 NavigationUtil.NavigationPopAsync();
             }
-            DisplayAlertUtil.ShowShortToastAlert(Rspons);
+            DisplayAlertUtil.ShowShortToastAlert(response);
         }
 
         /// <summary>
@@ -169,9 +169,9 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
         /// </summary>
         private void SubscribeToInsSelectorVM()
         {
-            MessagingCenter.Subscribe<InsuranceCompanySelectorViewModel, insuranceCompany>(this, "SelectedInsuranceCompany", (ViewModel, Message) =>
+            MessagingCenter.Subscribe<InsuranceCompanySelectorViewModel, insuranceCompany>(this, "SelectedInsuranceCompany", (sender, company) =>
             {
-                SelectedInsuranceData.InsuranceId = Message;
+                SelectedInsuranceData.InsuranceId = company;
                 UnLockUserInterAction();
                 Device.BeginInvokeOnMainThread(() => { UnSubscribeToInsSelectorVM(); });
             });
@@ -183,11 +183,11 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
         /// </summary>
         private void SubscribeToStatesSelectorVM()
         {
-            MessagingCenter.Subscribe<StateSelectorViewModel>(this, "SelectedState", (ViewModel) =>
+            MessagingCenter.Subscribe<StateSelectorViewModel>(this, "SelectedState", (sender) =>
             {
-                var x = ViewModel.selectedState;
-                SelectedInsuranceData.SubscriberStateAbbreviation = x.Abbreviations;
-                SelectedInsuranceData.SubscriberStateName = x.Name;
+                var state = sender.selectedState;
+                SelectedInsuranceData.SubscriberStateAbbreviation = state.Abbreviations;
+                SelectedInsuranceData.SubscriberStateName = state.Name;
                 UnLockUserInterAction();
 
                 Device.BeginInvokeOnMainThread(() => { UnSubscribeToStateSelectorVM(); });
