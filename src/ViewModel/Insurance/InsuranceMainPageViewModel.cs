@@ -58,7 +58,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
 
         /// <summary>
         /// Re-enables the page when the edit view model sends "loadInsuranceData".
-        /// DespareMessageSubscribe must be called to release this subscription.
+        /// ReleaseMessageSubscribe must be called to release this subscription.
         /// </summary>
         public void InitMessageSubscribe()
         {
@@ -68,7 +68,7 @@ namespace PatientPortalMobileApp.ViewModel.Insurance
                 IsEnableToReact = true;
             });
         }
-        internal void DespareMessageSubscribe()
+        internal void ReleaseMessageSubscribe()
         {
             MessagingCenter.Instance.Unsubscribe<EditInsuranceViewModel>(this, "loadInsuranceData");
         }

@@ -37,7 +37,7 @@ namespace PatientPortalMobileApp.Views.Insurance
         {
             GC.Collect();
             // Unsubscribes the view model's messages here so a hidden page no longer handles them.
-            viewModelObj.DespareMessageSubscribe();
+            viewModelObj.ReleaseMessageSubscribe();
             base.OnDisappearing();
         }
     }
