@@ -58,7 +58,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
             if (confirmationResult)
             {
                 LockUserInterAction();
-                BackGroundThreadHandler.DoInBackGround(AddButton);
+                BackGroundThreadHandler.DoInBackGround(AddAllergyAsync);
             }
         }
 
@@ -66,7 +66,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.AllergiesViewModel
         /// Runs on a background thread. Selected is filled from the screen's checkboxes, and an
         /// empty string is sent when no other symptom was entered.
         /// </summary>
-        public void AddButton() {
+        public void AddAllergyAsync() {
             Selected.rash = reactionAllergyScreen.MyRash.IsChecked.Value;
             Selected.asthma = reactionAllergyScreen.MyAsthma.IsChecked.Value;
             Selected.nausea = reactionAllergyScreen.MyNausea.IsChecked.Value;

@@ -167,9 +167,9 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
                     selectedMedication.dateStartedSpecified = true;
                     selectedMedication.extProviderName = PrescribedBy;
                     selectedMedication.medSig = medSigXN.Text;
-                    // The save call blocks, so it runs off the UI thread; SaveMedButton clears
+                    // The save call blocks, so it runs off the UI thread; SaveMedAsync clears
                     // IsBusy once it is done.
-                    BackGroundThreadHandler.DoInBackGround(SaveMedButton);
+                    BackGroundThreadHandler.DoInBackGround(SaveMedAsync);
                 }
                 else
                 {
@@ -183,7 +183,7 @@ namespace PatientPortalMobileApp.Views.Records.RecMedicationView
         /// <summary>
         /// Runs on a background thread, so navigation and alerts are marshalled to the main thread.
         /// </summary>
-        public void SaveMedButton()
+        public void SaveMedAsync()
         {
             emrMedication result = viewModel.addMedication(selectedMedication, token, drugProductNameModel);
             Device.BeginInvokeOnMainThread(() =>
