@@ -322,7 +322,7 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
             // Weekday header cells get their own style and skip the day-cell rules below.
             if (cell.Type == CalendarCellType.WeekDayName)
             {
-                var calendarCellStyle = new CalendarCellStyle
+                return new CalendarCellStyle
                 {
                     Padding = Device.RuntimePlatform.Equals("Android") ? new Thickness(0, 2, 0, 0) : 20,
                     BackgroundColor = calendarDayNamesBackground,
@@ -330,9 +330,6 @@ namespace PatientPortalMobileApp.ViewModel.Calendar
                     TextColor = calendarDayNamesTextColor,
                     HorizontalTextAlignment = Device.RuntimePlatform.Equals("Android") ? TextAlignment.Center : TextAlignment.Start,
                 };
-   
-
-            return calendarCellStyle;
             }
 
             var eventFutureCellStyle = new CalendarCellStyle

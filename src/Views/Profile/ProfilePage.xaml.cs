@@ -236,12 +236,10 @@ namespace PatientPortalMobileApp.Views.Profile
                     }
                 };
 
-                var scrollView = new ScrollView
+                return new ScrollView
                 {
                     Content = content
                 };
-
-                return scrollView;
             }
 
             /// <summary>

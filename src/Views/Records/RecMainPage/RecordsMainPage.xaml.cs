@@ -185,7 +185,7 @@ namespace PatientPortalMobileApp.Views.Records.RecMainPage
         /// </summary>
         public SliderHomePageModel prepareHomePageModel(TapCommandAction<object> clickedIcon, string iconName, string fontAwesome, string iconNotificationText, bool iconNotificationIsVisible, bool FortAwesomeVisFlag = false)
         {
-            var sliderModel = new SliderHomePageModel
+            return new SliderHomePageModel
             {
                 ClickedIcon = clickedIcon,
                 CommandParameterIcon = iconName,
@@ -196,7 +196,6 @@ namespace PatientPortalMobileApp.Views.Records.RecMainPage
                 FontAwesomeVisibleFlag = !FortAwesomeVisFlag,
                 FortAwesomeVisibleFlag = FortAwesomeVisFlag,
             };
-            return sliderModel;
         }
 
         /// <summary>
