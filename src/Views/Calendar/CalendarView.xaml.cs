@@ -12,12 +12,12 @@ namespace PatientPortalMobileApp.Views.Calendar
         private PatientPortalMobileApp.ViewModel.HomePage.HomePageViewModel viewModelObj;
         private PatientPortalMobileApp.ViewModel.Calendar.CalendarViewModel calendarViewModel;
         
-        public CalendarView(string token, PatientPortalMobileApp.ViewModel.HomePage.HomePageViewModel currentPage)
+        public CalendarView(string token, PatientPortalMobileApp.ViewModel.HomePage.HomePageViewModel homePageViewModel)
         {
             this.InitializeComponent();
 
             this.token = token;
-            viewModelObj = currentPage;
+            viewModelObj = homePageViewModel;
             calendarViewModel = new PatientPortalMobileApp.ViewModel.Calendar.CalendarViewModel(this.token, this, calendar);
             this.BindingContext = calendarViewModel;
         }
