@@ -8,8 +8,8 @@ using System.ComponentModel;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 
 [assembly: ResolutionGroupName("PatientPortal")]
-[assembly: ExportEffect(typeof(Droid.Effects.CircleEffectIOS), nameof(PatientPortalMobileApp.Effects.CircleEffect))]
-namespace Droid.Effects
+[assembly: ExportEffect(typeof(PatientPortalMobileApp.Droid.Effects.CircleEffectIOS), nameof(PatientPortalMobileApp.Effects.CircleEffect))]
+namespace PatientPortalMobileApp.Droid.Effects
 {
     /// <summary>
     /// Clips the container to a circle; the previous outline provider is kept so it can be restored

@@ -1,13 +1,13 @@
 using System;
-using Droid.Helpers;
+using PatientPortalMobileApp.Droid.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AColor = Android.Graphics.Color;
 using System.ComponentModel;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 
-[assembly: ExportEffect(typeof(Droid.Effects.FocusEffectDroid), nameof(PatientPortalMobileApp.Effects.FocusEffect))]
-namespace Droid.Effects
+[assembly: ExportEffect(typeof(PatientPortalMobileApp.Droid.Effects.FocusEffectDroid), nameof(PatientPortalMobileApp.Effects.FocusEffect))]
+namespace PatientPortalMobileApp.Droid.Effects
 {
     /// <summary>
     /// Toggles an entry's background between the accent colour and white as focus changes.

@@ -5,8 +5,8 @@ using Android.Graphics.Drawables;
 using System.ComponentModel;
 using Xamarin.Forms;
 
-[assembly: ExportEffect(typeof(Droid.Effects.GradientEffectDroid), nameof(Effects.GradientEffect))]
-namespace Droid.Effects
+[assembly: ExportEffect(typeof(PatientPortalMobileApp.Droid.Effects.GradientEffectDroid), nameof(Effects.GradientEffect))]
+namespace PatientPortalMobileApp.Droid.Effects
 {
     /// <summary>
     /// Paints a two-colour linear gradient behind the control, using the container when there is no

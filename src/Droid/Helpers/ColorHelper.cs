@@ -1,7 +1,7 @@
 using Android.Util;
 using Plugin.CurrentActivity;
 
-namespace Droid.Helpers
+namespace PatientPortalMobileApp.Droid.Helpers
 {
     /// <summary>
     /// Colours of the running activity's theme.
