@@ -8,14 +8,14 @@ using System.ComponentModel;
 using PatientPortalMobileApp.Utilities.UtilityClasses;
 
 [assembly: ResolutionGroupName("PatientPortal")]
-[assembly: ExportEffect(typeof(PatientPortalMobileApp.Droid.Effects.CircleEffectIOS), nameof(PatientPortalMobileApp.Effects.CircleEffect))]
+[assembly: ExportEffect(typeof(PatientPortalMobileApp.Droid.Effects.CircleEffectDroid), nameof(PatientPortalMobileApp.Effects.CircleEffect))]
 namespace PatientPortalMobileApp.Droid.Effects
 {
     /// <summary>
     /// Clips the container to a circle; the previous outline provider is kept so it can be restored
     /// on detach.
     /// </summary>
-    public class CircleEffectIOS : PlatformEffect
+    public class CircleEffectDroid : PlatformEffect
     {
         private ViewOutlineProvider _originalProvider;
 
