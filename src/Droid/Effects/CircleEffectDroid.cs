@@ -51,12 +51,12 @@ namespace PatientPortalMobileApp.Droid.Effects
 
                 // Centres the circle on the longer side, e.g. width 200 with diameter 100 gives a
                 // left offset of 50.
-                double centerWidth = width > diameter ? (width - diameter) / 2.0 : 0.0;
-                double centerHeight = height > diameter ? (height - diameter) / 2.0 : 0.0;
+                double left = width > diameter ? (width - diameter) / 2.0 : 0.0;
+                double top = height > diameter ? (height - diameter) / 2.0 : 0.0;
 
 
                 // A round rectangle whose radius is half its side length is a circle.
-                outline.SetRoundRect(new Android.Graphics.Rect((int)centerWidth, (int)centerHeight, (int)(centerWidth + diameter), (int)(centerHeight + diameter)), radius);
+                outline.SetRoundRect(new Android.Graphics.Rect((int)left, (int)top, (int)(left + diameter), (int)(top + diameter)), radius);
             }
         }
     }
