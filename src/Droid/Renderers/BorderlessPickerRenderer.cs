@@ -5,15 +5,15 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using PatientPortalMobileApp.Droid.Renderers;
 
-[assembly: ExportRenderer(typeof(DatePicker), typeof(MyDatePickerRender))]
+[assembly: ExportRenderer(typeof(Picker), typeof(BorderlessPickerRenderer))]
 namespace PatientPortalMobileApp.Droid.Renderers
 {
     /// <summary>
-    /// Removes the default underline background from every DatePicker in the app.
+    /// Removes the default underline background from every Picker in the app.
     /// </summary>
-    class MyDatePickerRender : DatePickerRenderer
+    class BorderlessPickerRenderer : PickerRenderer
     {
-        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Picker> e)
         {
             base.OnElementChanged(e);
 

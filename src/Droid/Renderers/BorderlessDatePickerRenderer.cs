@@ -5,15 +5,15 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using PatientPortalMobileApp.Droid.Renderers;
 
-[assembly: ExportRenderer(typeof(Picker), typeof(MyPickerRender))]
+[assembly: ExportRenderer(typeof(DatePicker), typeof(BorderlessDatePickerRenderer))]
 namespace PatientPortalMobileApp.Droid.Renderers
 {
     /// <summary>
-    /// Removes the default underline background from every Picker in the app.
+    /// Removes the default underline background from every DatePicker in the app.
     /// </summary>
-    class MyPickerRender : PickerRenderer
+    class BorderlessDatePickerRenderer : DatePickerRenderer
     {
-        protected override void OnElementChanged(ElementChangedEventArgs<Picker> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
         {
             base.OnElementChanged(e);
 
