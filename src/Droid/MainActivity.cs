@@ -54,7 +54,7 @@ namespace PatientPortalMobileApp.Droid
 
                 // Fingerprint dialogs attach to whichever activity MainApplication last recorded.
                 CrossFingerprint.SetCurrentActivityResolver(() => CrossCurrentActivity.Current.Activity);
-                CrossFingerprint.SetDialogFragmentType<MyCustomDialogFragment>();
+                CrossFingerprint.SetDialogFragmentType<CustomFingerprintDialogFragment>();
 
                 //Create an Global Handler event to capture unhandled exception and Task Exception for logging in Visual Studio AppCenter
                 AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;

@@ -9,7 +9,7 @@ namespace PatientPortalMobileApp.Droid
 	/// <summary>
 	/// MainActivity registers this type as the fingerprint dialog through SetDialogFragmentType.
 	/// </summary>
-	class MyCustomDialogFragment : FingerprintDialogFragment
+	class CustomFingerprintDialogFragment : FingerprintDialogFragment
     {
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
