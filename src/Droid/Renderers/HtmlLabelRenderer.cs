@@ -26,12 +26,12 @@ namespace PatientPortalMobileApp.Droid.Renderers
             // HTML.
             base.OnElementPropertyChanged(sender, e);
 
-            var labelRenderer = (HtmlLabel)Element;
+            var htmlLabel = (HtmlLabel)Element;
 
-            if (labelRenderer == null || labelRenderer.Text == null) return;
+            if (htmlLabel == null || htmlLabel.Text == null) return;
 
             // This runs on every property change, not only on Text changes.
-            Control.SetText(Html.FromHtml(labelRenderer.Text.ToString()),Android.Widget.TextView.BufferType.Spannable);
+            Control.SetText(Html.FromHtml(htmlLabel.Text.ToString()),Android.Widget.TextView.BufferType.Spannable);
         }
     }
 }
