@@ -31,7 +31,7 @@ namespace PatientPortalMobileApp.Droid.Renderers
             if (htmlLabel == null || htmlLabel.Text == null) return;
 
             // This runs on every property change, not only on Text changes.
-            Control.SetText(Html.FromHtml(htmlLabel.Text.ToString()),Android.Widget.TextView.BufferType.Spannable);
+            Control.SetText(Html.FromHtml(htmlLabel.Text),Android.Widget.TextView.BufferType.Spannable);
         }
     }
 }
