@@ -20,11 +20,11 @@ namespace PatientPortalMobileApp.Droid.Utilities
 
         public bool SaveAttachment(string filename, byte[] imageData)
         {
-            string documentsDirectory= Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDcim).AbsolutePath;
+            string dcimDirectory= Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDcim).AbsolutePath;
             // A millisecond timestamp is appended so repeated saves of the same name get distinct
             // files, e.g. "scan" becomes "scan20240101093015123.jpg".
-            string extension = filename + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".jpg";
-            string filePath = Path.Combine(documentsDirectory, extension);
+            string timestampedName = filename + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".jpg";
+            string filePath = Path.Combine(dcimDirectory, timestampedName);
             try
             {
 
