@@ -20,8 +20,7 @@ namespace PatientPortalMobileApp.Droid
 			if (text[0] < 0xf000)
 				return;
 			// The asset is loaded again on every qualifying call.
-			Typeface tf = Typeface.CreateFromAsset(Xamarin.Forms.Forms.Context.ApplicationContext.Assets, "FontAwesome.ttf");
-			view.Typeface = tf;
+			view.Typeface = Typeface.CreateFromAsset(Xamarin.Forms.Forms.Context.ApplicationContext.Assets, "FontAwesome.ttf");
 		}
 	}
 }

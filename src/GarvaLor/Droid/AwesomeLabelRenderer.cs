@@ -40,8 +40,7 @@ namespace GarvaLor.Droid
             if(str.Length>1 || str[0] < '\uF000')
                 return;
             // The font asset is loaded again for every matching label.
-            var _typeface = Typeface.CreateFromAsset(Forms.Context.ApplicationContext.Assets, "FontAwesome.ttf");
-            view.Typeface = _typeface;
+            view.Typeface = Typeface.CreateFromAsset(Forms.Context.ApplicationContext.Assets, "FontAwesome.ttf");
         }
     }
 }
