@@ -44,9 +44,9 @@ namespace PatientPortalMobileApp.Droid {
 		}
 
 		public static String LogGetAppState() {
-			char fl = '\n';
-			return "============ App State =============" + fl + LogGetSyncProtocol() + fl+ LogGetSyncDomain() + fl+ LogGetSyncContext() + fl +
-				LogGetSyncPath() + fl + LogGetIntakeFormsPath() + "*******************" + fl;
+			char newLine = '\n';
+			return "============ App State =============" + newLine + LogGetSyncProtocol() + newLine+ LogGetSyncDomain() + newLine+ LogGetSyncContext() + newLine +
+				LogGetSyncPath() + newLine + LogGetIntakeFormsPath() + "*******************" + newLine;
 		}
 
 		static Util() {
