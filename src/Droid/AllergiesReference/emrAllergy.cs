@@ -325,7 +325,7 @@ namespace PatientPortalMobileApp.Droid.AllergiesReference {
         {
             get
             {
-                if ((long)((System.TimeSpan)(System.DateTime.Now - this.updateDate)).TotalMilliseconds < 3600000L)
+                if ((long)(System.DateTime.Now - this.updateDate).TotalMilliseconds < 3600000L)
                 {
                     this.InfoMessage = null;
                     this.FontAwesomeIsvisible = false;
