@@ -351,7 +351,7 @@ namespace PatientPortalMobileApp.Droid.AllergiesReference {
 
         Xamarin.Forms.Frame BuildReactionFrame()
         {
-            Xamarin.Forms.Frame ReactionFrame = new Xamarin.Forms.Frame()
+            Xamarin.Forms.Frame reactionFrame = new Xamarin.Forms.Frame()
             {
                 BackgroundColor = Xamarin.Forms.Color.White,
                 WidthRequest =  200,
@@ -390,7 +390,7 @@ namespace PatientPortalMobileApp.Droid.AllergiesReference {
                 }
             };
 
-            Telerik.XamarinForms.DataControls.RadListView listView = ReactionFrame.Content as Telerik.XamarinForms.DataControls.RadListView;
+            Telerik.XamarinForms.DataControls.RadListView listView = reactionFrame.Content as Telerik.XamarinForms.DataControls.RadListView;
             System.Collections.Generic.List<string> reactions = new System.Collections.Generic.List<string>();
 
             if (this.anemia) { reactions.Add("Anemia"); }
@@ -402,7 +402,7 @@ namespace PatientPortalMobileApp.Droid.AllergiesReference {
 
             listView.ItemsSource = reactions;
 
-            return reactions.Count > 0 ? ReactionFrame : new Xamarin.Forms.Frame { Content = new Xamarin.Forms.Label { Text = "No Reactions" } };
+            return reactions.Count > 0 ? reactionFrame : new Xamarin.Forms.Frame { Content = new Xamarin.Forms.Label { Text = "No Reactions" } };
 
         }
     }
