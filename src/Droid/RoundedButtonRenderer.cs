@@ -26,7 +26,7 @@ namespace PatientPortalMobileApp.Droid
         protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             base.OnElementPropertyChanged(sender, e);
-            if (Element != null) { DrawFloat((RoundedButton)Element);}
+            if (Element != null) { DrawRoundedBackground((RoundedButton)Element);}
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<Button> e)
@@ -41,7 +41,7 @@ namespace PatientPortalMobileApp.Droid
             {
                 FontAwesomeUtil.CheckAndSetTypeFace(Control);   
                 var roundedButton = ((RoundedButton)e.NewElement);
-                DrawFloat(roundedButton);
+                DrawRoundedBackground(roundedButton);
 
                 // The requests may change after attach, so the corners are redrawn whenever the
                 // size changes.
@@ -51,10 +51,10 @@ namespace PatientPortalMobileApp.Droid
 
         void OnSizeChanged(object s, EventArgs args)
         {
-            DrawFloat(s as RoundedButton);
+            DrawRoundedBackground(s as RoundedButton);
         }
 
-        protected void DrawFloat(RoundedButton button)
+        protected void DrawRoundedBackground(RoundedButton button)
         {
             // Example: WidthRequest 40 and HeightRequest 60 give 80. GradientDrawable caps the
             // radius at half the shorter side, so the ends come out fully round.
