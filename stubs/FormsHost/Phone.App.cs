@@ -14,7 +14,7 @@ namespace FormsHost
 {
     public static partial class Phone
     {
-        // The phrases Droid/SMS/SMSListener.cs looks for in a text that brings an activation code.
+        // The phrases Droid/SMS/SmsListener.cs looks for in a text that brings an activation code.
         static readonly string[] codeKeywords = { "Your Portal code is", "P-" };
         static readonly List<string> texts = new List<string>();
         static bool smsListening;
@@ -48,7 +48,7 @@ namespace FormsHost
         }
 
         // A text comes in; while the app listens, the code in it goes to the app as
-        // Droid/SMS/SMSListener.cs hands it over: the first run of digits.
+        // Droid/SMS/SmsListener.cs hands it over: the first run of digits.
         static void OnText(string phone, string text)
         {
             lock (texts)
