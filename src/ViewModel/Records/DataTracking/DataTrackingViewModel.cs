@@ -15,7 +15,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
 {
     public partial class DataTrackingViewModel : BaseINotifyViewModel
     {
-        ContentView mainScrollViewContnet;
+        ContentView mainScrollViewContent;
         Frame mainContentFrame;
         Color whiteColor, backGroundColor, labelTextColor, placeHolderColor;
         ContentPage currPage;
@@ -37,18 +37,18 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
         }
 
 
-        public ContentView MainScrollViewContnet
+        public ContentView MainScrollViewContent
         {
             get
             {
 
-                return mainScrollViewContnet;
+                return mainScrollViewContent;
             }
 
             set
             {
-                mainScrollViewContnet = value;
-                OnPropertyChanged("MainScrollViewContnet");
+                mainScrollViewContent = value;
+                OnPropertyChanged("MainScrollViewContent");
             }
         }
 
@@ -118,7 +118,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
             reference = ReferenceUtilities.LoadFlowSheetsUtillObject();
             SaveIconClicked = new Command(SaveNewWorkFlow);
 
-            MainScrollViewContnet = new ContentView();
+            MainScrollViewContent = new ContentView();
 
             PrepareUpdatePageData();
         }
@@ -202,14 +202,14 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
             }
             // After a save, the new entry is appended to the current itemStack as one more dated
             // card.
-            NavigationUtil.NavigationPushAsync(new UpdateDataTrackingPage(token, selectedCat, (s, e) => AddElementToMainContnet((flowsheetPatientItemHelper)s)));
+            NavigationUtil.NavigationPushAsync(new UpdateDataTrackingPage(token, selectedCat, (s, e) => AddElementToMainContent((flowsheetPatientItemHelper)s)));
         }
 
         /// <summary>
         /// Builds one dated card per saved entry, with one icon row per measurement, and appends it
         /// to itemStack; it does nothing when the list is null.
         /// </summary>
-        void AddElementToMainContnet(flowsheetPatientItemHelper catItem)
+        void AddElementToMainContent(flowsheetPatientItemHelper catItem)
         {
             flowPatientItem[] list = catItem.flowPatientItemList;
             if (list != null)
@@ -338,7 +338,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
 
                 foreach (flowsheetPatientItemHelper item in items)
                 {
-                    AddElementToMainContnet(item);
+                    AddElementToMainContent(item);
                 }
 
 
@@ -409,7 +409,7 @@ namespace PatientPortalMobileApp.ViewModel.Records.DataTracking
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    MainScrollViewContnet.Content = stack;
+                    MainScrollViewContent.Content = stack;
 
                 });
 
