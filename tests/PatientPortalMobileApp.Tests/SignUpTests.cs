@@ -95,7 +95,7 @@ namespace PatientPortalMobileApp.Tests
             ForgotPassword("john.doe@example.com");
             Shows<ChooseForgetPasswordProcess>();
             Pick("phoneList");
-            Driver.Named<Switch>("resetPaswword").IsToggled = true;
+            Driver.Named<Switch>("resetPassword").IsToggled = true;
             Driver.Tap(">");
             Shows<ResetPasswordPage>();
             Assert.Equal(TextedCode(), Driver.Named<Entry>("activationCode").Text);
@@ -157,7 +157,7 @@ namespace PatientPortalMobileApp.Tests
             Driver.Named<Switch>("retrieveUsername").IsToggled = true;
             Driver.Tap(">");
             Toasted("Please select cell Phone numeber to send your username");
-            Driver.Named<Switch>("resetPaswword").IsToggled = true;
+            Driver.Named<Switch>("resetPassword").IsToggled = true;
             Driver.Tap(">");
             Toasted("Please select cell Phone numeber to send your activation code");
             Assert.Empty(Phone.Texts);
@@ -178,7 +178,7 @@ namespace PatientPortalMobileApp.Tests
             ForgotPassword("john.doe@example.com");
             Shows<ChooseForgetPasswordProcess>();
             Pick("phoneList");
-            Driver.Named<Switch>("resetPaswword").IsToggled = true;
+            Driver.Named<Switch>("resetPassword").IsToggled = true;
             Driver.Tap(">");
             Shows<ResetPasswordPage>();
             Type("newPassword", Strong);

@@ -11,7 +11,7 @@ namespace PatientPortalMobileApp.Views.LogIn
         public PatientPortalMobileApp.Droid.SignupReference.patientPhoneList[] Phones { get; set; }
         public ListView PhoneList { get { return phoneList; } }
         public string Email { get; set; }
-        public Switch MyResetPassword { get { return resetPaswword; } }
+        public Switch MyResetPassword { get { return resetPassword; } }
         public  Switch MyRetrieveUsername { get { return retrieveUsername; } }
 
         /// <summary>
